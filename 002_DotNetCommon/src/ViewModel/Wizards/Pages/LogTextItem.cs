@@ -1,0 +1,14 @@
+namespace DotNetCommon.ViewModel.Wizards.Pages {
+    /// <summary>
+    /// One log line with its time text.
+    /// </summary>
+    public class LogTextItem {
+        public string logText { get; set; }
+        public string time { get; set; }
+
+        public LogTextItem(string _logText, string _time) {
+            this.logText = _logText;
+            this.time = _time;
+        }
+    }
+}

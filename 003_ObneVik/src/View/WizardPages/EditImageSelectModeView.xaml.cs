@@ -1,0 +1,70 @@
+#region
+
+using System.IO;
+using System.Windows;
+using ObneVik.Utils;
+using ObneVik.ViewModel.Wizards.Pages;
+using Microsoft.Win32;
+
+#endregion
+
+namespace ObneVik.View.WizardPages
+{
+    /// <summary>
+    ///     Логика взаимодействия для EditImageSelectModeView.xaml
+    /// </summary>
+    public partial class EditImageSelectModeView
+    {
+        #region
+
+        /// <summary>
+        ///     Gets the model.
+        /// </summary>
+        /// <value>The model.</value>
+        private EditImageSelectModeVM _dataContext
+        {
+            get
+            {
+                return (EditImageSelectModeVM)this.DataContext;
+            }
+        }
+
+        /// <summary>
+        ///     Initializes a new instance of the <see cref="EditImageSelectModeView" /> class.
+        /// </summary>
+        public EditImageSelectModeView()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        ///     Browse Button click handler.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="RoutedEventArgs" /> instance containing the event data.</param>
+        private void browseButton_Click(object sender, RoutedEventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.AllDiscImages);
+            dlg.CheckFileExists = true;
+            // FileInfo throws on an empty, null or malformed ImagePath. In that case the dialog
+            // simply opens in its default folder.
+            try
+            {
+                FileInfo fileInfo = new FileInfo(_dataContext.ImagePath);
+                if (fileInfo.Directory != null && fileInfo.Directory.Exists)
+                    dlg.InitialDirectory = fileInfo.Directory.FullName;
+            }
+            catch (System.Exception)
+            { }
+            // ShowDialog returns a nullable result, and null is treated as cancel, so ImagePath
+            // changes only on an explicit OK.
+            if (dlg.ShowDialog() ?? false)
+            {
+                _dataContext.ImagePath = dlg.FileName;
+            }
+        }
+
+        #endregion
+    }
+}

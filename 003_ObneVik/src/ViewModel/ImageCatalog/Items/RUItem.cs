@@ -1,0 +1,346 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media;
+using ObneVik.Analytics;
+using ObneVik.Utils;
+using ObneVik.ViewModel.Base;
+using ObneVik.ViewModel.ImageCatalog.Base;
+using ObneVik.ViewModel.ImageCatalog.Disks;
+using ObneVik.ViewModel.ImageCatalog.Raid;
+using ObneVik.ViewModel.ImageCatalog.SDCards;
+using ObneVik.ViewModel.ImageCatalog.SecureSSD;
+using ObneVik.ViewModel.ImageCatalog.USBFlash;
+using DTUltraHelper;
+using EngineLib;
+using Image = System.Drawing.Image;
+using Icon = System.Drawing.Icon;
+
+
+namespace ObneVik.ViewModel.ImageCatalog.Items
+{
+    /// <summary>
+    /// One entry of the recently used images list, or the root that holds all entries when IsRoot
+    /// is true.
+    /// </summary>
+    public  class RUItem : ICRUIBaseItemModel
+    {
+        public IImageLink linkItem { get; set; }
+
+        /// <summary>
+        /// Last mount time as an OLE Automation date, kept as a number for sorting; zero when
+        /// unknown.
+        /// </summary>
+        public double dLMT { get; set; }
+        private RUItem()
+        {
+        }
+
+        /// <summary>
+        /// Rebuilds parent's children from the engine's recently used folder, appending one item
+        /// per link in catalog order.
+        /// </summary>
+        private static void GetSubItems(RUItem parent)
+        {
+            IImageCatalog iCatalog = BaseApp.daemonEngine.GetImageCatalog();
+
+            IImageLinks iLinks = null;
+
+            iCatalog.GetRecentlyUserFolder(out iLinks);
+
+            for (int i = 0; i < iLinks.Count; i++)
+            {
+                IImageLink iLink;
+
+                iLinks.GetItem(i, out iLink);
+
+                string rootDeviceName = "";
+                string iFileName = "";
+                string imageName = "";
+                string creationDate = "";
+                double dLastModifiedTime = 0;
+
+                int formatDescription = 0;
+
+
+                long iFileSizeUL = 0;
+                string iFileSize = "";
+
+
+                iLink.get_FileName(out iFileName);
+
+                IImageInfo iImageInfo = null;
+                iLink.GetImageInfo(out iImageInfo);
+
+                // Without image info the entry still appears, with an empty name, size and date
+                // and a zero size.
+                if (iImageInfo != null)
+                {
+                    ITreeItems iTree;
+                    iCatalog.GetRootFolder(out iTree);
+                    ITreeItem iItem;
+                    // The name shown is taken from the catalog tree when the file is catalogued
+                    // there, otherwise the bare file name of the path.
+                    iTree.FindItem(iFileName, FieldType.ftFileName, true, out iItem);
+                    if (iItem != null)
+                    {
+                        rootDeviceName = iItem.Name;
+                    }
+                    else
+                    {
+                        rootDeviceName = Path.GetFileName(iFileName);
+                    }
+
+                    formatDescription = iImageInfo.FormatDescription;
+
+                    // Values within 1 of zero count as never mounted and leave the date empty; for
+                    // example 0.5 is skipped, while 43000 becomes a date.
+                    if (Math.Abs(iImageInfo.LastMountTime) > 1)
+                    {
+                        DateTime t = DateTime.FromOADate((double)iImageInfo.LastMountTime);
+                        dLastModifiedTime = iImageInfo.LastMountTime;
+                        creationDate = t.ToString();
+                    }
+
+                    if (iImageInfo.ImageValidation == IMAGE_VALIDATION.ivNO)
+                    {
+                        // Validation is started only for images not yet validated, so already
+                        // checked entries are not redone on every rebuild.
+                        iImageInfo.Validate();
+                    }
+
+                    iFileSize = EngineHelper.GetFileSizeString(iImageInfo.FileSize);
+
+                    
+
+                    iFileSizeUL = iImageInfo.FileSize;
+                }
+                
+
+                RUItem item;
+                parent.ListChildren.Add(item = new RUItem
+                                                   {
+                                                       Parent = parent,
+                                                       Name = rootDeviceName,
+                                                       Size = iFileSize,
+                                                       nSize = iFileSizeUL,
+                                                       linkItem = iLink,
+                                                       itemType = ItemType.RU,
+                                                       ImagePath = iFileName,
+                                                       LMT = creationDate,
+                                                       dLMT = dLastModifiedTime,
+                                                       IsRoot = false
+                                                   });
+                item.FormatLocalizable.TranslationId = formatDescription;
+
+            }
+        }
+
+        // ReSharper disable once InconsistentNaming
+        private ImageSource _icon;
+
+        /// <summary>
+        /// A missing file always gets the orphaned image, even when an icon was cached earlier, so
+        /// the orphan check stays current on every read.
+        /// </summary>
+        public override ImageSource Icon
+        {
+            get
+            {
+
+                bool isFileExists = File.Exists(ImagePath);
+
+                if (!isFileExists)
+                {
+                    _icon = Application.Current.MainWindow.TryFindResource("OrphanedImage") as ImageSource;
+                    return _icon;
+                }
+
+                // The icon is looked up once and then cached until the file goes missing.
+                if (_icon == null)
+                {
+
+                    IImageInfo iImageInfo = null;
+                    BaseApp.daemonEngine.GetImageInfo(ImagePath, out iImageInfo);
+
+                    // The engine's own icon takes priority; the shell icon is the fallback.
+                    if (iImageInfo != null && iImageInfo.Icon != IntPtr.Zero)
+                    {
+                        System.Drawing.Bitmap b = System.Drawing.Icon.FromHandle(iImageInfo.Icon).ToBitmap();
+                        _icon = Imaging.CreateBitmapSourceFromHBitmap(b.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                        if (_icon != null)
+                        {
+                            return _icon;
+                        }
+                    }
+
+                    var shinfo = new SHFILEINFO();
+
+                    if (isFileExists)
+                    {
+                        SHGetFileInfo(ImagePath, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                                      (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON));
+                    }
+
+                    // When the real file yields no icon, the shell is asked again by attributes
+                    // only (0x80 with SHGFI_USEFILEATTRIBUTES), which gives the icon for the
+                    // extension without opening the file.
+                    if (!isFileExists || shinfo.hIcon == IntPtr.Zero)
+                    {
+                        SHGetFileInfo(ImagePath, 0x80, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                                      (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES));
+                    }
+
+                    if (shinfo.hIcon != IntPtr.Zero)
+                    {
+                        var hIcon = shinfo.hIcon;
+                        using (var icon = System.Drawing.Icon.FromHandle(hIcon))
+                        {
+                            _icon = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(16, 16));
+                        }
+                        // The shell hands over ownership of hIcon, so it is destroyed here once
+                        // the bitmap source has been made.
+                        DestroyIcon(shinfo.hIcon);
+                    }
+                }
+                return _icon;
+            }
+            set
+            {
+                if (value == _icon) return;
+                _icon = value;
+            }
+        }
+
+
+
+        /// <summary>
+        /// Builds the root node with its localized title and fills it straight away.
+        /// </summary>
+        public static RUItem GetRecentlyUsed()
+        {
+            var recentlyUsedItem = new RUItem
+            {
+                Name = Localization.GetString(5219),
+                IsRoot = true,
+                itemType = ItemType.RU,
+            };
+            GetSubItems(recentlyUsedItem);
+            return recentlyUsedItem;
+        }
+
+        public override void Refresh()
+        {
+            var daemonEngine = BaseApp.daemonEngine;
+            var imageCatalog = daemonEngine.GetImageCatalog();
+            
+            // Validation is refreshed before the rebuild, so the new items see current states.
+            imageCatalog.RefreshValidation();
+
+            // Both collections are cleared before GetSubItems appends, otherwise entries would
+            // repeat.
+            Children.Clear();
+            ListChildren.Clear();
+
+            GetSubItems(this);
+            base.Refresh();
+        }
+
+        public override void Remove()
+        {
+            IImageLinks links;
+            
+            var daemonEngine = BaseApp.daemonEngine;
+            var imageCatalog = daemonEngine.GetImageCatalog();
+
+            imageCatalog.GetRecentlyUserFolder(out links);
+            
+            // The change is committed to the catalog before the item leaves the view list, so the
+            // two agree.
+            links.DeleteItem(linkItem);
+            
+            imageCatalog.CommitChanges();
+
+            // remove the current RUItem from the collection
+            Parent.ListChildren.Remove(this);
+        }
+
+        /// <summary>
+        /// Works on the root or on any child: on a child it clears the parent's list.
+        /// </summary>
+        public void ClearRecentlyUsed()
+        {
+            var daemonEngine = BaseApp.daemonEngine;
+
+            var imageCatalog = daemonEngine.GetImageCatalog();
+
+            IImageLinks links;
+            imageCatalog.GetRecentlyUserFolder(out links);
+
+            links.DeleteAll();
+
+            imageCatalog.CommitChanges();
+
+            // remove all items in RU
+            if (Parent != null)
+                Parent.ListChildren.Clear();
+            else
+                ListChildren.Clear();
+        }
+
+        public override void RemoveOrphaned()
+        {
+            var daemonEngine = BaseApp.daemonEngine;
+            var imageCatalog = daemonEngine.GetImageCatalog();
+
+            IImageLinks links;
+            imageCatalog.GetRecentlyUserFolder(out links);
+
+            // Called on a child, it prunes the root's list; called on the root, its own list.
+            var model = Parent ?? this;
+
+            // Links are deleted inside the loop, but the list being read is only cleared
+            // afterwards, so iteration is not disturbed.
+            foreach (var item in model.ListChildren)
+            {
+                IImageInfo iImageInfo;
+                ((RUItem)item).linkItem.GetImageInfo(out iImageInfo);
+
+                bool isFileExists = File.Exists(iImageInfo.Path);
+
+                if (!isFileExists)
+                {
+                    links.DeleteItem(((RUItem)item).linkItem);
+                }
+            }
+
+            daemonEngine.GetImageCatalog().CommitChanges();
+            // These clear this item's collections while the rebuild fills model; for a child those
+            // differ, and the child's own lists are emptied.
+            Children.Clear();
+            ListChildren.Clear();
+
+            GetSubItems((RUItem)model);
+        }
+
+        /// <summary>
+        /// Quick mount: advancedMount is passed on, while showWizard and fromSideBar are not used
+        /// here.
+        /// </summary>
+        public override void MountImage(bool advancedMount = false, bool showWizard = false, bool fromSideBar = false)
+        {
+            IImageInfo iImageInfo;
+            linkItem.GetImageInfo(out iImageInfo);
+            
+            string uiGuid = iImageInfo.Path;
+            
+            var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
+            mainWindowVM.DevicesHost.Mount(uiGuid, advancedMount, null, true);
+
+            new SenderGoogleAnalytics().SendMessageEvent("Application", "MountSource", "RUI");
+            new SenderGoogleAnalytics().SendMessageEvent("Application", "MountWay", "QuickMount");
+        }
+    }
+}

@@ -1,0 +1,166 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Threading;
+using ObneVik.ViewModel.Base;
+using ObneVik.ViewModel.ImageCatalog.Base;
+using ObneVik.Logging;
+using ObneVik.Utils;
+using ObneVik.Properties;
+
+
+namespace ObneVik.ViewModel.ImageCatalog.Items
+{
+    /// <summary>
+    /// List view model over the recently used root item; sort settings are saved under the "RUSort"
+    /// key.
+    /// </summary>
+    public class RUListViewModel : ICRUIBaseListViewModel
+    {
+        private RUItem itemsModel;
+        private RUItem parentItemsModel;
+
+
+        public RUListViewModel()
+        {
+            itemsModel = RUItem.GetRecentlyUsed();
+            Icon = Application.Current.MainWindow.TryFindResource("ICRoot") as ImageSource;
+        }
+
+        #region ICPartsBaseItemContainer
+
+        protected override string RegistrySaveKey
+        {
+            get { return "RUSort"; }
+        }
+
+        public override ItemModel ItemsModel
+        {
+            get { return itemsModel; }
+        }
+
+        public override ItemModel ParentItemsModel
+        {
+            get
+            {
+                return parentItemsModel;
+            }
+            set
+            {
+                if (parentItemsModel == value) return;
+                // A value that is not an RUItem is stored as null.
+                parentItemsModel = value as RUItem;
+                OnPropertyChanged("ParentItemsModel");
+            }
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        public string Name
+        {
+            get { return itemsModel.Name; }
+            set { itemsModel.Name = value; }
+        }
+        public string Size
+        {
+            get { return itemsModel.Size; }
+        }
+
+        private RUItem FirstSelectedItem
+        {
+            get { return SelectedItems.FirstOrDefault() as RUItem; }
+        }
+        #endregion
+
+        #region Main Functions
+
+        /// <summary>
+        /// Raised so bindings on orphan state are re-read after the selection changes.
+        /// </summary>
+        public void OnSelectionChanged()
+        {
+            OnPropertyChanged("IsCurrentItemOrphaned");
+        }
+
+
+        /// <summary>
+        /// Delete all selections.
+        /// </summary>
+        public void DeSelectAll()
+        {
+            SelectedItems.Clear();
+        }
+
+        /// <summary>
+        /// Adds the item to the selection.
+        /// </summary>
+        public void SelectRUItem(RUItem item)
+        {
+            SelectedItems.Add(item);
+        }
+
+        /// <summary>
+        /// Removes the item from the selection.
+        /// </summary>
+        public void DeSelectRUItem(RUItem item)
+        {
+            SelectedItems.Remove(item);
+        }
+
+        #endregion
+
+        private RelayCommand _clearRUImagesCommand;
+        public ICommand ClearRUImagesCommand
+        {
+            get
+            {
+                // Created once and reused; it can always execute.
+                return _clearRUImagesCommand ?? (_clearRUImagesCommand = new RelayCommand(ClearRUImages, () => true));
+            }
+        }
+        public void ClearRUImages()
+        {
+            itemsModel.ClearRecentlyUsed();
+        }
+
+        private RelayCommand _addingToImageCatalog;
+        public ICommand AddToImageCatalog
+        {
+            get { return _addingToImageCatalog ?? (_addingToImageCatalog = new RelayCommand(() => AddSelectedImageToImageCatalog(), CanExecuteAddToImageCatalog)); }
+        }
+
+
+        private bool CanExecuteAddToImageCatalog()
+        {
+            return SomeItemSelected;
+        }
+
+        public void AddSelectedImageToImageCatalog()
+        {
+            var orphanedImage = Application.Current.MainWindow.TryFindResource("OrphanedImage") as ImageSource;
+
+            var images = new StringCollection();
+            // Orphaned entries are told apart by reference equality of the icon with the shared
+            // resource, which holds because Icon returns that same resource for missing files.
+            foreach (ItemModel item in SelectedItems)
+            {
+                if (item.Icon == orphanedImage)
+                {
+                    // Orphaned images are skipped
+                    continue;
+                }
+                images.Add(item.ImagePath);
+            }
+            var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
+            // Assumes the first tree model is the image catalog list and that its parent model is
+            // an ICItem.
+            var icVM = (ICListViewModel)(mainWindowVM.ImageCatalogHost.TreeModel[0]);
+            (icVM.ParentItemsModel as ICItem).AddImages(images);
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using System.Windows.Input;
+using System.Windows.Threading;
+using BaseApp;
+using EngineLib;
+using ObneVik.Utils;
+using ObneVik.View.Wizards;
+using ObneVik.ViewModel.Wizards.Base;
+
+namespace ObneVik.ViewModel.Wizards.Pages
+{
+  /// <summary>
+  /// The creation page proper; adds size, default path and the validation that runs before the
+  /// container file is made.
+  /// </summary>
+  class CreateTrueCryptVM : CreateTrueCryptParamsVM
+  {
+      #region overrides
+      public CreateTrueCryptVM(DTWizardBase wizard) : base(wizard)
+      {
+          // This timer and the Browse members hide those of the base class; both timers exist and
+          // each class starts and stops its own.
+          _refreshTimer = new DispatcherTimer();
+          _refreshTimer.Tick +=
+              (object sender, System.EventArgs args) => { OnPropertyChanged("NextIsEnabled"); };
+          _refreshTimer.Interval = new System.TimeSpan(0, 0, 1);
+
+          // Default size is 1000 MB.
+          this.Size = 1000;
+          SizeMeasurement = BaseApp.SizeMeasurement.MB;
+          ImagePath = Settings.TCCustomFolder;
+          // A numbered name is chosen so an existing container in the folder is not overwritten.
+          ImagePath = EngineHelper.GetUniqueFileName(ImagePath + "NewTrueCrypt.tc");
+      }
+
+    #region Browse Command
+
+    RelayCommand _browse;
+
+    public ICommand BrowseCommand
+    {
+      get { return _browse ?? (_browse = new RelayCommand(Browse, BrowseCanExecute)); }
+    }
+
+    private void Browse()
+    {
+      Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();
+
+      const string defaultExt = ".tc";
+
+      string filter = Localization.GetString(64591);
+
+      //expanding translated string
+      filter = filter + " (*" + defaultExt + ")|*" + defaultExt;
+
+      saveFileDialog.Filter = filter;
+
+      try
+      {
+        var tmpImageFile = new System.IO.FileInfo(ImagePath);
+
+        if (tmpImageFile.Directory != null && tmpImageFile.Directory.Exists)
+          saveFileDialog.InitialDirectory = tmpImageFile.Directory.FullName;
+
+        saveFileDialog.FileName = tmpImageFile.Name;
+      }
+      catch (System.Exception)
+      {
+        saveFileDialog.FileName = "NewTrueCrypt.tc";
+      }
+
+      if (saveFileDialog.ShowDialog() == true)
+        ImagePath = saveFileDialog.FileName;
+    }
+
+    private bool BrowseCanExecute()
+    {
+      return true;
+    }
+
+    #endregion
+    private DispatcherTimer _refreshTimer;
+
+    public override void OnShowPage()
+    {
+        SetNextButtonText();
+        // After a finished operation the path and passwords are reset, so a second container does
+        // not reuse the previous secret.
+        if (CurrentPlannedOperationFinished)
+        {
+            ImagePath = Settings.TCCustomFolder;
+            ImagePath = EngineHelper.GetUniqueFileName(ImagePath + "NewTrueCrypt.tc");
+            Password = "";
+            PasswordConfirm = "";
+            CurrentPlannedOperationFinished = false;
+        }
+
+        _refreshTimer.Start();
+        base.OnShowPage();
+    }
+
+    public override void OnHidePage()
+    {
+      _refreshTimer.Stop();
+      base.OnHidePage();
+
+    }
+    public override void SetNextButtonText()
+        {
+            _nextButtonText.TranslationId = (IsTrueCryptFirstPage) ? (int)Localization.TranslationID.MOUNT : (int) Localization.TranslationID.CREATE;
+        }
+
+    public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)
+    {
+      if (WizardPageValidations.IsPathParamsValid(this) == false) 
+        return false;
+
+      if (WizardPageValidations.IsVHDSizeValid(this, true) == false) 
+        return false;
+
+      // Key files can stand in for a password: the page passes if either a valid password or at
+      // least one key file is given.
+      if (!WizardPageValidations.IsPasswordParamsValid(this) && KeyFilesItemsCollection.Count == 0)
+        return false;
+
+
+      return base.CanMoveToNextPage(resetErrorState, notifyLinkedModel);
+    }
+
+    public override bool MoveNextPageCommandExecute()
+    {
+      // The .tc extension is forced before the folder and file are created.
+      ImagePath = EngineHelper.AddChangeExtension(ImagePath, "tc");
+      if (!EngineHelper.TryCreateFolderAndFile(ImagePath))
+        return false;
+
+      // A unique name is picked again in case the path now names an existing file.
+      ImagePath = EngineHelper.GetUniqueFileName(ImagePath);
+      return base.MoveNextPageCommandExecute();
+    }
+
+    #endregion
+  }
+}
