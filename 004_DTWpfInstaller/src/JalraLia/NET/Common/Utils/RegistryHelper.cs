@@ -112,12 +112,11 @@ namespace JalraLia.NET.Common.Utils
 
                 RegistryKey regkey;
                 if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.OpenSubKey(strProgramKey, true);
+                    regkey = hKey.CreateSubKey(strProgramKey);
                 else
-                    regkey = hKey.OpenSubKey(strProgramKey + NameSpace, true);
-                // OpenSubKey never creates keys, so if the machine key is absent nothing is
-                // written and nothing is reported. The per-user branch below creates the key
-                // instead. A writable open of the machine hive needs rights to that hive, or it
+                    regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
+                // CreateSubKey opens the machine key for writing, creating it when absent, as the
+                // per-user branch below does. Writing the machine hive needs rights to it, or it
                 // throws.
                 if (regkey != null)
                     regkey.SetValue(Name, Value);
@@ -212,9 +211,9 @@ namespace JalraLia.NET.Common.Utils
 
                 RegistryKey regkey;
                 if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.OpenSubKey(strProgramKey, true);
+                    regkey = hKey.CreateSubKey(strProgramKey);
                 else
-                    regkey = hKey.OpenSubKey(strProgramKey + NameSpace, true);
+                    regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
                 if (regkey != null)
                     regkey.SetValue(Name, Value);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-namespace ObneVik.ViewModel
+namespace JalraLia.NET.Common.Utils.Clases
 {
 	///<summary>
 	/// A command whose sole purpose is to relay its functionality to other

@@ -1,7 +1,7 @@
 using System;
-using DTWpfInstaller.Interfaces;
+using JalraLia.NET.Common.Interfaces;
 
-namespace DTWpfInstaller.Localization
+namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
     /// Shared entry point that holds the localization provider and raises LanguageChanged.

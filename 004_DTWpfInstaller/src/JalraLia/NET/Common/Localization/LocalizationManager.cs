@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using System.Threading;
 
-namespace DTWpfInstaller.Localization
+namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
     /// Reads UI strings from language resource libraries in langFolder. Each library carries its

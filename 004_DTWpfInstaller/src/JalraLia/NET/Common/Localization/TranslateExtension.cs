@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
 
-namespace DTWpfInstaller.Localization
+namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
     /// Used in XAML as {Translate key} or {Translate key, rule}. It yields a binding to

@@ -1,4 +1,4 @@
-namespace DTWpfInstaller.Interfaces
+namespace JalraLia.NET.Common.Interfaces
 {
     public interface ILocalizationProvider
     {

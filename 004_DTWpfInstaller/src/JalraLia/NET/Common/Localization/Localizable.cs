@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 
-namespace DTWpfInstaller.Localization
+namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
     /// Exposes one translated string as a bindable Value. It listens for language changes through a
