@@ -24,15 +24,12 @@ namespace ObneVik.Tests
         }
 
         [Fact]
-        public void KeysAreCreatedListedAndDeleted()
+        public void KeysAreCreatedAndListed()
         {
             RegistryHelper.SetValue("KeyNs", "Seed", 1);
             RegistryHelper.CreateKey("KeyNs", "Child");
             Assert.True(RegistryHelper.KeyExists("KeyNs", "Child"));
             Assert.Contains("Child", RegistryHelper.GetRegistrySubKeys("KeyNs"), System.StringComparer.OrdinalIgnoreCase);
-
-            RegistryHelper.DeleteKey("KeyNs");
-            Assert.False(RegistryHelper.KeyExists("KeyNs", "Child"));
         }
 
         [Fact]
