@@ -6,7 +6,7 @@ using ObneVik.Preferences.DTUltraSettingsTabsViewModel;
 using ObneVik.ViewModel.ImageCatalog;
 using ObneVik.ViewModel.ImageMakerVM;
 using ObneVik.ViewModel.Wizards;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using DriveDetector;
 using ObneVik.Analytics;
 using ObneVik.Preferences;
@@ -111,8 +111,7 @@ namespace ObneVik.ViewModel
                 wizardHelpSegment = WizardHost.CurrentWizard.WizardType.ToString();
             }
 
-            var sender = new SenderGoogleAnalytics();
-            sender.SendMessageEvent("Wizards", wizardHelpSegment, "Help");
+            SenderGoogleAnalytics.SendMessageEvent("Wizards", wizardHelpSegment, "Help", 0);
 
             // A URL as FileName starts the default browser through the shell.
             Process p = new Process

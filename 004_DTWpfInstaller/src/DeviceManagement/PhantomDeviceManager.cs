@@ -95,7 +95,7 @@ namespace DeviceManagement
         private const uint ERROR_NOT_ENOUGH_MEMORY = 8;
         private const uint ERROR_NO_SYSTEM_RESOURCES = 1450;
 
-        [DllImport("Setupapi.dll", SetLastError = true)]
+        [DllImport("Setupapi.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         static extern IntPtr SetupDiGetClassDevs(
             IntPtr ClassGuid,
             [MarshalAs(UnmanagedType.LPWStr)] string Enumerator,

@@ -25,21 +25,21 @@ namespace ObneVik.Preferences.View
         {
             _currentThemeUri = new Uri("Themes/GrayTemplate/_GrayTemplate.xaml", UriKind.Relative);
             ApplyTheme();
-            new SenderGoogleAnalytics().SendMessageEvent("Application", "Theme", "GrayTemplate");
+            SenderGoogleAnalytics.SendMessageEvent("Application", "Theme", "GrayTemplate", 0);
         }
 
         private void ButtonWhiteTheme_Click(object sender, RoutedEventArgs e)
         {
             _currentThemeUri = new Uri("Themes/WhiteTemplate/_WhiteTemplate.xaml", UriKind.Relative);
             ApplyTheme();
-            new SenderGoogleAnalytics().SendMessageEvent("Application", "Theme", "WhiteTemplate");
+            SenderGoogleAnalytics.SendMessageEvent("Application", "Theme", "WhiteTemplate", 0);
         }
 
         private void ButtonWindowsTheme_Click(object sender, RoutedEventArgs e)
         {
             _currentThemeUri = new Uri("Themes/WindowsStyle/_WindowsStyle.xaml", UriKind.Relative);
             ApplyTheme();
-            new SenderGoogleAnalytics().SendMessageEvent("Application", "Theme", "WindowsStyle");
+            SenderGoogleAnalytics.SendMessageEvent("Application", "Theme", "WindowsStyle", 0);
         }
 
         /// <summary>

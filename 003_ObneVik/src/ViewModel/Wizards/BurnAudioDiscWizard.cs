@@ -1,6 +1,6 @@
 using System;
 using ObneVik.Utils;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using ObneVik.ViewModel.Wizards.Pages;
 using ObneVik.View.WizardPages;
 

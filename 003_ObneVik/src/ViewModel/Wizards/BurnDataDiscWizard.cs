@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using ObneVik.Utils;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using ObneVik.ViewModel.Wizards.Pages;
 using ObneVik.View.WizardPages;
 

@@ -9,7 +9,7 @@ using ObneVik.Utils;
 using ObneVik.View.Wizards;
 using ObneVik.ViewModel.Base;
 using ObneVik.ViewModel.MyImages;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using ObneVik.ViewModel.Wizards.Pages;
 using BaseApp;
 using Image = BaseApp.Image;
@@ -229,7 +229,7 @@ namespace ObneVik.ViewModel.Wizards
             DTWizardBase tmp = Wizards[(int)projectType];
             
             // The open event is sent even when the wizard turns out to be busy and is not shown.
-            new SenderGoogleAnalytics().SendMessageEvent("Wizards", projectType.ToString(), "Opened");
+            SenderGoogleAnalytics.SendMessageEvent("Wizards", projectType.ToString(), "Opened", 0);
 
             if (tmp.CanClose())
             {

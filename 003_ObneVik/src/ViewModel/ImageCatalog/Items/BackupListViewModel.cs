@@ -1123,7 +1123,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             try
             {
                 BaseDSServiceApp.dsBusService.BackupManager.AddEventHandler(this);
-                FileTransferHelper.Instance.AddBackupManagingEventHandler(this);
+                FileTransferHelper.Instance.AddBackupManageEventHandler(this);
                 FileTransferHelper.Instance.AddBackupExecutionEventHandler(this);
             }
             catch (COMException e)

@@ -339,8 +339,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
             mainWindowVM.DevicesHost.Mount(uiGuid, advancedMount, null, true);
 
-            new SenderGoogleAnalytics().SendMessageEvent("Application", "MountSource", "RUI");
-            new SenderGoogleAnalytics().SendMessageEvent("Application", "MountWay", "QuickMount");
+            SenderGoogleAnalytics.SendMessageEvent("Application", "MountSource", "RUI", 0);
+            SenderGoogleAnalytics.SendMessageEvent("Application", "MountWay", "QuickMount", 0);
         }
     }
 }

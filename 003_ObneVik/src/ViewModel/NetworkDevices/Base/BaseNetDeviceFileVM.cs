@@ -138,8 +138,8 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
         /// FormattedPath is preferred for type detection, and Path is used when FormattedPath is
         /// null, empty or whitespace. Up entries and folders are never treated as video or image.
         /// </summary>
-        public bool IsVideo => !IsUp && !IsDirectory && FileTransferHelper.GetFileTypeForPath(String.IsNullOrWhiteSpace(FormattedPath) ? Path : FormattedPath) == FileTransferFileType.Media;
-        public bool IsImage => !IsUp && !IsDirectory && FileTransferHelper.GetFileTypeForPath(String.IsNullOrWhiteSpace(FormattedPath) ? Path : FormattedPath) == FileTransferFileType.Image;
+        public bool IsVideo => !IsUp && !IsDirectory && FileTransferHelper.GetFileTypeForPath(String.IsNullOrWhiteSpace(FormattedPath) ? Path : FormattedPath) == FileTransferFileType.VIDEO;
+        public bool IsImage => !IsUp && !IsDirectory && FileTransferHelper.GetFileTypeForPath(String.IsNullOrWhiteSpace(FormattedPath) ? Path : FormattedPath) == FileTransferFileType.IMAGE;
 
         private double _progressValue;
         public double BeingTransferredProgress
@@ -350,25 +350,25 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
                 {
                     switch (FileTransferHelper.GetFileTypeForPath(FileName))
                     {
-                        case FileTransferFileType.AudioBook:
+                        case FileTransferFileType.BOOK:
                             key = "NetDeviceFileTypeBook";
                             break;
-                        case FileTransferFileType.Document:
+                        case FileTransferFileType.DOCUMENT:
                             key = "NetDeviceFileTypeDocument";
                             break;
-                        case FileTransferFileType.Media:
+                        case FileTransferFileType.VIDEO:
                             key = IsGalleryLikeType(CategoryType) ? "NetDeviceGalleryVideo" : "NetDeviceFileTypeVideo";
                             break;
-                        case FileTransferFileType.Audio:
+                        case FileTransferFileType.MUSIC:
                             key = "NetDeviceFileTypeMusic";
                             break;
-                        case FileTransferFileType.Image:
+                        case FileTransferFileType.IMAGE:
                             key = IsGalleryLikeType(CategoryType) || CategoryType == FileTransfer.eFSCategory.PictureAlbum ? "NetDeviceGalleryPicture" : "NetDeviceFileTypePicture";
                             break;
-                        case FileTransferFileType.Other:
+                        case FileTransferFileType.OTHER:
                             key = "NetDeviceFileTypeUnknown";
                             break;
-                        case FileTransferFileType.Unknown:
+                        case FileTransferFileType.UNKNOWN:
                             key = "NetDeviceFileTypeUnknown";
                             break;
                         default:

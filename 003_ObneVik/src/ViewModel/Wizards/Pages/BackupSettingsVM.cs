@@ -36,7 +36,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
     /// Settings page of the backup wizard. While shown, it also receives backup-creation callbacks
     /// for network devices.
     /// </summary>
-    public class BackupSettingsVM : DTWizardPageBaseVM, IDisposable, IFileTransferBackupCreationEvents
+    public class BackupSettingsVM : DTWizardPageBaseVM, IDisposable, IFileTransferBackupTaskCreationEvents
     {
         #region Fields
 
@@ -625,7 +625,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 return;
             if (disposing)
             {
-                FileTransferHelper.Instance.RemoveBackupCreationEventHandler(this);
+                FileTransferHelper.Instance.RemoveBackupEventHandler(this);
             }
             disposed = true;
         }
@@ -646,13 +646,13 @@ namespace ObneVik.ViewModel.Wizards.Pages
         public override void OnShowPage()
         {
             base.OnShowPage();
-            FileTransferHelper.Instance.AddBackupCreationEventHandler(this);
+            FileTransferHelper.Instance.AddBackupEventHandler(this);
         }
 
         public override void OnHidePage()
         {
             base.OnHidePage();
-            FileTransferHelper.Instance.RemoveBackupCreationEventHandler(this);
+            FileTransferHelper.Instance.RemoveBackupEventHandler(this);
             WaitDialog.TryCloseWaitDialog();
         }
 
@@ -1246,7 +1246,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     // edit only hides this page.
                     EventAggregator.FireWizardClosed(Wizard.WizardType.ToString());
 
-                    FileTransferHelper.Instance.RemoveBackupCreationEventHandler(this);
+                    FileTransferHelper.Instance.RemoveBackupEventHandler(this);
 
                     DTLiteUltraMainWindowVM.Instance.SetFirstMainPage();
                     DTLiteUltraMainWindowVM.Instance.HomeHost.Model.ShowBackupTasksCommand.Execute(null);

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using ObneVik.Utils;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using EngineLib;
 
 

@@ -6,12 +6,12 @@ using System.Windows.Threading;
 using ObneVik.Utils;
 using ObneVik.View.SecondaryWindows;
 using ObneVik.ViewModel.Interfaces;
-using ObneVik.ViewModel.Wizards.Base;
-using ObneVik.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using System;
 using System.IO;
 using EngineLib;
-using ObneVik.ViewModel.Base;
+using DotNetCommon.ViewModel.Base;
 using FolderBrowserDialog = System.Windows.Forms.FolderBrowserDialog;
 using DialogResult = System.Windows.Forms.DialogResult;
 

@@ -7,10 +7,10 @@ using BaseApp;
 using EngineLib;
 using ObneVik.Utils;
 using ObneVik.View.Wizards;
-using ObneVik.ViewModel.Base;
+using DotNetCommon.ViewModel.Base;
 using ObneVik.ViewModel.Interfaces;
-using ObneVik.ViewModel.Wizards.Base;
-using ObneVik.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
 
 namespace ObneVik.ViewModel.Wizards.Pages
 {

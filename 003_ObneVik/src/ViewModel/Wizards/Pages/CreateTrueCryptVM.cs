@@ -4,7 +4,7 @@ using BaseApp;
 using EngineLib;
 using ObneVik.Utils;
 using ObneVik.View.Wizards;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 
 namespace ObneVik.ViewModel.Wizards.Pages
 {

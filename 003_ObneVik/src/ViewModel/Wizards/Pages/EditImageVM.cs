@@ -3,7 +3,7 @@ using ObneVik.Models.TreeItems;
 using ObneVik.Properties;
 using ObneVik.PubSub;
 using ObneVik.Utils;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using EngineLib;
 using EditImageWizard = ObneVik.ViewModel.Wizards.EditImage.EditImageWizard;
 

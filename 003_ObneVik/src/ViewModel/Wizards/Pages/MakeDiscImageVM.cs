@@ -3,9 +3,9 @@ using System.Linq;
 using System.Windows;
 using ObneVik.Utils;
 using ObneVik.View.SecondaryWindows;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using System.IO;
-using ObneVik.ViewModel.Base;
+using DotNetCommon.ViewModel.Base;
 
 namespace ObneVik.ViewModel.Wizards.Pages
 {

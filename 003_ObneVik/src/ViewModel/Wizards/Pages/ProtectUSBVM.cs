@@ -1,5 +1,5 @@
-using ObneVik.ViewModel.Wizards.Pages.Base;
-using ObneVik.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Wizards.Base;
 using EngineLib;
 using BaseApp;
 using ObneVik.ViewModel.Interfaces;

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Runtime.CompilerServices;
-using ObneVik.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using EngineLib;
 
 

@@ -179,18 +179,13 @@ namespace JalraLia.NET.Common.Localization
                 localizedString = localizedString.Replace("_amp_", "&");
             }
 
-            // Every %s is numbered before any %d, whatever their order in the text. For example,
-            // "%d of %s" becomes "{1} of {0}".
+            // %s and %d are numbered in their order in the text. For example, "%d of %s" becomes
+            // "{0} of {1}".
             int argumentIndex = 0;
-            while (localizedString.Contains("%s"))
+            while (localizedString.Contains("%s") || localizedString.Contains("%d"))
             {
-                localizedString = ReplaceFirst(localizedString, "%s", "{" + argumentIndex + "}");
-                argumentIndex++;
-            }
-
-            while (localizedString.Contains("%d"))
-            {
-                localizedString = ReplaceFirst(localizedString, "%d", "{" + argumentIndex + "}");
+                int s = localizedString.IndexOf("%s"), d = localizedString.IndexOf("%d");
+                localizedString = ReplaceFirst(localizedString, (d < 0 || (s >= 0 && s < d)) ? "%s" : "%d", "{" + argumentIndex + "}");
                 argumentIndex++;
             }
 

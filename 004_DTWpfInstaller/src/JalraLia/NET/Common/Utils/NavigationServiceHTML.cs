@@ -68,7 +68,7 @@ namespace JalraLia.NET.Common.Utils
         }
 
         /// <summary>
-        /// Blank or null text returns early, so the TextBlock keeps its previous inlines. A missing
+        /// Blank or null text only clears the TextBlock's previous inlines. A missing
         /// closing quote or closing tag makes IndexOf return -1, and Substring then throws.
         /// </summary>
         public static void SetTextToTextBlock(TextBlock text_block, string new_text, bool useColors = true)
@@ -76,6 +76,7 @@ namespace JalraLia.NET.Common.Utils
             if (text_block == null)
                 return;
 
+            text_block.Inlines.Clear();
             if(string.IsNullOrWhiteSpace(new_text))
                 return;
 

@@ -1,12 +1,11 @@
 using EngineLib;
 using System.Windows;
-using ObneVik.Utils;
-using ObneVik.View.SecondaryWindows;
-using ObneVik.ViewModel.Wizards.Base;
-using ObneVik.ViewModel.Wizards.Pages.Base;
-using ObneVik.ViewModel.Base;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Base;
 
-namespace ObneVik.ViewModel.Wizards.Pages
+namespace DotNetCommon.ViewModel.Wizards.Pages
 {
     /// <summary>
     /// Wizard page for erasing a rewritable disc, either quickly or fully.
