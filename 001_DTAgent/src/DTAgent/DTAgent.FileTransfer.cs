@@ -1,10 +1,10 @@
 using ElriNex;
 using JalraLia.NET.Common.Utils;
+using JalraLia.NET.Common.Utils.Clases;
 using System.Runtime.InteropServices;
 using ToastNotificationControl;
 using DTAgent.ViewModels;
 using ObneVik.ViewModel;
-using MahApps.Metro.Controls;
 using DTAgent.Views;
 using System.Windows.Threading;
 using System.Windows;
@@ -91,7 +91,7 @@ namespace DTAgent
                 return;
 
             // A cancelled task gets no summary toast, and its progress toast is taken down.
-            if (err == (int)FileTransfer.DTError.DT_ECanceled)
+            if (err == (int)FileTransfer.DTError.DTERR_CANCELED_BY_USER)
             {
                 Toaster.RemoveToast(id.taskId);
                 return;
@@ -124,7 +124,7 @@ namespace DTAgent
             if (!m_ReceivingTasksDict.TryRemove(id.taskId.ToString(), out task))
                 return;
 
-            if (err == (int)FileTransfer.DTError.DT_ECanceled)
+            if (err == (int)FileTransfer.DTError.DTERR_CANCELED_BY_USER)
             {
                 Toaster.RemoveToast(id.taskId);
                 return;
@@ -239,7 +239,7 @@ namespace DTAgent
         /// </summary>
         public void OnBackupTaskFinished(TBackupTaskBaseInfo info, int err)
         {
-            if (err == (int)FileTransfer.DTError.DT_ECanceled)
+            if (err == (int)FileTransfer.DTError.DTERR_CANCELED_BY_USER)
             {
                 Toaster.RemoveToast(GetBackupTaskId(info));
                 return;
@@ -262,7 +262,7 @@ namespace DTAgent
 
                 // With notices turned off, only a successful finish is hidden. Errors are still
                 // shown.
-                if (task.isDoNotShowNotificationOnPc == 1 && err == (int)ElriNex.FileTransfer.DTError.DT_EOK)
+                if (task.isDoNotShowNotificationOnPc == 1 && err == (int)FileTransfer.DTError.DTERR_SUCCESS)
                     return;
 
                 SerializableMap devices = new SerializableMap();

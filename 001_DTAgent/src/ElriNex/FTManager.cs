@@ -5,14 +5,13 @@ using System.Security.Cryptography;
 
 namespace ElriNex {
    /// <summary>
-   /// ComImport with TypeIdentifier marks this as an embedded, type-equivalent copy of the
-   /// service's interface. The runtime matches it to other copies by this GUID, so the GUID must
+   /// ComImport marks this as the service's interface. The runtime matches it to the service's
+   /// object by this GUID, so the GUID must
    /// stay exactly as the service registers it. Changing it breaks every cast of a service object
    /// to this interface.
    /// </summary>
    [Guid("945C6F4C-5919-4D6A-89A3-AE1D3C2FA476")]
    [ComImport]
-   [TypeIdentifier]
    public interface IDSFileTransferManager
    {
 
@@ -50,6 +49,20 @@ namespace ElriNex {
       [DispId(0x60020008)]
       [MethodImpl(MethodImplOptions.InternalCall)]
       void SetAuthHandler([MarshalAs(UnmanagedType.Interface), In] IFileTransferAuthHandler pAuthHandler);
+
+      /// <summary>
+      /// AddEventHandler
+      /// </summary>
+      [DispId(0x60020009)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void AddEventHandler([MarshalAs(UnmanagedType.Interface), In] IFileTransferEventsHandler pEventHandler);
+
+      /// <summary>
+      /// SetServiceHandler
+      /// </summary>
+      [DispId(0x6002000a)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void SetServiceHandler([MarshalAs(UnmanagedType.Interface), In] IFileTransferServiceEventsHandler pEventHandler);
 
       /// <summary>
       /// AddBackupExecutionEventsHandler
@@ -95,6 +108,13 @@ namespace ElriNex {
       void RemoveAuthHandler([MarshalAs(UnmanagedType.Interface), In] IFileTransferAuthHandler pEventHandler);
 
       /// <summary>
+      /// RemoveServiceHandler
+      /// </summary>
+      [DispId(0x60020019)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void RemoveServiceHandler([MarshalAs(UnmanagedType.Interface), In] IFileTransferServiceEventsHandler pEventHandler);
+
+      /// <summary>
       /// RemoveBackupExecutionEventsHandler
       /// </summary>
       [DispId(0x6002001e)]
@@ -136,6 +156,13 @@ namespace ElriNex {
       [MethodImpl(MethodImplOptions.InternalCall)]
       void GetParameters(out TFTParameters pParameters);
       
+      /// <summary>
+      /// GetDeviceById
+      /// </summary>
+      [DispId(0x60020027)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      TNetworkDevice GetDeviceById([MarshalAs(UnmanagedType.BStr), In] string devId);
+
       /// <summary>
       /// Пытается отменить задачу на отправку\синхронизацию файлов\каталогов
       /// </summary>
@@ -180,6 +207,27 @@ namespace ElriNex {
       void StopBrowsingMe([MarshalAs(UnmanagedType.BStr), In] string devId);
 
       /// <summary>
+      /// CommitBackupTask
+      /// </summary>
+      [DispId(0x60020050)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void CommitBackupTask([In] TBackupTaskInfo task);
+
+      /// <summary>
+      /// FinishBackupTaskCreation
+      /// </summary>
+      [DispId(0x60020051)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void FinishBackupTaskCreation([MarshalAs(UnmanagedType.BStr), In] string devId);
+
+      /// <summary>
+      /// StartBackupTaskNow
+      /// </summary>
+      [DispId(0x60020052)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void StartBackupTaskNow([In] TBackupTaskBaseInfo info);
+
+      /// <summary>
       /// CancelBackupTask
       /// </summary>
       [DispId(0x60020053)]
@@ -187,11 +235,34 @@ namespace ElriNex {
       void CancelBackupTask([In] TBackupTaskBaseInfo __MIDL__IDSFileTransferManager0003);
 
       /// <summary>
+      /// GetBackupTasks
+      /// </summary>
+      [DispId(0x60020054)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [return: MarshalAs(UnmanagedType.BStr)]
+      string GetBackupTasks();
+
+      /// <summary>
+      /// RemoveBackupTasks
+      /// </summary>
+      [DispId(0x60020055)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void RemoveBackupTasks([In] TBackupBaseTasks tasks);
+
+      /// <summary>
       /// GetBackupTaskById
       /// </summary>
       [DispId(0x60020056)]
       [MethodImpl(MethodImplOptions.InternalCall)]
       TBackupTaskInfo GetBackupTaskById([In] TBackupTaskBaseInfo __MIDL__IDSFileTransferManager0004);
+
+      /// <summary>
+      /// GetBackupTaskLog
+      /// </summary>
+      [DispId(0x60020057)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      [return: MarshalAs(UnmanagedType.BStr)]
+      string GetBackupTaskLog([In] TBackupTaskBaseInfo info);
    }
 
    /// <summary>
@@ -202,7 +273,6 @@ namespace ElriNex {
    /// </summary>
    [Guid("B7C5026D-7E45-48D9-9984-D1F870B763F6")]
    [ComImport]
-   [TypeIdentifier]
    public interface IFTFileProgressEventsHandler
    {
 
@@ -243,7 +313,6 @@ namespace ElriNex {
    /// </summary>
    [Guid("E309BBE8-C53E-40FD-88BE-2E3108563984")]
    [ComImport]
-   [TypeIdentifier]
    public interface IFTTaskProgressEventsHandler
    {
 
@@ -302,7 +371,6 @@ namespace ElriNex {
    /// Reordering fields, or inserting one in the middle, shifts every later field, and the service
    /// then reads the wrong memory.
    /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFTParameters")]
    [StructLayout(LayoutKind.Sequential, Pack = 8)]
    public struct TFTParameters
    {
@@ -331,7 +399,6 @@ namespace ElriNex {
    /// This record is passed by value to OnFileSendingFinished as oldItem and newItem, so its layout
    /// must match the service's definition exactly.
    /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFSItem")]
    [StructLayout(LayoutKind.Sequential, Pack = 8)]
    public struct TFSItem
    {
@@ -361,7 +428,6 @@ namespace ElriNex {
    /// int at offset 0 is followed by 4 bytes of padding, so bsDevId sits at offset 8 and the struct
    /// takes 16 bytes. On 32-bit it takes 8 bytes.
    /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TTaskIdent")]
    [StructLayout(LayoutKind.Sequential, Pack = 8)]
    public struct TTaskIdent
    {
@@ -383,7 +449,6 @@ namespace ElriNex {
    /// </summary>
    [Guid("9BBF9FDB-B11E-44A2-B43A-43DFC1186540")]
    [ComImport]
-   [TypeIdentifier]
    public interface IFileTransferBackupTaskManagingEventsHandler
    {
 
@@ -437,7 +502,6 @@ namespace ElriNex {
    /// </summary>
    [Guid("C1615FBF-DCBF-4332-B07D-ADEA3C6B0520")]
    [ComImport]
-   [TypeIdentifier]
    public interface IFileTransferBackupExecutionEventsHandler
    {
 
@@ -471,27 +535,10 @@ namespace ElriNex {
    }
 
    /// <summary>
-   /// A backup task is addressed by this whole triple. CancelBackupTask and GetBackupTaskById take
-   /// it as their only argument.
-   /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTaskBaseInfo")]
-   [StructLayout(LayoutKind.Sequential, Pack = 8)]
-   public struct TBackupTaskBaseInfo
-   {
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsId;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsDestDevId;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsSourceDevId;
-   }
-
-   /// <summary>
    /// These enum values cross the interop boundary as raw integers. Keep them as the service
    /// defines them: there is no member for 1, and etNotDefine is negative. Do not renumber them or
    /// fill the gap.
    /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDeviceEmulationType")]
    public enum TDeviceEmulationType
    {
       etNotDefine = -1,
@@ -501,127 +548,12 @@ namespace ElriNex {
    }
 
    /// <summary>
-   /// The layout must match the native record in field order and packing.
-   /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTaskInfo")]
-   [StructLayout(LayoutKind.Sequential, Pack = 8)]
-   public struct TBackupTaskInfo
-   {
-      /// <summary>
-      /// The base info is embedded inline at offset 0, not as a pointer. Its three BSTR pointers
-      /// come before bsName.
-      /// </summary>
-      public TBackupTaskBaseInfo baseInfo;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsName;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsDestination;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsSource;
-      /// <summary>
-      /// These ulong fields are 8-byte aligned under Pack = 8. Moving one after an odd number of
-      /// int fields would add padding and shift everything after it.
-      /// </summary>
-      public ulong creationTime;
-      public ulong every;
-      public int days;
-      public int dailyAt;
-      public ulong lastSuccTimeBackup;
-      public ulong lastTryTimeBackup;
-      /// <summary>
-      /// The enum fields marshal as 4-byte integers, so they pair with the int fields around them.
-      /// </summary>
-      public EBackupTaskChangingEvent lastStatus;
-      public int lastStatusErr;
-      public EBackupTaskStatus currStatus;
-      public int currPercentage;
-      /// <summary>
-      /// These flag fields are int, not bool, so each takes 4 bytes. Changing the type alters the
-      /// size and the offsets of every later field.
-      /// </summary>
-      public int bDeleteOnSync;
-      public int bOverrideOnSync;
-      public int ifCharging;
-      public int isDoNotResendWhenDeleted;
-      public int isDoNotShowNotificationOnPc;
-      public int isStartAfterSave;
-      public int devType;
-      /// <summary>
-      /// This is the last field. Any field added here must also be added at the same position in
-      /// the native record.
-      /// </summary>
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsConnDeviceInfo;
-   }
-
-   /// <summary>
    /// These values cross interop as raw integers and must keep their numbers.
    /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TIgnoreLock")]
    public enum TIgnoreLock
    {
       ilNone = 0,
       ilFirst = 1,
       ilAll = 2
-   }
-
-   /// <summary>
-   /// The layout, in field order and with Pack = 8, must match the native device record.
-   /// </summary>
-   [TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDevice")]
-   [StructLayout(LayoutKind.Sequential, Pack = 8)]
-   public struct TDevice
-   {
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsId;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsName;
-      /// <summary>
-      /// The enum fields take 4 bytes each. Between two BSTRs on 64-bit, this one is followed by 4
-      /// bytes of padding.
-      /// </summary>
-      public EDeviceType edDeviceType;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsDeviceType;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsDevicePath;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsSource;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsMountedFolder;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsVolumeName;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsMediaLabel;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsInterface;
-      /// <summary>
-      /// emulationType uses TDeviceEmulationType, so it can hold -1. Code reading this field must
-      /// not assume it is non-negative.
-      /// </summary>
-      public TDeviceEmulationType emulationType;
-      /// <summary>
-      /// The b-prefixed fields are 4-byte ints, not bool. Keep the type so the offsets of later
-      /// fields do not move.
-      /// </summary>
-      public int bIsAdvancedDevice;
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsAttachedId;
-      public int bVirtualDevPriority;
-      /// <summary>
-      /// nDvdRegion is a plain int between flag fields. Its width must stay 4 bytes.
-      /// </summary>
-      public int nDvdRegion;
-      public int bAutoplayNotification;
-      public int bIsWritable;
-      public int bIsiSCSI;
-      public int bWorkAfterEject;
-      public int bIsCrypted;
-      /// <summary>
-      /// This is the last field of the record. Any change here must also be made in the native
-      /// definition.
-      /// </summary>
-      [MarshalAs(UnmanagedType.BStr)]
-      public string bsPathXML;
    }
 }

@@ -10,7 +10,7 @@ namespace ElriNex
 	/// Field order, Pack = 8 and the BStr marshalling make up the layout the service expects, so
 	/// fields must not be reordered, added or retyped on this side alone.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TNetworkDevice")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct TNetworkDevice
 	{
 		[MarshalAs(UnmanagedType.BStr)]
@@ -32,14 +32,14 @@ namespace ElriNex
 	/// Wraps a single BSTR so the category list can be passed through the same struct-based
 	/// interface as the other records.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFTCategoriesList")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct TFTCategoriesList
 	{
 		[MarshalAs(UnmanagedType.BStr)]
 		public string bsCatList;
 	}
 
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFSCategory")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct TFSCategory
 	{
 		[MarshalAs(UnmanagedType.BStr)]
@@ -54,7 +54,7 @@ namespace ElriNex
 	/// <summary>
 	/// The counters are 64-bit so that task sizes and file counts above 4 GB do not wrap around.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TTaskProgressInfo")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct TTaskProgressInfo
 	{
 		public ulong filesNumb;
@@ -69,62 +69,7 @@ namespace ElriNex
 		public string bsCurrFilePath;
 	}
 
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFTParameters")]
-	public struct TFTParameters
-	{
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsDevName;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsStorage;
-		public int port;
-		public int showNamespace;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsDevicesAuth;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsInterface;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsSharedFolders;
-	}
-
-	/// <summary>
-	/// Each bSet flag decides whether the value that follows it is applied, so a value is ignored
-	/// unless its flag is nonzero.
-	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDeviceParameters")]
-	public struct TDeviceParameters
-	{
-		public int bSetDvdRegion;
-		public int nDvdRegion;
-		public int bSetLetter;
-		/// <summary>
-		/// A signed byte, so the drive letter arrives as one byte and not as a two-byte UTF-16
-		/// char.
-		/// </summary>
-		public sbyte cLetter;
-		public int bSetMountFolder;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsMountFolder;
-		public int bSetAttachment;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string sAttchedDeviceId;
-		public int bVirtualDevicePriority;
-		public int bSetMVR;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsVendor;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsModel;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsRevision;
-		public int bSetAutoplay;
-		public int bAutoplayNotification;
-		public int bSetWorkAfterEject;
-		public int bWorkAfterEject;
-		public int bSetXML;
-		[MarshalAs(UnmanagedType.BStr)]
-		public string bsPathXML;
-	}
-
-	[StructLayout(LayoutKind.Sequential, Pack = 8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TFSList")]
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
 	public struct TFSList
 	{
 		[MarshalAs(UnmanagedType.BStr)]

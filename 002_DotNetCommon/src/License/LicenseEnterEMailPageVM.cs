@@ -21,7 +21,7 @@ namespace DotNetCommon.License
 			SerialNumber = licenseInfo.Serial;
 			// For a trial, the field is prefilled with a paid serial already on record instead of
 			// the trial serial.
-			if (_licenseInfo.LicenseType == LicenseType.ltTrial)
+			if (_licenseInfo.LicenseType == TLicenseType.ltTrial)
 				SerialNumber = licenseInfo.ExistingPaidSerial;
 		}
 
@@ -76,10 +76,9 @@ namespace DotNetCommon.License
 		void OnActivateLicenseCommand()
 		{
 			// Captured before activation, because GetLicenseInfo replaces the license type.
-			var isSubscription = _licenseInfo.LicenseType == LicenseType.ltPaid;
+			var isSubscription = _licenseInfo.LicenseType == TLicenseType.ltPaid;
 
-			// A null EMail passes this check; only the empty string is rejected here.
-			if (EMail == "")
+			if (string.IsNullOrEmpty(EMail))
 			{
 				DTMessageBox.Show(DTLocalization.GetString(4471));
 				return;
@@ -91,7 +90,7 @@ namespace DotNetCommon.License
 				return;
 			}
 			TCheckingResultInfo info;
-			EngineHelper.DaemonEngine.ActivateLicense(LicenseType.ltPaid, SerialNumber, EMail, out info);
+			EngineHelper.DaemonEngine.ActivateLicense(TLicenseType.ltPaid, SerialNumber, EMail, out info);
 			_licenseInfo.GetLicenseInfo(info);
 
 

@@ -12,12 +12,12 @@ namespace DotNetCommon.License
         }
 
         /// <summary>
-        /// Purchase link for the trial-expired page, with a fixed product, period and coupon in the
-        /// query.
+        /// Purchase link for the trial-expired page, with a fixed period and coupon and the licence
+        /// e-mail in the query.
         /// </summary>
         public override string GetBuyUrl()
         {
-            return String.Format(@"https://www.store.example/cart/buy_check?abbr=dtultra&period=0&coupon_code=ultra-lifetime-app", "DTUltra", Uri.EscapeUriString(_licenseInfo.Email));
+            return String.Format(@"https://www.store.example/cart/buy_check?abbr={0}&period=0&coupon_code=ultra-lifetime-app&email={1}", "DTUltra", Uri.EscapeUriString(_licenseInfo.Email));
         }
     }
 }

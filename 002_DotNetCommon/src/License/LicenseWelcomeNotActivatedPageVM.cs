@@ -18,11 +18,11 @@ namespace DotNetCommon.License
 		/// </summary>
 		private void OnActivateTrialCommand()
 		{
-			if (_licenseInfo.LicenseType == LicenseType.ltNone)
+			if (_licenseInfo.LicenseType == TLicenseType.ltNotSelected)
 			{
 				TCheckingResultInfo info;
 				// Serial and e-mail are passed empty, as a trial needs neither.
-				EngineHelper.DaemonEngine.ActivateLicense(LicenseType.ltTrial, "", "", out info);
+				EngineHelper.DaemonEngine.ActivateLicense(TLicenseType.ltTrial, "", "", out info);
 				_licenseInfo.GetLicenseInfo(info);
 				if (_licenseInfo.IsCheckActivationClean())
 				{

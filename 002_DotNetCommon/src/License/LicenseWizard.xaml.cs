@@ -1,5 +1,8 @@
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Navigation;
 
+using JalraLia.NET.Common.Utils;
 using EngineLib;
 
 namespace DotNetCommon.License
@@ -75,6 +78,22 @@ namespace DotNetCommon.License
             _viewModel.ShowWizardPageAction(LicenseWizardActions.Info);
             ShowDialog();
             return _viewModel.IsTerminate();
+        }
+
+        private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
+        {
+            DSUtils.GoUrl(e.Uri);
+            e.Handled = true;
+        }
+
+        private void Password_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LicenseConfirmSubscriptionUserPageVM)((PasswordBox)sender).DataContext).Password = ((PasswordBox)sender).Password;
+        }
+
+        private void ConfirmPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ((LicenseConfirmSubscriptionUserPageVM)((PasswordBox)sender).DataContext).ConfirmPassword = ((PasswordBox)sender).Password;
         }
     }
 }

@@ -20,11 +20,11 @@ namespace DotNetCommon.License
 		protected THTMLOffer? _offer;
 
 		/// <summary>
-		/// Built without license info; every member checks _offer first so _licenseInfo is never
-		/// read on this path.
+		/// Every member checks _offer first; the licence info gives the e-mail for Buy when the
+		/// offer has no link.
 		/// </summary>
-		public OfferPageVM(ref THTMLOffer offer)
-			: base(null)
+		public OfferPageVM(ref THTMLOffer offer, LicenseInfo licenseInfo)
+			: base(licenseInfo)
 		{
 			_offer = offer;
 		}

@@ -13,7 +13,7 @@ namespace ElriNex
 
 
 #region StructsBS
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTaskBaseInfo")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TBackupTaskBaseInfo
 {
 /// <summary>
@@ -34,7 +34,7 @@ public string /* BSTR */ bsSourceDevId;
 /// Composite record for one task; baseInfo is embedded by value, so its three strings are laid out
 /// first and any field reorder changes the native layout.
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTaskInfo")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TBackupTaskInfo
 {
 public TBackupTaskBaseInfo baseInfo;
@@ -94,21 +94,21 @@ public int /* int */ devType;
 public string /* BSTR */ bsConnDeviceInfo;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTasks")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TBackupTasks
 {
 [MarshalAs(UnmanagedType.BStr)]
 public string /* BSTR */ bsTasks;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupBaseTasks")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TBackupBaseTasks
 {
 [MarshalAs(UnmanagedType.BStr)]
 public string /* BSTR */ bsTasks;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TBackupTaskParameters")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TBackupTaskParameters
 {
 [MarshalAs(UnmanagedType.BStr)]
@@ -175,7 +175,6 @@ public UInt64 /* unsigned seconds */ lastTryTimeBackup;
 
 
 #region EnumsBS
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EBackupEventType")]
 public enum EBackupEventType
 {
 /// <summary>
@@ -187,7 +186,6 @@ ebetLogout = 4,
 ebetHypernate = 8,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EBackupStartEventType")]
 public enum EBackupStartEventType
 {
 eseTimePeriod = 0,
@@ -196,7 +194,6 @@ eseNever = 2,
 eseIdle = 3,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EBackupTaskChangingEvent")]
 public enum EBackupTaskChangingEvent
 {
 ebcStarted = 1,
@@ -218,7 +215,6 @@ ebcFailedInvalidPassword = 105,
 ebcCanceled = 106,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EBackupTaskStatus")]
 public enum EBackupTaskStatus
 {
 ebtsStopped = 0,

@@ -13,7 +13,7 @@ namespace ElriNex
 
 
 #region StructsBS
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDevice")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TDevice
 {
 [MarshalAs(UnmanagedType.BStr)]
@@ -73,7 +73,7 @@ public int /* int */ bIsCrypted;
 public string /* BSTR */ bsPathXML;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TCreateHDDImage")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TCreateHDDImage
 {
 [MarshalAs(UnmanagedType.BStr)]
@@ -117,7 +117,7 @@ public string /* BSTR */ bsKeyfiles;
 public string /* BSTR */ bsSID;
 }
 
-[StructLayout(LayoutKind.Sequential, Pack=8), TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDeviceParameters")]
+[StructLayout(LayoutKind.Sequential, Pack=8)]
 public struct TDeviceParameters
 {
 /// <summary>
@@ -180,7 +180,6 @@ public string /* BSTR */ bsPathXML;
 
 
 #region EnumsBS
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EPostDownloadAction")]
 public enum EPostDownloadAction
 {
 epdaNone = 0,
@@ -188,7 +187,6 @@ epdaOpenPartial = 1,
 epdaOpenFull = 2,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EDeviceType")]
 public enum EDeviceType
 {
 /// <summary>
@@ -201,7 +199,6 @@ enUSB = 2,
 enOther = 3,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EHDDFSType")]
 public enum EHDDFSType
 {
 enNone = 0,
@@ -210,14 +207,6 @@ enexFAT = 2,
 enFAT = 3,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.TDeviceEmulationType")]
-public enum TDeviceEmulationType
-{
-etNotDefine = -1,
-etStandard = 0,
-etSCSI = 2,
-etIDE = 3,
-}
 #endregion EnumsBS
 
 ///<summary
@@ -227,7 +216,7 @@ etIDE = 3,
 
 #region InterfacesBS
 #region IDSiSCSIDiscoveryTargets
-[ComImport, Guid("B050EBDA-4BC7-47EC-8BC8-AF4F84A9E748"), TypeIdentifier]
+[ComImport, Guid("B050EBDA-4BC7-47EC-8BC8-AF4F84A9E748")]
 public interface IDSiSCSIDiscoveryTargets
 {
 /// <summary>
@@ -246,7 +235,7 @@ string /* BSTR */ GetItem([In] int /* int */ Index);
 #endregion IDSiSCSIDiscoveryTargets
 
 #region IDSAsyncDiscoverTargetsResultHandler
-[ComImport, Guid("A4682812-87C8-44E1-9D78-015309FB071B"), TypeIdentifier]
+[ComImport, Guid("A4682812-87C8-44E1-9D78-015309FB071B")]
 public interface IDSAsyncDiscoverTargetsResultHandler
 {
 /// <summary>
@@ -261,7 +250,7 @@ void OnDiscoverTargetsFinished(
 #endregion IDSAsyncDiscoverTargetsResultHandler
 
 #region IDSiSCSITargetLuns
-[ComImport, Guid("EAEE6EB2-EE39-4C8B-96D4-F85581A07490"), TypeIdentifier]
+[ComImport, Guid("EAEE6EB2-EE39-4C8B-96D4-F85581A07490")]
 public interface IDSiSCSITargetLuns
 {
 [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -285,7 +274,7 @@ out EDeviceType pDeviceType,
 #endregion IDSiSCSITargetLuns
 
 #region IDSAsyncReportLunsResultHandler
-[ComImport, Guid("42D1D7B0-D19A-4341-B7EB-C77514AB4767"), TypeIdentifier]
+[ComImport, Guid("42D1D7B0-D19A-4341-B7EB-C77514AB4767")]
 public interface IDSAsyncReportLunsResultHandler
 {
 [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -297,7 +286,7 @@ void OnReportLunsFinished(
 #endregion IDSAsyncReportLunsResultHandler
 
 #region IDSAsyncResultHandler
-[ComImport, Guid("72F4D59C-0595-4955-BD1A-0C6EE76A4E85"), TypeIdentifier]
+[ComImport, Guid("72F4D59C-0595-4955-BD1A-0C6EE76A4E85")]
 public interface IDSAsyncResultHandler
 {
 /// <summary>
@@ -324,7 +313,6 @@ void OnActionFinished(
 /// </summary>
 [ComImport()]
 [Guid("BCF98DF6-2C52-41B3-8999-97D24E444A62")]
-[TypeIdentifier]
 public interface IDSBackupManager 
 {
 [DispId(1610743808)]
@@ -408,7 +396,7 @@ void RemoveEventHandler([In, MarshalAs(UnmanagedType.Interface)] IDSBackupManage
 #endregion IDSBackupManager
 
 #region IFileTransferServiceEventsHandler
-[ComImport, Guid("1A813625-2237-407F-BB9D-0DC029A72632"), TypeIdentifier]
+[ComImport, Guid("1A813625-2237-407F-BB9D-0DC029A72632")]
 public interface IFileTransferServiceEventsHandler
 {
 [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -11,7 +11,6 @@ namespace ElriNex
 
 
 #region EnumsBS
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EFTError")]
 public enum EFTError
 {
 /// <summary>
@@ -22,7 +21,6 @@ FT_SET_DIR_ERR = 1,
 FT_PORT_IN_USE = 2,
 }
 
-[TypeIdentifier("6FE0FCBC-62C7-463B-9774-338B026FF43E", "ElriNex.EFTServiceStatus")]
 public enum EFTServiceStatus
 {
 /// <summary>

@@ -8,7 +8,6 @@ namespace EngineLib
     /// </summary>
     [Guid("EEEB9162-88EE-4254-A7EC-F9027E24EE0F")]
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IImageLink
     {
@@ -26,7 +25,6 @@ namespace EngineLib
     /// </summary>
     [Guid("C6EA9A78-6DFA-4697-87DB-AC9F1557D170")]
     [ComImport]
-    [TypeIdentifier]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IImageLinks
     {

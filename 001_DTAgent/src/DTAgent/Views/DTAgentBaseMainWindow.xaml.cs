@@ -12,8 +12,6 @@ using ObneVik.View.SecondaryWindows;
 using System.Runtime.InteropServices;
 using System.Windows.Threading;
 using DotNetCommon.Utils;
-using NotificationControl;
-using MahApps.Metro.Controls;
 
 namespace DTAgent.Views
 {
@@ -38,6 +36,7 @@ namespace DTAgent.Views
         public DTAgentBaseMainWindow()
         {
             ContentRendered += OnContentRendered;
+            Closing += MainWindow_Closing;
 
             TrayBaseApp.m_MainWnd = this;
             Model = new MainWindowViewModel();
@@ -62,17 +61,17 @@ namespace DTAgent.Views
         {
             // If a mount requested on the command line fails, the whole agent shuts down instead
             // of staying in the tray.
-            if (TrayBaseApp.commandLineParam == TrayBaseApp.CommandLineParam.dcShellMount)
+            if (TrayBaseApp.commandLineParam == CommandLineParam.dcShellMount)
             {
                 if (!model.Mount(TrayBaseApp.commandLineAddParam))
                     Application.Current.Shutdown();
             }
-            else if (TrayBaseApp.commandLineParam == TrayBaseApp.CommandLineParam.dcShellMountCrypted)
+            else if (TrayBaseApp.commandLineParam == CommandLineParam.dcShellMountCrypted)
             {
                 if (!model.MountAsCrypted(TrayBaseApp.commandLineAddParam))
                     Application.Current.Shutdown();
             }
-            else if (TrayBaseApp.commandLineParam == TrayBaseApp.CommandLineParam.dcAutorun)
+            else if (TrayBaseApp.commandLineParam == CommandLineParam.dcAutorun)
             {
                 model.Automount();
             }

@@ -7,6 +7,7 @@ using DTAgent.App;
 using DTAgent.ViewModels;
 using ObneVik.ViewModel;
 using Hardcodet.Wpf.TaskbarNotification;
+using MainWindowViewModel = DTAgent.ViewModels.MainWindowViewModel;
 
 namespace DTAgent.Views
 {
@@ -96,6 +97,14 @@ namespace DTAgent.Views
 
         private void NotifyIcon_OnPreviewTrayContextMenuOpen(object sender, RoutedEventArgs e)
         {
+            // As for the left click, no menu opens while the tray is locked; marking the event
+            // handled also stops the icon's own context menu.
+            if (TrayBaseApp.bTrayIsLocked)
+            {
+                e.Handled = true;
+                return;
+            }
+
             ThemeManager.Instance.SetCurrentTheme();
             var notifyIcon = sender as TaskbarIcon;
             var popup = FindResource("RightMousePopup") as System.Windows.Controls.ContextMenu;
@@ -104,10 +113,6 @@ namespace DTAgent.Views
             SetForegroundWindow(new HandleRef(this, new WindowInteropHelper(this).Handle));
 
             Model.FillICList();
-            // The menu is still built and opened above. Marking the event handled only stops the
-            // icon's own context menu while the tray is locked.
-            if (TrayBaseApp.bTrayIsLocked)
-                e.Handled = true;
         }
     }
 }

@@ -10,6 +10,8 @@ namespace ToastNotificationControl.ViewModels
     /// </summary>
     public class ContainerWindowLogsVM : ContainerWindowBaseVM
     {
+        private string _deviceName;
+
         public string DeviceName
         {
             get => _deviceName;

@@ -5,7 +5,6 @@ using JalraLia.NET.Common.Localization;
 using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
 using JalraLia.NET.Common.Utils;
 using JalraLia.NET.Common.Engine;
-using DotNetCommon.Common;
 using DotNetCommon.Utils;
 using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards.Base;
@@ -74,7 +73,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         {
             if (CurrentPhysicalDevice.Value != null)
             {
-                if (EngineHelper.IsAudioCD(CurrentPhysicalDevice.Value.GetDeviceInfo()))
+                if (EngineHelper.IsAudioCD(CurrentPhysicalDevice.Value.GetDeviceInfo(0)))
                 {
                     // The list holds three types by default; a fourth, APE, is added only for
                     // audio discs, and the count guard keeps it from being added twice.
@@ -139,7 +138,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             {
                 var message = DTLocalization.GetString((int)LocaleConsts.DT10_THIS_DISC_CONTAIN_MULTISESSION);
                 
-                if (EngineHelper.IsAudioCD(CurrentPhysicalDevice.Value.GetDeviceInfo()))
+                if (EngineHelper.IsAudioCD(CurrentPhysicalDevice.Value.GetDeviceInfo(0)))
                 {
                     var message1 = DTLocalization.GetString(4762);
 
@@ -179,7 +178,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         {
             // Treats more than one track as multi-session, so a multi-track audio CD counts as
             // well.
-            if (CurrentPhysicalDevice.Value.GetDeviceInfo().GetMediaInfo().GetTracksNum() > 1) return true;
+            if (CurrentPhysicalDevice.Value.GetDeviceInfo(0).GetMediaInfo().GetTracksNum() > 1) return true;
             return false;
         }
      

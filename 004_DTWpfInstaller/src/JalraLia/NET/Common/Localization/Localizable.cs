@@ -15,13 +15,17 @@ namespace JalraLia.NET.Common.Localization
         private bool _isUpperCase;
         private bool _isLowerCase;
         private string _formatString;
+        /// <summary>
+        /// A fixed text given to the constructor; it is shown instead of a translated id.
+        /// </summary>
+        private readonly string _text;
         public string Value
         {
             get
             {
                 // The text is read again on every get, so it always follows the active language;
                 // the field only holds the last result.
-                _value = DTLocalization.GetString(TranslationId);
+                _value = _text ?? DTLocalization.GetString(TranslationId);
 
                 if (FormatString != null)
                 {
@@ -110,6 +114,13 @@ namespace JalraLia.NET.Common.Localization
         public Localizable(int translationId)
         {
             TranslationId = translationId;
+
+            LanguageChangedEventManager.AddListener(TranslationManager.Instance, this);
+        }
+
+        public Localizable(string text)
+        {
+            _text = text;
 
             LanguageChangedEventManager.AddListener(TranslationManager.Instance, this);
         }
