@@ -115,6 +115,12 @@ namespace DotNetCommon
             ShowMainWindow();
         }
 
+        protected override void OnExit(ExitEventArgs e)
+        {
+            EventAggregator.FireApplicationClosing();
+            base.OnExit(e);
+        }
+
         /// <summary>
         /// Starts what the program needs besides the engine, before the main window is shown.
         /// </summary>

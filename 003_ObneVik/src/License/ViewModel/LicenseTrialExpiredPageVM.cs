@@ -1,4 +1,5 @@
 using System.Windows;
+using DotNetCommon.License;
 
 namespace ObneVik.License.ViewModel
 {

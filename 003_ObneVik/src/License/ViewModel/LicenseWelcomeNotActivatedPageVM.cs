@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 using ObneVik.ViewModel;
 using EngineLib;
+using DotNetCommon.License;
 
 namespace ObneVik.License.ViewModel
 {

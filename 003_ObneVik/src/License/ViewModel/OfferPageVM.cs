@@ -1,4 +1,5 @@
 using System.Windows.Input;
+using DotNetCommon.License;
 using ObneVik.Utils;
 using ObneVik.ViewModel;
 
