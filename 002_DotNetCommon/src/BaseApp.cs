@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Windows;
@@ -94,23 +93,12 @@ namespace DotNetCommon
             Trace.WriteLine(message);
         }
 
-        /// <summary>
-        /// Creates the object whose type the named setting gives: an assembly-qualified .NET type
-        /// or a COM ProgID.
-        /// </summary>
-        public static object CreateFromSetting(string settingName)
-        {
-            var typeName = ConfigurationManager.AppSettings[settingName];
-            var type = Type.GetType(typeName, false) ?? Type.GetTypeFromProgID(typeName, true);
-            return Activator.CreateInstance(type);
-        }
-
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);
             langManager = LocalizationManager.Instance;
             TranslationManager.InitLocalization(langManager);
-            daemonEngine = (IEngine)CreateFromSetting("DaemonEngine");
+            daemonEngine = (IEngine)EngineHelper.CreateFromSetting("DaemonEngine");
             StartServices();
             ShowMainWindow();
         }

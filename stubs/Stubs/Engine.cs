@@ -208,6 +208,33 @@ namespace ObneVik.Stubs
         {
             throw new COMException("No device: the device engine is not installed.", Engine.E_FAIL);
         }
+
+        public void BurnImage(IBurnParameters pParameters, string bsImagePath)
+        {
+            var parameters = (BurnParameters)pParameters;
+            Engine.FailProcess(parameters.LogHandler, parameters.Asynchronous);
+        }
+
+        public void CopyDisk(IDiskCopyParameters pParameters)
+        {
+            var parameters = (DiskCopyParameters)pParameters;
+            Engine.FailProcess(parameters.LogHandler, parameters.Asynchronous);
+        }
+
+        public void CreateImage(IPhysicalDevice pDevice, TSpeed readSpeed, string bsImagePath, int bAsynchronous, IMediaProcessLogHandler pLogHandler)
+        {
+            Engine.FailProcess(pLogHandler, bAsynchronous != 0);
+        }
+
+        public void ConvertImage(string bsSourcePath, string bsTargetPath, int bAsynchronous, IMediaProcessLogHandler pLogHandler)
+        {
+            Engine.FailProcess(pLogHandler, bAsynchronous != 0);
+        }
+
+        public void WriteImageToUSB(string bsImagePath, string bsDrive, string bsFileSystem, string bsLabel, int bAsynchronous, IMediaProcessLogHandler pLogHandler)
+        {
+            Engine.FailProcess(pLogHandler, bAsynchronous != 0);
+        }
     }
 
     public class BurnParameters : IBurnParameters
@@ -250,6 +277,27 @@ namespace ObneVik.Stubs
 
     public class DiskCopyParameters : IDiskCopyParameters
     {
+        public IPhysicalDevice SourceDevice { get; private set; }
+        public IPhysicalDevice TargetDevice { get; private set; }
+        public TSpeed WriteSpeed { get; private set; }
+        public bool Finalize { get; private set; }
+        public bool OnTheFly { get; private set; }
+        public string ImagePath { get; private set; }
+        public bool DeleteImage { get; private set; }
+        public uint CopiesCount { get; private set; }
+        public bool Asynchronous { get; private set; }
+        public IMediaProcessLogHandler LogHandler { get; private set; }
+
+        public void SetSourceDevice(IPhysicalDevice pDevice) { SourceDevice = pDevice; }
+        public void SetTargetDevice(IPhysicalDevice pDevice) { TargetDevice = pDevice; }
+        public void SetWriteSpeed(TSpeed speed) { WriteSpeed = speed; }
+        public void SetFinalize(int bFinalize) { Finalize = bFinalize != 0; }
+        public void SetOnTheFly(int bOnTheFly) { OnTheFly = bOnTheFly != 0; }
+        public void SetImagePath(string bsImagePath) { ImagePath = bsImagePath; }
+        public void SetDeleteImage(int bDeleteImage) { DeleteImage = bDeleteImage != 0; }
+        public void SetCopiesCount(uint nCopies) { CopiesCount = nCopies; }
+        public void SetAsynchronous(int bAsynchronous) { Asynchronous = bAsynchronous != 0; }
+        public void SetLogHandler(IMediaProcessLogHandler pLogHandler) { LogHandler = pLogHandler; }
     }
 
     /// <summary>
@@ -273,6 +321,16 @@ namespace ObneVik.Stubs
 
         public void Automount()
         {
+        }
+
+        public void CreateRAMDisk(string bsImagePath, long nSizeInMB)
+        {
+            throw new COMException("No virtual drive: the device engine is not installed.", Engine.E_FAIL);
+        }
+
+        public void AddWritableDevice(string bsImagePath, int nDiscType)
+        {
+            throw new COMException("No virtual drive: the device engine is not installed.", Engine.E_FAIL);
         }
     }
 

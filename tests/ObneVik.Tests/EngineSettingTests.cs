@@ -1,5 +1,5 @@
-using DotNetCommon;
 using DotNetCommon.License;
+using DotNetCommon.Utils;
 using ElriNex;
 using EngineLib;
 using Xunit;
@@ -11,8 +11,8 @@ namespace ObneVik.Tests
         [Fact]
         public void TheEngineAndTheBusServiceAreTheOnesTheSettingsName()
         {
-            Assert.Equal("ObneVik.Stubs.Engine", ((IEngine)BaseApp.CreateFromSetting("DaemonEngine")).GetType().FullName);
-            Assert.Equal("ObneVik.Stubs.BusService", ((IDSBusService)BaseApp.CreateFromSetting("BusService")).GetType().FullName);
+            Assert.Equal("ObneVik.Stubs.Engine", ((IEngine)EngineHelper.CreateFromSetting("DaemonEngine")).GetType().FullName);
+            Assert.Equal("ObneVik.Stubs.BusService", ((IDSBusService)EngineHelper.CreateFromSetting("BusService")).GetType().FullName);
         }
 
         [Fact]
@@ -20,7 +20,7 @@ namespace ObneVik.Tests
         {
             // The call of LicenseWelcomeNotActivatedPageVM's trial command, whose refusal then
             // shows a message box (WPF), so the result is read by the wizard here.
-            var engine = (IEngine)BaseApp.CreateFromSetting("DaemonEngine");
+            var engine = (IEngine)EngineHelper.CreateFromSetting("DaemonEngine");
             TCheckingResultInfo result;
             engine.ActivateLicense(TLicenseType.ltTrial, "", "", out result);
             var wizard = new LicenseWizardVM(ref result);

@@ -1,4 +1,5 @@
 using System;
+using DotNetCommon.Utils;
 using ElriNex;
 
 namespace DotNetCommon.App
@@ -25,7 +26,7 @@ namespace DotNetCommon.App
 
         private static void ConnectService()
         {
-            dsBusService = (IDSBusService)CreateFromSetting("BusService");
+            dsBusService = (IDSBusService)EngineHelper.CreateFromSetting("BusService");
             networkDeviceManager = dsBusService.FileTransferManager;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using DotNetCommon.ViewModel.Wizards.Base;
@@ -27,6 +28,17 @@ namespace DotNetCommon.Utils
         public static IEngine DaemonEngine
         {
             get { return BaseApp.daemonEngine; }
+        }
+
+        /// <summary>
+        /// Creates the object whose type the named setting gives: an assembly-qualified .NET type
+        /// or a COM ProgID.
+        /// </summary>
+        public static object CreateFromSetting(string settingName)
+        {
+            var typeName = ConfigurationManager.AppSettings[settingName];
+            var type = Type.GetType(typeName, false) ?? Type.GetTypeFromProgID(typeName, true);
+            return Activator.CreateInstance(type);
         }
 
         public static bool IsRWDisc(DiskType diskType)

@@ -101,6 +101,38 @@ namespace EngineLib
                                   [In] [MarshalAs(UnmanagedType.Interface)] IPhysicalDevice pDevice,
                                   [In] [MarshalAs(UnmanagedType.Interface)] IReplaceItemEvents pReplaceEvents,
                                   ref byte pbIsDataProtected);
+
+        void BurnImage([In] [MarshalAs(UnmanagedType.Interface)] IBurnParameters pParameters,
+                       [In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath);
+
+        void CopyDisk([In] [MarshalAs(UnmanagedType.Interface)] IDiskCopyParameters pParameters);
+
+        /// <summary>
+        /// Saves the disc of the device as an image; the format follows the file's extension.
+        /// </summary>
+        void CreateImage([In] [MarshalAs(UnmanagedType.Interface)] IPhysicalDevice pDevice,
+                         [In] TSpeed readSpeed,
+                         [In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath,
+                         [In] int bAsynchronous,
+                         [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
+
+        /// <summary>
+        /// Converts an image; the target format follows the target file's extension.
+        /// </summary>
+        void ConvertImage([In] [MarshalAs(UnmanagedType.BStr)] string bsSourcePath,
+                          [In] [MarshalAs(UnmanagedType.BStr)] string bsTargetPath,
+                          [In] int bAsynchronous,
+                          [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
+
+        /// <summary>
+        /// Writes a bootable image to a USB drive ("E:\"), formatting it in the file system given.
+        /// </summary>
+        void WriteImageToUSB([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath,
+                             [In] [MarshalAs(UnmanagedType.BStr)] string bsDrive,
+                             [In] [MarshalAs(UnmanagedType.BStr)] string bsFileSystem,
+                             [In] [MarshalAs(UnmanagedType.BStr)] string bsLabel,
+                             [In] int bAsynchronous,
+                             [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
     }
 
     /// <summary>
@@ -157,6 +189,28 @@ namespace EngineLib
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDiskCopyParameters
     {
+        void SetSourceDevice([In] [MarshalAs(UnmanagedType.Interface)] IPhysicalDevice pDevice);
+
+        void SetTargetDevice([In] [MarshalAs(UnmanagedType.Interface)] IPhysicalDevice pDevice);
+
+        void SetWriteSpeed([In] TSpeed speed);
+
+        void SetFinalize([In] int bFinalize);
+
+        /// <summary>
+        /// Nonzero copies straight from disc to disc; else through the image file.
+        /// </summary>
+        void SetOnTheFly([In] int bOnTheFly);
+
+        void SetImagePath([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath);
+
+        void SetDeleteImage([In] int bDeleteImage);
+
+        void SetCopiesCount([In] uint nCopies);
+
+        void SetAsynchronous([In] int bAsynchronous);
+
+        void SetLogHandler([In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
     }
 
     /// <summary>
@@ -218,6 +272,18 @@ namespace EngineLib
         /// Mounts again the images kept for automount.
         /// </summary>
         void Automount();
+
+        /// <summary>
+        /// Adds a RAM disk of the size given (MB), or loaded from the image when one is given. A
+        /// failure surfaces as an exception.
+        /// </summary>
+        void CreateRAMDisk([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath, [In] long nSizeInMB);
+
+        /// <summary>
+        /// Adds a writable virtual drive whose disc (of the DiscType given) is kept in the image
+        /// file. A failure surfaces as an exception.
+        /// </summary>
+        void AddWritableDevice([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath, [In] int nDiscType);
     }
 
     /// <summary>

@@ -4,25 +4,10 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Awesomium.Core;
 using Awesomium.Windows.Controls;
-using TordaNor;
-using ObneVik.Core.Service;
-using ObneVik.Dal.DB;
-using ObneVik.Dal.ItemSpace;
 using System.Windows.Media.Animation;
-using ObneVik.MainSpace;
-using ObneVik.View.ContextSpace;
 using System.Windows.Controls.Primitives;
-using ObneVik.ItemSpace;
-using ObneVik.Utils;
-using ZenbeVel;
-using TelviRen;
-using TelviRen.Helpers;
-using TordaNor.Entities;
-using ObneVik.Dal;
+using DotNetCommon.Utils;
 using Microsoft.Win32;
-using ObneVik.Dll;
-using ObneVik.Dal.Tasks;
-using ObneVik.Dll.StylingHelper;
 
 namespace ObneVik.MountSpace
 {
@@ -216,9 +201,11 @@ namespace ObneVik.MountSpace
         public void DisableMountSpace()
         {
             IsControlEnabled = false;
-            // This goes through HideMountSpace, so it also sets IsMountSpaceShown to false; a
-            // later enable or save sees the panel as collapsed.
+            // HideMountSpace sets IsMountSpaceShown to false; the user's state is kept for a later
+            // enable or save.
+            bool isMountSpaceShown = IsMountSpaceShown;
             HideMountSpace(true);
+            IsMountSpaceShown = isMountSpaceShown;
         }
         #endregion
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using DotNetCommon;
 using ObneVik.Preferences.ViewModel;
 using ObneVik.Properties;
 
@@ -10,6 +11,18 @@ namespace ObneVik.ViewModel
     /// </summary>
     public class ThemeManager
     {
+        private static ThemeManager _instance;
+
+        /// <summary>
+        /// The one theme manager; the first read loads the theme the user chose.
+        /// </summary>
+        public static ThemeManager Instance => _instance ?? (_instance = new ThemeManager());
+
+        /// <summary>
+        /// Raised after a theme was loaded, so holders of theme images can look them up again.
+        /// </summary>
+        public event Action OnThemeChanged;
+
         public ThemeManager()
         {
             // A failed first load is ignored so startup goes on with the resources already merged.
@@ -18,6 +31,14 @@ namespace ObneVik.ViewModel
                 SetTheme();
             }
             catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Applies the theme the user preferences name.
+        /// </summary>
+        public void SetCurrentTheme()
+        {
+            SetTheme();
         }
 
         public void SetTheme(PrefWindowModel prefWindowModel = null)
@@ -72,6 +93,7 @@ namespace ObneVik.ViewModel
                         BaseApp.IsClassicTheme = true;
                     }
                 }
+                OnThemeChanged?.Invoke();
             }
         }
     }

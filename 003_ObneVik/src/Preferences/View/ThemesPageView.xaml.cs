@@ -1,8 +1,10 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using ObneVik.Analytics;
+using DotNetCommon;
+using DotNetCommon.Utils;
 using ObneVik.Preferences.ViewModel;
+using ObneVik.ViewModel;
 
 namespace ObneVik.Preferences.View
 {
@@ -52,7 +54,7 @@ namespace ObneVik.Preferences.View
             // The cast requires the DataContext to be a ThemesPage; its window model lets a switch
             // to or from the Windows style apply pending preferences before the main window is
             // rebuilt.
-            BaseApp.ThemeManager.SetTheme(((ThemesPage) DataContext).PreferencesWindowModel);
+            ThemeManager.Instance.SetTheme(((ThemesPage) DataContext).PreferencesWindowModel);
         }
     }
 }

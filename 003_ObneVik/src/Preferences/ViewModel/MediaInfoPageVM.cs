@@ -2,8 +2,8 @@ using System;
 using System.Windows.Controls;
 using System.Text;
 using ObneVik.Preferences.ViewModel.Base;
-using ObneVik.Properties;
-using ObneVik.Utils;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.Localization;
 
 namespace ObneVik.Preferences.ViewModel
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Media;
-using ObneVik.ViewModel.Base;
+using JalraLia.NET.Common.Utils.Clases;
 
 namespace ObneVik.Preferences.ViewModel
 {

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using JalraLia.NET.Common.Localization;
 using ObneVik.Preferences.ViewModel.Base;
 using Application = System.Windows.Application;
 

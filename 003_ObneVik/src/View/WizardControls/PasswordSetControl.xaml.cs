@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ObneVik.ViewModel.Interfaces;
+using JalraLia.NET.Common.Interfaces;
 
 namespace ObneVik.View.WizardControls
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using BaseApp;
+using DotNetCommon.Enums;
 
 namespace ObneVik.View.WizardControls
 {

@@ -32,9 +32,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 if (_isFullErase == value)
                     return;
                 _isFullErase = value;
-                // This raises CurrentDiscType instead of IsFullErase, and CurrentEraseType reads
-                // only IsQuickErase.
-                OnPropertyChanged(nameof(CurrentDiscType));
+                // CurrentEraseType reads only IsQuickErase.
+                OnPropertyChanged(nameof(IsFullErase));
             }
         }
 

@@ -26,6 +26,19 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
             AdvancedOptionsEnabled = true;
 
+            // ImagesCustomFolder is joined with the file name without a separator, so it has to
+            // end with a backslash.
+            ImagePath = EngineHelper.GetUniqueFileName(Settings.ImagesCustomFolder + "NewImage." + CurrentImageTypeStr);
+            // A stored type index outside the list throws, so the first type is used instead.
+            try
+            {
+                CurrentImageType = AvailableImageTypes[Settings.GetValue("GuiNamespace", "MakeImageType", 0)];
+            }
+            catch (Exception)
+            {
+                CurrentImageType = AvailableImageTypes.FirstOrDefault();
+            }
+
             // The free-space text is built from localized strings, so it must be raised again when
             // the language changes.
             TranslationManager.Instance.LanguageChanged += (sender, args) =>
@@ -62,6 +75,14 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         }
         public override void OnShowPage()
         {
+            // After a finished operation the default path is restored so the next run does not
+            // reuse the previous name.
+            if (CurrentPlannedOperationFinished)
+            {
+                ImagePath = EngineHelper.GetUniqueFileName(Settings.ImagesCustomFolder + "NewImage." + CurrentImageTypeStr);
+                CurrentPlannedOperationFinished = false;
+            }
+
             OnPropertyChanged(nameof(NextIsEnabled));
             if (!IsAdvancedOptionsShownRightNow)
             {
@@ -170,6 +191,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             RefreshExtension();
 
             if (!DSUtils.TryCreateFolderAndFile(ImagePath)) return false;
+            ImagePath = EngineHelper.GetUniqueFileName(ImagePath);
 
             return base.MoveNextPageCommandExecute();
         }

@@ -3,12 +3,16 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
-using BaseApp;
+using DotNetCommon;
+using DotNetCommon.Enums;
 using EngineLib;
-using ObneVik.Utils;
-using ObneVik.View.Wizards;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.Localization;
+using JalraLia.NET.Common.Utils;
+using JalraLia.NET.Common.Utils.Clases;
 using DotNetCommon.ViewModel.Base;
-using ObneVik.ViewModel.Interfaces;
+using DotNetCommon.Interfaces;
+using JalraLia.NET.Common.Interfaces;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
 
@@ -362,7 +366,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             // Only the .tc extension is offered in the save dialog filter.
             const string defaultExt = ".tc";
 
-            string filter = Localization.GetString(64591);
+            string filter = DTLocalization.GetString(64591);
 
             //expanding translated string
             filter = filter + " (*" + defaultExt + ")|*" + defaultExt; 
@@ -406,7 +410,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             _refreshTimer.Interval = new System.TimeSpan(0, 0, 1);
 
             // Defaults go through the setters, so each raises NextIsEnabled during construction.
-            this.FileSystem = BaseApp.HDDFS.NTFS;
+            this.FileSystem = HDDFS.NTFS;
             DriveLabel = "NewImage";
             IsFormatting = true;
             IsMountAfterCreation = true;
@@ -477,7 +481,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 //Проверка метки диска
                 int err = Validators.ValidateVHDLabel(DriveLabel);
 
-                if (err != (int)Localization.TranslationID.NO_ERROR)
+                if (err != 0)
                 {
                     ErrorMessageImage = System.Windows.MessageBoxImage.Error;
                     ErrorText.TranslationId = err;
@@ -486,17 +490,17 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                 // NTFS labels are limited to 32 characters and FAT32 labels to 11, e.g. a
                 // 12-character label passes NTFS but fails FAT32.
-                if (FileSystem == BaseApp.HDDFS.NTFS && DriveLabel.Count() > 32)
+                if (FileSystem == HDDFS.NTFS && DriveLabel.Count() > 32)
                 {
                     ErrorMessageImage = System.Windows.MessageBoxImage.Error;
-                    ErrorText.TranslationId = (int)Localization.TranslationID.TO_LONG_FOR_NTFS;
+                    ErrorText.TranslationId = (int)TranslationContainer.DTTranslationString.Label_Too_Long_For_NTFS;
                     return false;
                 }
 
-                if (FileSystem == BaseApp.HDDFS.FAT32 && DriveLabel.Count() > 11)
+                if (FileSystem == HDDFS.FAT32 && DriveLabel.Count() > 11)
                 {
                     ErrorMessageImage = System.Windows.MessageBoxImage.Error;
-                    ErrorText.TranslationId = (int)Localization.TranslationID.TO_LONG_FOR_FAT32;
+                    ErrorText.TranslationId = (int)TranslationContainer.DTTranslationString.Label_Too_Long_For_FAT32;
                     return false;
                 }
             }

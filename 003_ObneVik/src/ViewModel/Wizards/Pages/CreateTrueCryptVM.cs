@@ -1,9 +1,11 @@
 using System.Windows.Input;
 using System.Windows.Threading;
-using BaseApp;
+using DotNetCommon.Enums;
 using EngineLib;
-using ObneVik.Utils;
-using ObneVik.View.Wizards;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.Localization;
+using JalraLia.NET.Common.Utils;
+using JalraLia.NET.Common.Utils.Clases;
 using DotNetCommon.ViewModel.Wizards.Base;
 
 namespace ObneVik.ViewModel.Wizards.Pages
@@ -26,7 +28,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
           // Default size is 1000 MB.
           this.Size = 1000;
-          SizeMeasurement = BaseApp.SizeMeasurement.MB;
+          SizeMeasurement = SizeMeasurement.MB;
           ImagePath = Settings.TCCustomFolder;
           // A numbered name is chosen so an existing container in the folder is not overwritten.
           ImagePath = EngineHelper.GetUniqueFileName(ImagePath + "NewTrueCrypt.tc");
@@ -47,7 +49,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
       const string defaultExt = ".tc";
 
-      string filter = Localization.GetString(64591);
+      string filter = DTLocalization.GetString(64591);
 
       //expanding translated string
       filter = filter + " (*" + defaultExt + ")|*" + defaultExt;
@@ -106,7 +108,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
     }
     public override void SetNextButtonText()
         {
-            _nextButtonText.TranslationId = (IsTrueCryptFirstPage) ? (int)Localization.TranslationID.MOUNT : (int) Localization.TranslationID.CREATE;
+            _nextButtonText.TranslationId = (IsTrueCryptFirstPage) ? (int)TranslationContainer.DTTranslationString.Mount : (int) TranslationContainer.DTTranslationString.Create;
         }
 
     public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)

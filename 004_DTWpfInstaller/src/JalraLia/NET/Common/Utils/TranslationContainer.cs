@@ -33,6 +33,10 @@ namespace JalraLia.NET.Common.Utils
             Go = 20217,
             Cloud_Notes_Empty = 20218,
             Mail_Page_Choose_Mail_Notifications = 20219,
+            Mount = 20220,
+            Create = 20221,
+            Label_Too_Long_For_NTFS = 20222,
+            Label_Too_Long_For_FAT32 = 20223,
         }
     }
 }

@@ -1,0 +1,33 @@
+// Stands in for Awesomium.Core (the Awesomium browser renderer, not on NuGet): the web session
+// members MountSpace calls. No renderer runs behind them.
+namespace Awesomium.Core
+{
+    public class WebPreferences
+    {
+        public static WebPreferences Default
+        {
+            get { return new WebPreferences(); }
+        }
+    }
+
+    /// <summary>
+    /// Holds the preferences it was created with.
+    /// </summary>
+    public class WebSession
+    {
+        public WebPreferences Preferences { get; private set; }
+
+        internal WebSession(WebPreferences preferences)
+        {
+            Preferences = preferences;
+        }
+    }
+
+    public static class WebCore
+    {
+        public static WebSession CreateWebSession(WebPreferences preferences)
+        {
+            return new WebSession(preferences);
+        }
+    }
+}
