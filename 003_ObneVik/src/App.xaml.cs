@@ -2,46 +2,26 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
 using System.Security;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows;
 using System.Windows.Interop;
 using EngineLib;
-using EngineWrapperDotNet;
-using ClientNet.UI.Diagnostic;
 using DotNetCommon;
 using DotNetCommon.App;
-using DotNetCommon.Config;
-using DotNetCommon.ObneVikToDaemon;
-using DotNetCommon.Emulator;
-using DotNetCommon.EventSystem;
-using DotNetCommon.EventSystem.Events;
-using DotNetCommon.Remoting;
-using DotNetCommon.Resources.Properties;
-using DotNetCommon.UtilitiesTypes;
-using DotNetCommon.UtilitiesTypes.UtilitiesView;
 using DotNetCommon.Utils;
-using DotNetCommon.ViewFactories;
-using ObneVik.Config;
 using ObneVik.MainWindow;
 using ObneVik.ViewFactories;
-using ObneVik.ViewModel.Commands.MenuCommands;
 using ObneVik.ViewModel.ImageCatalog;
 using ObneVik.ViewModel.ImageCatalog.Items;
-using ObneVik.ViewModel.MainWindow;
-using ObneVik.ViewModel.MainWindow.CatalogImportLogs;
-using ObneVik.Helpers;
-using ObneVik.ViewModel.MainWindow.DriveManagerView;
-using ErrorMessage;
 
 namespace ObneVik
 {
     /// <summary>
     /// DTUltra app class
     /// </summary>
-    public class DTLiteUltraBaseApp : BaseDSServiceApp
+    public abstract class DTLiteUltraBaseApp : BaseDSServiceApp
     {
         /// <summary>
         /// Main window instance, ensures that dtultra main window is returned
@@ -120,7 +100,7 @@ namespace ObneVik
         {
             // The theme is applied before base startup so windows created there already pick it
             // up.
-            Themes.ThemeManager.Instance.SetCurrentTheme(Themes.Theme.Auto);
+            ViewModel.ThemeManager.Instance.SetCurrentTheme();
             base.OnStartup(e);
         }
 

@@ -292,6 +292,13 @@ namespace ObneVik.Stubs
         {
             return "";
         }
+
+        /// <summary>
+        /// No device is connected, so no folder is listed.
+        /// </summary>
+        public void RequestFolders(string devId, string path)
+        {
+        }
     }
 
     /// <summary>

@@ -235,6 +235,16 @@ namespace ObneVik.Stubs
         {
             Engine.FailProcess(pLogHandler, bAsynchronous != 0);
         }
+
+        public void CreateImageFromTree(ITree pTree, DiskFileSystemType fileSystem, string bsImagePath, int bAsynchronous, IMediaProcessLogHandler pLogHandler)
+        {
+            Engine.FailProcess(pLogHandler, bAsynchronous != 0);
+        }
+
+        public void CreateAudioImage(IStringList pFiles, string bsImagePath, int bAsynchronous, IMediaProcessLogHandler pLogHandler)
+        {
+            Engine.FailProcess(pLogHandler, bAsynchronous != 0);
+        }
     }
 
     public class BurnParameters : IBurnParameters
@@ -329,6 +339,12 @@ namespace ObneVik.Stubs
         }
 
         public void AddWritableDevice(string bsImagePath, int nDiscType)
+        {
+            throw new COMException("No virtual drive: the device engine is not installed.", Engine.E_FAIL);
+        }
+
+        public void MountImageWithParameters(string bsImagePath, ElriNex.TDeviceParameters deviceParameters,
+            int nEmulationType, int bAsHDD, int bReadOnly, int bCrypted)
         {
             throw new COMException("No virtual drive: the device engine is not installed.", Engine.E_FAIL);
         }

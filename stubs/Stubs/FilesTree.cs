@@ -15,8 +15,8 @@ namespace ObneVik.Stubs
         public string Label { get; set; }
 
         public TEmulationType EmulationType { get; private set; }
-        public ushort LoadSegment { get; private set; }
-        public ushort SectorsCount { get; private set; }
+        public ushort LoadSegment { get; private set; } = 0x7C0;
+        public ushort SectorsCount { get; private set; } = 1;
 
         public void GetRootNodeList(out INodeList ppNodeList)
         {
@@ -56,12 +56,85 @@ namespace ObneVik.Stubs
             SectorsCount = sectorsCount;
         }
 
+        public void GetBootParameters(out TEmulationType pEmulationType, out ushort pLoadSegment, out ushort pSectorsCount)
+        {
+            pEmulationType = EmulationType;
+            pLoadSegment = LoadSegment;
+            pSectorsCount = SectorsCount;
+        }
+
         /// <summary>
-        /// Only an imported disc or image brings a boot image, and nothing is imported here.
+        /// The file the user marked as the boot image, if any.
         /// </summary>
         public void GetBootImage(out INode ppNode)
         {
-            ppNode = null;
+            ppNode = _bootImage;
+        }
+
+        INode _bootImage;
+
+        public void AddItem(string bsPath, INodeList pTargetList, out INode ppNode)
+        {
+            ppNode = Node.FromDisk(bsPath);
+            ((NodeList)pTargetList).Nodes.Add(ppNode);
+        }
+
+        public void CreateFolder(string bsName, INodeList pTargetList, out INode ppNode)
+        {
+            ppNode = new Node(bsName, 0, new NodeList());
+            ((NodeList)pTargetList).Nodes.Add(ppNode);
+        }
+
+        public void RenameNode(INode pNode, string bsName)
+        {
+            ((Node)pNode).Name = bsName;
+        }
+
+        public void SetBootImage(INode pNode)
+        {
+            _bootImage = pNode;
+        }
+    }
+
+    /// <summary>
+    /// A file (with its size) or a folder (with its children) the user added.
+    /// </summary>
+    public class Node : INode
+    {
+        readonly long _size;
+        readonly NodeList _children;
+
+        public Node(string name, long size, NodeList children)
+        {
+            Name = name;
+            _size = size;
+            _children = children;
+        }
+
+        internal static Node FromDisk(string path)
+        {
+            if (!System.IO.Directory.Exists(path))
+                return new Node(System.IO.Path.GetFileName(path), new System.IO.FileInfo(path).Length, null);
+            var children = new NodeList();
+            foreach (var entry in System.IO.Directory.EnumerateFileSystemEntries(path))
+                children.Nodes.Add(FromDisk(entry));
+            return new Node(System.IO.Path.GetFileName(path.TrimEnd('\\', '/')), 0, children);
+        }
+
+        public string Name { get; internal set; }
+        public VEDiscTreeItemType Type { get { return _children != null ? VEDiscTreeItemType.VE_DTITFolder : VEDiscTreeItemType.VE_DTITFile; } }
+        public bool Burnt { get { return false; } }
+        public bool Imported { get { return false; } }
+        public bool PickedUp { get { return false; } }
+
+        public void GetSize(out long pPlannedSpace, out long pSize)
+        {
+            pPlannedSpace = pSize = _size;
+        }
+
+        public void GetNodeList(out INodeList ppNodeList)
+        {
+            ppNodeList = _children;
         }
     }
 

@@ -263,6 +263,14 @@ namespace ElriNex {
       [MethodImpl(MethodImplOptions.InternalCall)]
       [return: MarshalAs(UnmanagedType.BStr)]
       string GetBackupTaskLog([In] TBackupTaskBaseInfo info);
+
+      /// <summary>
+      /// RequestFolders: asks the device for the content of its folder; the answer comes through
+      /// OnRequestFoldersStarted and OnRequestFoldersFinished.
+      /// </summary>
+      [DispId(0x60020058)]
+      [MethodImpl(MethodImplOptions.InternalCall)]
+      void RequestFolders([MarshalAs(UnmanagedType.BStr), In] string devId, [MarshalAs(UnmanagedType.BStr), In] string path);
    }
 
    /// <summary>

@@ -133,6 +133,23 @@ namespace EngineLib
                              [In] [MarshalAs(UnmanagedType.BStr)] string bsLabel,
                              [In] int bAsynchronous,
                              [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
+
+        /// <summary>
+        /// Saves the files tree as an image; the format follows the file's extension.
+        /// </summary>
+        void CreateImageFromTree([In] [MarshalAs(UnmanagedType.Interface)] ITree pTree,
+                                 [In] DiskFileSystemType fileSystem,
+                                 [In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath,
+                                 [In] int bAsynchronous,
+                                 [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
+
+        /// <summary>
+        /// Saves the audio files as the tracks of an audio image.
+        /// </summary>
+        void CreateAudioImage([In] [MarshalAs(UnmanagedType.Interface)] IStringList pFiles,
+                              [In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath,
+                              [In] int bAsynchronous,
+                              [In] [MarshalAs(UnmanagedType.Interface)] IMediaProcessLogHandler pLogHandler);
     }
 
     /// <summary>
@@ -284,6 +301,16 @@ namespace EngineLib
         /// file. A failure surfaces as an exception.
         /// </summary>
         void AddWritableDevice([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath, [In] int nDiscType);
+
+        /// <summary>
+        /// Mounts the image with the advanced options: the drive's letter, mount folder, DVD region
+        /// and autoplay as set in deviceParameters (each by its bSet flag), the drive's
+        /// emulation (ElriNex.TDeviceEmulationType), as a hard disk or a removable one, read-only
+        /// or writable, encrypted or not. A failed mount surfaces as an exception.
+        /// </summary>
+        void MountImageWithParameters([In] [MarshalAs(UnmanagedType.BStr)] string bsImagePath,
+                                      [In] ElriNex.TDeviceParameters deviceParameters, [In] int nEmulationType,
+                                      [In] int bAsHDD, [In] int bReadOnly, [In] int bCrypted);
     }
 
     /// <summary>
@@ -569,10 +596,32 @@ namespace EngineLib
 
         void SetBootParameters([In] TEmulationType emulationType, [In] ushort loadSegment, [In] ushort sectorsCount);
 
+        void GetBootParameters(out TEmulationType pEmulationType, out ushort pLoadSegment, out ushort pSectorsCount);
+
         /// <summary>
         /// ppNode is null when the tree has no boot image.
         /// </summary>
         void GetBootImage([MarshalAs(UnmanagedType.Interface)] out INode ppNode);
+
+        /// <summary>
+        /// Adds a file of the disk, or a folder with all it holds, to the list; ppNode is the node
+        /// added.
+        /// </summary>
+        void AddItem([In] [MarshalAs(UnmanagedType.BStr)] string bsPath,
+                     [In] [MarshalAs(UnmanagedType.Interface)] INodeList pTargetList,
+                     [MarshalAs(UnmanagedType.Interface)] out INode ppNode);
+
+        void CreateFolder([In] [MarshalAs(UnmanagedType.BStr)] string bsName,
+                          [In] [MarshalAs(UnmanagedType.Interface)] INodeList pTargetList,
+                          [MarshalAs(UnmanagedType.Interface)] out INode ppNode);
+
+        void RenameNode([In] [MarshalAs(UnmanagedType.Interface)] INode pNode,
+                        [In] [MarshalAs(UnmanagedType.BStr)] string bsName);
+
+        /// <summary>
+        /// A null node leaves the tree without a boot image.
+        /// </summary>
+        void SetBootImage([In] [MarshalAs(UnmanagedType.Interface)] INode pNode);
     }
 
     /// <summary>

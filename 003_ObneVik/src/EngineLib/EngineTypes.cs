@@ -108,8 +108,15 @@ namespace EngineLib
 		vdsMediaPresent
 	}
 
+	/// <summary>
+	/// A drive of the computer, or a virtual drive of the engine (a writable one takes what is
+	/// burnt to it into an image).
+	/// </summary>
 	public enum TDeviceTypes
 	{
+		dtPhysical,
+		dtVirtual,
+		dtVirtualWritable
 	}
 
 	public enum TMediaDiskStatus
@@ -156,7 +163,8 @@ namespace EngineLib
 
 	public enum VEDiscTreeItemType
 	{
-		VE_DTITFolder
+		VE_DTITFolder,
+		VE_DTITFile
 	}
 
 	public enum IMAGE_VALIDATION

@@ -5,6 +5,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Media;
 using DotNetCommon.ViewModel.Wizards.Base;
+using DTLiteUltraWizardHost = ObneVik.ViewModel.Wizards.DTWizardViewModel;
 
 namespace ObneVik.MainWindow
 {

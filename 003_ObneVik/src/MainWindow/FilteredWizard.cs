@@ -5,6 +5,7 @@ using JalraLia.NET.Common.Utils.Clases;
 using JalraLia.NET.Common.ViewModel.BindableBase;
 using DotNetCommon.Utils;
 using DotNetCommon.ViewModel.Wizards.Base;
+using DTLiteUltraWizardHost = ObneVik.ViewModel.Wizards.DTWizardViewModel;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
 
 namespace ObneVik.MainWindow
@@ -95,7 +96,7 @@ namespace ObneVik.MainWindow
                     return;
                 }
 
-                _wizardHost.ActivateWizard(_projectType);
+                _wizardHost.ActivateExistingWizard(_projectType);
                 // CurrentPage is read only after ActivateWizard, so the page shown is the one for
                 // this project type.
                 _wizardHost.CurrentWizard.CurrentPage.Model.OnShowPage();

@@ -6,14 +6,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using JalraLia.NET.Common.Utils;
 using DotNetCommon.Utils;
-using ObneVik.API.Commands;
-using ObneVik.Resources.Localization;
-using ObneVik.View.Controls;
 using ObneVik.ViewModel.ImageCatalog;
 using ObneVik.ViewModel.ImageCatalog.Base;
 using ObneVik.ViewModel.ImageCatalog.Items;
-using ObneVik.ViewModel.ImageCatalog.TreeInListView;
-using DTLite;
 using System.Windows.Media;
 using DotNetCommon;
 using ICItem = ObneVik.ViewModel.ImageCatalog.Items.ICItem;
@@ -52,7 +47,7 @@ namespace ObneVik.View
 		{
 			// The key is built from the TreeView's Name, so renaming it in XAML loses the saved
 			// width. A stored width replaces the XAML default of 200.
-			var treeWidth1 = RegistryHelper.GetValue("GuiNamespace",  TreeViewCatalog.Name + "Width1", 1);
+			var treeWidth1 = RegistryHelper.GetValue("GuiNamespace",  TreeViewCatalog.Name + "Width1", (int)ImageCatalogGrid.ColumnDefinitions[0].Width.Value);
 			ImageCatalogGrid.ColumnDefinitions[0].Width = new GridLength(treeWidth1, GridUnitType.Pixel);
 		}
 
@@ -113,10 +108,10 @@ namespace ObneVik.View
 			listViewModel   = null;
 			// Preview events run before the TreeView's own handling, so the model is marked
 			// selected first.
-			if ( ((DependencyObject)e.OriginalSource).FindParent<TreeViewItem>() != null )
+			if ( VisualTreeHelperExt.FindParent<TreeViewItem>((DependencyObject)e.OriginalSource) != null )
 			{
-				itemModel = ( ( DependencyObject )e.OriginalSource ).FindParent<TreeViewItem>().Header as ItemModel;
-				listViewModel = ( ( DependencyObject )e.OriginalSource ).FindParent<TreeViewItem>().Header as ListViewModel;
+				itemModel = VisualTreeHelperExt.FindParent<TreeViewItem>( ( DependencyObject )e.OriginalSource ).Header as ItemModel;
+				listViewModel = VisualTreeHelperExt.FindParent<TreeViewItem>( ( DependencyObject )e.OriginalSource ).Header as ListViewModel;
 			}
 		
 			if ( itemModel != null )
@@ -198,9 +193,9 @@ namespace ObneVik.View
 		{
 			prevPoint = e.GetPosition( TreeViewCatalog);
 
-			if ( ( ( DependencyObject )e.OriginalSource ).FindParent<TreeViewItem>() != null )
+			if ( VisualTreeHelperExt.FindParent<TreeViewItem>( ( DependencyObject )e.OriginalSource ) != null )
 			{
-				var item = ( ( DependencyObject )e.OriginalSource ).FindParent<TreeViewItem>().Header as ICItem;
+				var item = VisualTreeHelperExt.FindParent<TreeViewItem>( ( DependencyObject )e.OriginalSource ).Header as ICItem;
 				// A drag may only start from an ICItem shown in the tree that is not being
 				// renamed. Clicks outside any item clear the flag.
 				if ( item != null && item.IsTreeItem == true && item.IsEditingInTree == false )
@@ -358,7 +353,7 @@ namespace ObneVik.View
 				}
 
 				// Only groups can receive a drop. Any other target leaves the effect at None.
-				if ( targetItem != null && targetItem.itemType == ItemTypes.Group )
+				if ( targetItem != null && targetItem.itemType == ItemType.Group )
 				{
 					List<ItemModel> LofDropped = new List<ItemModel>();
 
@@ -525,7 +520,7 @@ namespace ObneVik.View
 				}
 
 				// Auto-expand applies only to groups that are not being renamed.
-				if(targetItem == null || targetItem.IsEditingInTree || targetItem.itemType != ItemTypes.Group )
+				if(targetItem == null || targetItem.IsEditingInTree || targetItem.itemType != ItemType.Group )
 				{
 					return;
 				}

@@ -1,19 +1,20 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
+using System.Windows;
 using System.Windows.Input;
-using ObneVik.Controls;
-using ObneVik.Preferences.DTUltraSettingsTabsViewModel;
 using ObneVik.ViewModel.ImageCatalog;
-using ObneVik.ViewModel.ImageMakerVM;
+using ObneVik.ViewModel.ImageCatalog.Items;
+using ObneVik.ViewModel.ImageCatalog.Items.Base;
 using ObneVik.ViewModel.Wizards;
+using ObneVik.View.ImageCatalog;
+using DotNetCommon;
+using DotNetCommon.Utils;
 using DotNetCommon.ViewModel.Wizards.Base;
-using DriveDetector;
-using ObneVik.Analytics;
+using JalraLia.NET.Common.Localization;
+using JalraLia.NET.Common.Utils.Clases;
+using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
 using ObneVik.Preferences;
-using ObneVik.Utils;
-using ObneVik.ViewModel.Base;
-using ObneVik.ViewModel.DTServerCustomization;
-using ObneVik.ViewModel.Updater;
 
 namespace ObneVik.ViewModel
 {
@@ -23,6 +24,30 @@ namespace ObneVik.ViewModel
     /// </summary>
     public class MainWindowViewModel : NotifyPropertyChangedObject
     {
+        /// <summary>
+        /// The view model of the main window; the app has one.
+        /// </summary>
+        public static MainWindowViewModel Instance { get; private set; }
+
+        /// <summary>
+        /// The home page: its view is the CurrentContent that shows it, its model is this view
+        /// model, whose WorkContent the page shows.
+        /// </summary>
+        public ContentHost<MainWindowViewModel> HomeHost { get; }
+
+        private object _workContent;
+        public object WorkContent
+        {
+            get { return _workContent; }
+            set
+            {
+                if (_workContent == value)
+                    return;
+                _workContent = value;
+                OnPropertyChanged("WorkContent");
+            }
+        }
+
         private DTWizardViewModel _wizardHost;
         public DTWizardViewModel WizardHost
         {
@@ -359,13 +384,69 @@ namespace ObneVik.ViewModel
 
         public MainWindowViewModel()
         {
+            Instance = this;
+            HomeHost = new ContentHost<MainWindowViewModel>(this, this);
             WizardHost = new DTWizardViewModel();
             DevicesHost = new DevicesViewModel();
 
             // The catalog is a shared singleton, so this view model does not own its lifetime.
             ImageCatalogHost = CatalogListViewModel.Instance;
             // The catalog view is the first content shown.
-            CurrentContent = CatalogListViewModel.Instance.imageCatalogVM;
+            CurrentContent = CatalogListViewModel.Instance;
+        }
+
+        /// <summary>
+        /// Shows the home page with its tiles.
+        /// </summary>
+        public void SetFirstMainPage()
+        {
+            WorkContent = null;
+            CurrentContent = HomeHost.View;
+        }
+
+        private RelayCommand _showImageCatalog;
+        public ICommand ShowImageCatalogCommand { get { return _showImageCatalog ?? (_showImageCatalog = new RelayCommand(() => CurrentContent = ImageCatalogHost)); } }
+
+        private RelayCommand _showBackupTasks;
+        public ICommand ShowBackupTasksCommand { get { return _showBackupTasks ?? (_showBackupTasks = new RelayCommand(ShowBackupTasks)); } }
+
+        private void ShowBackupTasks()
+        {
+            WorkContent = new FilesBackupUltraPage();
+            CurrentContent = HomeHost.View;
+        }
+
+        /// <summary>
+        /// Opens a backup wizard for a new task (backupItem null) or for editing the given one.
+        /// </summary>
+        public void CreateBackupWizard(IEnumerable backupTasks, BaseBackupItem backupItem)
+        {
+            // A backup wizard still at work is not replaced; the user is told it is busy.
+            if (WizardHost.Wizards.TryGetValue(backupItem != null ? ProjectType.BackupEdit : ProjectType.Backup, out var oldWizard))
+            {
+                if (!oldWizard.CanClose())
+                {
+                    DTMessageBox.Show(DTLocalization.GetString(8825).Replace("{0}", oldWizard.WizardNameLocalizable.Value), MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
+                WizardHost.DestroyWizard(oldWizard);
+            }
+
+            var wizard = new BackupWizard(WizardHost, backupItem != null);
+            wizard.SetBackupTasks(backupTasks);
+            if (backupItem is NetworkBackupItem networkBackupItem)
+            {
+                if (!wizard.SetNetworkBackupItem(networkBackupItem))
+                    return;
+            }
+            else
+            {
+                wizard.SetBackupItem(backupItem as BackupItem);
+            }
+
+            WizardHost.Wizards[wizard.WizardType] = wizard;
+            WizardHost.ActivateExistingWizard(wizard);
+            ShowWizard();
         }
 
         /// <summary>
@@ -386,7 +467,7 @@ namespace ObneVik.ViewModel
         {
             if (resetWizard)
             {
-                if (!WizardHost.Wizards[(int) wizardType].CanClose())
+                if (!WizardHost.Wizards[wizardType].CanClose())
                     return;
             }
 
@@ -406,8 +487,8 @@ namespace ObneVik.ViewModel
                 // After the reset the wizard goes back to its first page, so it starts over the
                 // next time it is shown. FireWizardClosed can be raised twice when this wizard was
                 // current, once from HideWizard and once here.
-                WizardHost.Wizards[(int) wizardType].ResetWizard();
-                WizardHost.Wizards[(int)wizardType].CurrentPage = WizardHost.Wizards[(int) wizardType].FirstPage;
+                WizardHost.Wizards[wizardType].ClearProject();
+                WizardHost.Wizards[wizardType].CurrentPage = WizardHost.Wizards[wizardType].FirstPage;
                 EventAggregator.FireWizardClosed(wizardType.ToString());
             }
         }
@@ -442,5 +523,21 @@ namespace ObneVik.ViewModel
             // The "IC" change is always raised, even when the panel was already hidden.
             EventAggregator.FireWizardChanged("IC");
         }
+    }
+
+    /// <summary>
+    /// A page of the main window: the object shown for it and the model behind it.
+    /// </summary>
+    public class ContentHost<TModel>
+    {
+        public ContentHost(object view, TModel model)
+        {
+            View = view;
+            Model = model;
+        }
+
+        public object View { get; private set; }
+
+        public TModel Model { get; private set; }
     }
 }

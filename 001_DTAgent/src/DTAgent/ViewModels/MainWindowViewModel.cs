@@ -12,6 +12,7 @@ using JalraLia.NET.Common.Utils;
 using JalraLia.NET.Common.Utils.Clases;
 using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
 using Microsoft.Win32;
+using ObneVik.View.SecondaryWindows;
 
 namespace DTAgent.ViewModels
 {

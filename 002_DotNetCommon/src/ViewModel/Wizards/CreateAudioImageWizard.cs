@@ -4,11 +4,14 @@ using DotNetCommon.ViewModel.Wizards.Pages;
 namespace DotNetCommon.ViewModel.Wizards
 {
     /// <summary>
-    /// Wizard that creates an audio image, or edits one: the project page, then the progress page.
+    /// Wizard that creates an audio image, or edits one: the project page, the page of the image
+    /// file (also the project page's linked model), then the progress page, reached by Next,
+    /// which saves the tracks as the image.
     /// </summary>
     public class CreateAudioImageWizard : DTWizardBase
     {
         public AudioProjectVM _audioProjectVM;
+        private EditImageAdvancedOptionsVM _editImageAdvancedOptionsVM;
         private ProgressPageVM _progressPageVM;
 
         public CreateAudioImageWizard(DTWizardHostBase wizardModel, bool isEditMode)
@@ -23,8 +26,28 @@ namespace DotNetCommon.ViewModel.Wizards
             _audioProjectVM = new AudioProjectVM(this, false);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateAudioProjectPage(), _audioProjectVM));
 
+            _editImageAdvancedOptionsVM = new EditImageAdvancedOptionsVM(this, "mds");
+            _audioProjectVM.LinkedViewModelVM = _editImageAdvancedOptionsVM;
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
+
             _progressPageVM = new ProgressPageVM(this);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));
+        }
+
+        public override void ClearProject()
+        {
+            _audioProjectVM.Clear();
+            base.ClearProject();
+        }
+
+        public override void OnShowPage(WizardPageViewAndModel pageViewAndModelPair)
+        {
+            if (_progressPageVM == pageViewAndModelPair.Model && BaseApp.NextPressed)
+            {
+                var mediaManager = BaseApp.daemonEngine.GetMediaManager();
+                mediaManager.CreateAudioImage(_audioProjectVM.m_AudioList, _editImageAdvancedOptionsVM.ImagePath, 1, _progressPageVM);
+            }
+            base.OnShowPage(pageViewAndModelPair);
         }
     }
 }

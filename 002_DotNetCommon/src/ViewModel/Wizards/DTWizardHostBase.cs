@@ -53,6 +53,9 @@ namespace DotNetCommon.ViewModel.Wizards
             set
             {
                 if (value == _currentWizard) return;
+                // The wizard left is deactivated, so at most one wizard is active at a time.
+                if (_currentWizard != null)
+                    _currentWizard.IsCurrentWizardActive = false;
                 _currentWizard = value;
 
                 if (_currentWizard != null)
@@ -226,16 +229,18 @@ namespace DotNetCommon.ViewModel.Wizards
                 CurrentWizard = newWizard;
                 CurrentWizard.OnOpenWizard();
                 CurrentWizard.CurrentPage = CurrentWizard.FirstPage;
-                // The path is applied only once the first page's view has loaded. A handler is
-                // added on every call and never removed, so earlier handlers also run on later
-                // loads.
-                CurrentWizard.FirstPage.View.Loaded += (s,e)  =>
+                // The path is applied only once the first page's view has loaded; the handler
+                // removes itself, so it runs once.
+                RoutedEventHandler onLoaded = null;
+                onLoaded = (s,e)  =>
                 {
+                    newWizard.FirstPage.View.Loaded -= onLoaded;
                     if(!string.IsNullOrEmpty(imagePath))
                     {
                         (CurrentWizard.FirstPage.Model as BurnImageVM).ImagePath = imagePath;
                     }
                 };
+                CurrentWizard.FirstPage.View.Loaded += onLoaded;
 
                 EventAggregator.FireShowWizardPanel();
                 CurrentWizard.OnOpenWizard();
@@ -384,13 +389,13 @@ namespace DotNetCommon.ViewModel.Wizards
                         {
                             if (desiredWizard is CreateDataImageWizard)
                             {
-                                (CurrentWizard as CreateDataImageWizard).WriteDataProjectVM.ImagePath = "";
-                                (CurrentWizard as CreateDataImageWizard).WriteDataProjectVM.ImagePath = correctedPath;
+                                (desiredWizard as CreateDataImageWizard).WriteDataProjectVM.ImagePath = "";
+                                (desiredWizard as CreateDataImageWizard).WriteDataProjectVM.ImagePath = correctedPath;
                             }
                             if (desiredWizard is CreateAudioImageWizard)
                             {
-                                (CurrentWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = "";
-                                (CurrentWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = correctedPath;
+                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = "";
+                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = correctedPath;
                             }
                         }, true);
                     });

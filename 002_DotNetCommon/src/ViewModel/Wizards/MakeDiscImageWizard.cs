@@ -19,6 +19,12 @@ namespace DotNetCommon.ViewModel.Wizards
         public MakeDiscImageWizard(DTWizardHostBase wizardModel)
             : base(wizardModel, ProjectType.GrabImage)
         {
+            // However the page is changed, the advanced options are shown while their page is.
+            PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName == "CurrentPage")
+                    MakeDiscImageVm.IsAdvancedOptionsShownRightNow = CurrentPage == _advancedParamsPage;
+            };
         }
 
         public MakeDiscImageVM MakeDiscImageVm { get; private set; }
@@ -38,13 +44,10 @@ namespace DotNetCommon.ViewModel.Wizards
         }
 
         /// <summary>
-        /// The advanced options are shown while their page is; the image is made only when the
-        /// progress page is reached through Next.
+        /// The image is made only when the progress page is reached through Next.
         /// </summary>
         public override void OnShowPage(WizardPageViewAndModel newPageViewAndModelPair, WizardPageViewAndModel oldPageViewAndModelPair = null)
         {
-            MakeDiscImageVm.IsAdvancedOptionsShownRightNow = newPageViewAndModelPair == _advancedParamsPage;
-
             if (_progressPageVM == newPageViewAndModelPair.Model && BaseApp.NextPressed)
             {
                 SaveFieldStates();
@@ -59,7 +62,7 @@ namespace DotNetCommon.ViewModel.Wizards
                 _progressPageVM.OperationDescriptionDictionary = new Dictionary<string, string>
                 {
                     { DTLocalization.GetString(5184), MakeDiscImageVm.CurrentPhysicalDevice.DisplayName },
-                    { DTLocalization.GetString(8207), MakeDiscImageVm.ImagePath }
+                    { DTLocalization.GetString(4635), MakeDiscImageVm.ImagePath }
                 };
             }
 

@@ -3,8 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Navigation;
 using System.Windows.Media.Animation;
-using ObneVik.UI;
-using ObneVik.Utils;
+using DotNetCommon.Utils;
 
 namespace ObneVik.License.View
 {

@@ -1,5 +1,6 @@
 using System.Windows;
 using DotNetCommon.License;
+using JalraLia.NET.Common.Localization;
 
 namespace ObneVik.License.ViewModel
 {
@@ -17,7 +18,7 @@ namespace ObneVik.License.ViewModel
         {
             get
             {
-                return string.Format(Localization.GetString(LID.LIC_Expired_EnjoyedTrial),
+                return string.Format(DTLocalization.GetString((int)LicResourceType.Lic_Welcome_Trial_Expired),
                     "DAEMON Tools Ultra");
             }
         }
@@ -38,7 +39,7 @@ namespace ObneVik.License.ViewModel
         {
             get
             {
-                return Localization.GetString(IsLongTrialExpired ? LID.LIC_Buy_TrialExpiredMessage_BuyButtonText : LID.LIC_Expired_DiscountLink);
+                return DTLocalization.GetString((int)(IsLongTrialExpired ? LicResourceType.Buy_DAEMON_Tools_Ultra : LicResourceType.Lic_Expired_DiscountLink));
             }
         }
 

@@ -3,7 +3,9 @@ using System.Windows;
 using System.Windows.Input;
 using ObneVik.ViewModel;
 using EngineLib;
+using DotNetCommon;
 using DotNetCommon.License;
+using JalraLia.NET.Common.Utils.Clases;
 
 namespace ObneVik.License.ViewModel
 {
@@ -28,10 +30,10 @@ namespace ObneVik.License.ViewModel
         {
             // Only a default (not yet licensed) state starts a trial; any other type leaves the
             // command doing nothing.
-            if (_licenseInfo.LicenseType == LicenseType.ltDefault)
+            if (_licenseInfo.LicenseType == TLicenseType.ltNotSelected)
             {
                 TCheckingResultInfo checkResult;
-                BaseApp.daemonEngine.ActivateLicense(LicenseType.ltTrial, "", "", out checkResult);
+                BaseApp.daemonEngine.ActivateLicense(TLicenseType.ltTrial, "", "", out checkResult);
 
                 // Refresh the license info from the check result first, because the clean test and
                 // the offer below read it.

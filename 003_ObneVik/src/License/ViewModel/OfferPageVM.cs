@@ -1,6 +1,8 @@
 using System.Windows.Input;
 using DotNetCommon.License;
-using ObneVik.Utils;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.Localization;
+using JalraLia.NET.Common.Utils.Clases;
 using ObneVik.ViewModel;
 
 namespace ObneVik.License.ViewModel
@@ -45,7 +47,7 @@ namespace ObneVik.License.ViewModel
                 if (!string.IsNullOrEmpty(_licenseInfo.BuyButtonText))
                     return _licenseInfo.BuyButtonText;
 
-                return Localization.GetString(LID.LIC_Offer_Buy);
+                return DTLocalization.GetString(8322);
             }
         }
 

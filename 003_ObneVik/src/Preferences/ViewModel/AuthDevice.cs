@@ -55,10 +55,10 @@ namespace ObneVik.Preferences.ViewModel
                         return new Localizable(6503);
 
                     case ecFileTransfer.eAccessDenied:
-                        return new Localizable(6502);
+                        return new Localizable(6252);
 
                     case ecFileTransfer.eAccessAllowed:
-                        return new Localizable(6252);
+                        return new Localizable(6502);
 
                     default:
                         // Any access level other than none, denied or allowed throws here, so a
@@ -86,10 +86,10 @@ namespace ObneVik.Preferences.ViewModel
                         return new Localizable(6503);
 
                     case ecFileTransfer.eAccessDenied:
-                        return new Localizable(6502);
+                        return new Localizable(6252);
 
                     case ecFileTransfer.eAccessAllowed:
-                        return new Localizable(6252);
+                        return new Localizable(6502);
 
                     default:
                         // An unknown browse level throws for the same reason as the transfer

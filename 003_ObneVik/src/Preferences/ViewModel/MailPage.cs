@@ -1,3 +1,4 @@
+using DotNetCommon;
 using JalraLia.NET.Common.Localization;
 using ObneVik.Preferences.ViewModel.Base;
 
@@ -22,12 +23,12 @@ namespace ObneVik.Preferences.ViewModel
 
         public MailPage(string icon, Localizable name) : base(icon, name)
         {
-            Password = App.settings.GetString("Password", "Mail", "");
+            Password = BaseApp.settings.GetString("Password", "Mail", "");
         }
 
         public override void Apply(bool throwErrorMessages)
         {
-            App.settings.SetString("Password", "Mail", Password ?? "");
+            BaseApp.settings.SetString("Password", "Mail", Password ?? "");
         }
     }
 }

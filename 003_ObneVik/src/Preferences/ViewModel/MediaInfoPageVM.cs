@@ -2,6 +2,7 @@ using System;
 using System.Windows.Controls;
 using System.Text;
 using ObneVik.Preferences.ViewModel.Base;
+using ObneVik.Properties;
 using DotNetCommon.Utils;
 using JalraLia.NET.Common.Localization;
 

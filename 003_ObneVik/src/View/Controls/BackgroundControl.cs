@@ -9,8 +9,7 @@ namespace ObneVik.View.Controls
     public class BackgroundControl : ContentControl
     {
         /// <summary>
-        /// The registered property is bool? with a null default. The CLR IsSidebarContent below is
-        /// a plain auto-property, so it neither reads nor writes this dependency property.
+        /// The registered property is bool? with a null default; IsSidebarContent below wraps it.
         /// </summary>
         public static readonly DependencyProperty IsSidebarContentProperty =
             DependencyProperty.Register(
@@ -30,7 +29,11 @@ namespace ObneVik.View.Controls
         {
         }
 
-        public bool IsSidebarContent { get; set; }
+        public bool? IsSidebarContent
+        {
+            get { return (bool?)this.GetValue(IsSidebarContentProperty); }
+            set { this.SetValue(IsSidebarContentProperty, value); }
+        }
 
         public bool IsScrollEnabled
         {

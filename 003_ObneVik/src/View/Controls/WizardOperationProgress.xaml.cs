@@ -5,7 +5,9 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using DotNetCommon;
 using DotNetCommon.ViewModel.Wizards.Base;
+using JalraLia.NET.Common.Localization;
 using Application = System.Windows.Application;
 
 #endregion
@@ -86,7 +88,7 @@ namespace ObneVik.View.Controls
             OperationResultImage.Source = Application.Current.TryFindResource("OperationProgressSuccess") as ImageSource;
             OperationResultImage.Width = 18;
             OperationResultImage.Height = 16;
-            OperationResultText.Text = Localization.GetString(4738);
+            OperationResultText.Text = DTLocalization.GetString(4738);
             ShowResult();
         }
 
@@ -98,7 +100,7 @@ namespace ObneVik.View.Controls
             OperationResultImage.Source = Application.Current.TryFindResource("OperationProgressError") as ImageSource;
             OperationResultImage.Width = 15;
             OperationResultImage.Height = 15;
-            OperationResultText.Text = Localization.GetString(4737);
+            OperationResultText.Text = DTLocalization.GetString(4737);
             this.ShowResult();
         }
 

@@ -12,19 +12,19 @@ namespace ObneVik.View.ImageCatalog
             // The list view binds to the shared backup catalog model, so every instance of this
             // page shows the same catalog state.
             this.backupListView.DataContext =
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.backupCatalog;
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.backupCatalog;
 
             // The catalog list is refreshed on every Loaded, and OnShow and OnHide are paired with
             // Loaded and Unloaded, which can fire more than once.
             this.Loaded += (o, e) =>
             {
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.backupCatalog.UpdateListView();
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.backupCatalog.OnShow();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.backupCatalog.UpdateListView();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.backupCatalog.OnShow();
             };
 
             this.Unloaded += (o, e) =>
             {
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.backupCatalog.OnHide();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.backupCatalog.OnHide();
             };
         }
 

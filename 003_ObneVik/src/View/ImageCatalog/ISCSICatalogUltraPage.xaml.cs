@@ -12,19 +12,19 @@ namespace ObneVik.View.ImageCatalog
             // The list view binds to the shared iSCSI catalog model, so every instance of this
             // page shows the same catalog state.
             this.iscsiListView.DataContext =
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.iscsiCatalog;
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.iscsiCatalog;
 
             // The catalog list is refreshed on every Loaded, and OnShow and OnHide are paired with
             // Loaded and Unloaded, which can fire more than once.
             this.Loaded += (o, e) =>
             {
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.iscsiCatalog.UpdateListView();
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.iscsiCatalog.OnShow();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.iscsiCatalog.UpdateListView();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.iscsiCatalog.OnShow();
             };
 
             this.Unloaded += (o, e) =>
             {
-                MainWindow.DTLiteUltraMainWindowVM.Instance.ImageCatalogHost.Model.iscsiCatalog.OnHide();
+                ViewModel.MainWindowViewModel.Instance.ImageCatalogHost.iscsiCatalog.OnHide();
             };
         }
 

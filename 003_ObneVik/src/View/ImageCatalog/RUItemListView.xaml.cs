@@ -7,8 +7,9 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ObneVik.Utils;
-using ObneVik.View.Controls;
+using DotNetCommon.Enums;
+using JalraLia.NET.Common.Utils;
+using ObneVik.View.WizardPages;
 using ObneVik.ViewModel.ImageCatalog.Base;
 using ObneVik.ViewModel.ImageCatalog.Items;
 

@@ -14,12 +14,12 @@ namespace ObneVik.View.SecondaryWindows
     public partial class NetDeviceManagePermissions : BaseSecondaryWindow
     {
         /// <summary>
-        /// The three choices map onto eAccessLevel. "Ask each time" is stored as UNDEFINED, so any
-        /// device whose level is UNDEFINED shows that choice.
+        /// The three choices map onto eAccessLevel. "Ask each time" is stored as eAccessNone, so any
+        /// device whose level is eAccessNone shows that choice.
         /// </summary>
-        public const eAccessLevel TRUSTED_VALUE = eAccessLevel.ALLOWED;
-        public const eAccessLevel BLOCKED_VALUE = eAccessLevel.DENIED;
-        public const eAccessLevel REQUEST_VALUE = eAccessLevel.UNDEFINED;
+        public const eAccessLevel TRUSTED_VALUE = eAccessLevel.eAccessAllowed;
+        public const eAccessLevel BLOCKED_VALUE = eAccessLevel.eAccessDenied;
+        public const eAccessLevel REQUEST_VALUE = eAccessLevel.eAccessNone;
        
         public ObservableCollection<ViewModelItem<eAccessLevel>> _transferPermissions;
         public ObservableCollection<ViewModelItem<eAccessLevel>> _browsePermissions;
@@ -116,6 +116,11 @@ namespace ObneVik.View.SecondaryWindows
             // gives null, so no choice is selected.
             CurrentTransferPermission = TransferPermissions.FirstOrDefault(item => item.Value == selectedDevice.TransferAccessLevel);
             CurrentBrowsePermission = BrowsePermissions.FirstOrDefault(item => item.Value == selectedDevice.BrowseAccessLevel);
+        }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
         }
     }
 }

@@ -42,5 +42,10 @@ namespace ObneVik.View.SecondaryWindows
                 OnPropertyChanged("Path");
             }
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

@@ -2,6 +2,7 @@ using ObneVik.MainWindow;
 using DotNetCommon.ViewModel.Wizards;
 using System.Windows;
 using System.Windows.Controls;
+using DTLiteUltraMainWindowVM = ObneVik.ViewModel.MainWindowViewModel;
 
 namespace ObneVik.View.WizardControls
 {

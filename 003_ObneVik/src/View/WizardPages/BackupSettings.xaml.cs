@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using DotNetCommon.Logic;
 using ObneVik.ViewModel.Wizards.Pages;
 
 

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using DotNetCommon.Logic;
 using JalraLia.NET.Common.Interfaces;
 using JalraLia.NET.Common.View.Controls;
 using ObneVik.ViewModel.NetworkDevices.Base;

@@ -2,8 +2,8 @@
 
 using System.IO;
 using System.Windows;
-using ObneVik.Utils;
-using ObneVik.ViewModel.Wizards.Pages;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards.Pages;
 using Microsoft.Win32;
 
 #endregion
@@ -21,11 +21,11 @@ namespace ObneVik.View.WizardPages
         ///     Gets the model.
         /// </summary>
         /// <value>The model.</value>
-        private EditImageSelectModeVM _dataContext
+        private EditImageAdvancedOptionsVM _dataContext
         {
             get
             {
-                return (EditImageSelectModeVM)this.DataContext;
+                return (EditImageAdvancedOptionsVM)this.DataContext;
             }
         }
 

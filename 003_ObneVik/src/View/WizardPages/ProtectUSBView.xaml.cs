@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using JalraLia.NET.Common.Interfaces;
 
 namespace ObneVik.View.WizardPages
 {
@@ -11,6 +12,16 @@ namespace ObneVik.View.WizardPages
 		public ProtectUSBView()
 		{
 			this.InitializeComponent();
+		}
+
+		/// <summary>
+		/// A password box cannot be bound: what is typed is copied to the model.
+		/// </summary>
+		private void Password_Changed(object sender, RoutedEventArgs e)
+		{
+			var model = (IPasswordSetModel)DataContext;
+			model.Password = pbPassword.Password;
+			model.PasswordConfirm = pbPasswordConfirm.Password;
 		}
 	}
 }

@@ -1,6 +1,4 @@
-using ObneVik.Managers;
 using ObneVik.MainWindow;
-using ObneVik.Utils;
 using ObneVik.View.WizardPages;
 using ObneVik.ViewModel.NetworkDevices.Base;
 using ObneVik.ViewModel.NetworkDevices.Network;
@@ -20,10 +18,8 @@ using DotNetCommon;
 using DotNetCommon.App;
 using DotNetCommon.Enums;
 using DotNetCommon.Interfaces;
-using DotNetCommon.Managers;
 using DotNetCommon.Structs;
 using DotNetCommon.Utils;
-using DotNetCommon.Utils.Extensions;
 using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards;
 using DotNetCommon.ViewModel.Wizards.Base;
@@ -46,6 +42,7 @@ namespace ObneVik.ViewModel.Wizards
         private BackupSettingsVM _backupSettings;
 
         private CreateVHDVM _backupVhdSettings;
+        private CreateTrueCryptVM _backupTcSettings;
         private BackupMailSettingsVM _backupMailSettings;
 
         public ProgressPageVM _progressPage;
@@ -266,11 +263,34 @@ namespace ObneVik.ViewModel.Wizards
             return true;
         }
 
-        public BackupWizard(DTLiteUltraWizardHost wizardModel, bool isEditMode = false) : base(wizardModel,
+        public BackupWizard(DTWizardHostBase wizardModel, bool isEditMode = false) : base(wizardModel,
             isEditMode ? ProjectType.BackupEdit : ProjectType.Backup)
         {
             // The handler ignores events for other wizard types and events with a non-zero result.
             EventAggregator.OnWizardOperationFinished += this.OnOperationFinished;
+            // A backup wizard is made for one opening (CreateBackupWizard), so its pages take
+            // their saved or initial values now, before a task is loaded into them.
+            base.OnOpenWizard();
+            // Default recipients come from the value saved on the last commit with notifications
+            // on.
+            _backupMailSettings.Recepients = RegistryHelper.GetString("Config\\MailSettings", "MailRecepients", string.Empty);
+        }
+
+        /// <summary>
+        /// The pages took their values when the wizard was made; opening it keeps the task loaded
+        /// since.
+        /// </summary>
+        public override void OnOpenWizard()
+        {
+            CurrentPage?.Model.SetNextButtonText();
+        }
+
+        /// <summary>
+        /// The tasks of the backup list, against which the start time is compared.
+        /// </summary>
+        public void SetBackupTasks(System.Collections.IEnumerable backupTasks)
+        {
+            _backupType.SetBackupTasks(backupTasks);
         }
 
         public override void Destroy()
@@ -324,12 +344,9 @@ namespace ObneVik.ViewModel.Wizards
             _backupVhdSettings.MountAsFixedHDD = true;
             _backupVhdSettings.PrevPageExists = true;
 
-            _backupTcSettings = new CreateTrueCryptVM(this, ECryptFormat.ecfTrueCrypt);
+            _backupTcSettings = new CreateTrueCryptVM(this);
 
             _backupMailSettings = new BackupMailSettingsVM(this);
-            // Default recipients come from the value saved on the last commit with notifications
-            // on.
-            _backupMailSettings.Recepients = RegistryHelper.GetString("Config\\MailSettings", "MailRecepients", string.Empty);
 
 
             pages.Add(new WizardPageViewAndModel(new BackupSource(), _backupSource));
@@ -638,19 +655,19 @@ namespace ObneVik.ViewModel.Wizards
 
                             if (_backupMailSettings.IsShouldBeShown)
                             {
-                                CurrentPage = pages.FindFirstByModel(_backupMailSettings);
+                                CurrentPage = pages.Find(page => page.Model == _backupMailSettings);
                             }
                             else if (_backupTcSettings.IsShouldBeShown)
                             {
-                                CurrentPage = pages.FindFirstByModel(_backupTcSettings);
+                                CurrentPage = pages.Find(page => page.Model == _backupTcSettings);
                             }
                             else if (_backupVhdSettings.IsShouldBeShown)
                             {
-                                CurrentPage = pages.FindFirstByModel(_backupVhdSettings);
+                                CurrentPage = pages.Find(page => page.Model == _backupVhdSettings);
                             }
                             else
                             {
-                                CurrentPage = pages.FindFirstByModel(_backupSettings);
+                                CurrentPage = pages.Find(page => page.Model == _backupSettings);
                             }
 
                             return;
@@ -666,9 +683,9 @@ namespace ObneVik.ViewModel.Wizards
                         if (_progressPage.IsShouldBeShown == false)
                         {
                             EventAggregator.FireWizardClosed(WizardType.ToString());
-                            DTLiteUltraMainWindowVM.Instance.WizardHost.DestroyWizard(this);
-                            DTLiteUltraMainWindowVM.Instance.SetFirstMainPage();
-                            DTLiteUltraMainWindowVM.Instance.HomeHost.Model.ShowBackupTasksCommand.Execute(null);
+                            MainWindowViewModel.Instance.WizardHost.DestroyWizard(this);
+                            MainWindowViewModel.Instance.SetFirstMainPage();
+                            MainWindowViewModel.Instance.HomeHost.Model.ShowBackupTasksCommand.Execute(null);
                         }
 
                         Tracer.TraceWrite("OnProgressPage show leaving");

@@ -1,7 +1,9 @@
 using System;
-using ObneVik.Utils;
+using DotNetCommon;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards;
 using DotNetCommon.ViewModel.Wizards.Base;
-using ObneVik.ViewModel.Wizards.Pages;
+using DotNetCommon.ViewModel.Wizards.Pages;
 using ObneVik.View.WizardPages;
 
 namespace ObneVik.ViewModel.Wizards
@@ -20,7 +22,7 @@ namespace ObneVik.ViewModel.Wizards
             get { return 8479; }
         }
         
-        public BurnAudioDiscWizard(DTWizardViewModel wizardModel) : base(wizardModel, ProjectType.BurnAudio)
+        public BurnAudioDiscWizard(DTWizardHostBase wizardModel) : base(wizardModel, ProjectType.BurnAudio)
         {
             // The handler is attached when the wizard is built and is never detached in this
             // class.
@@ -50,7 +52,7 @@ namespace ObneVik.ViewModel.Wizards
             pages.Add(new WizardPageViewAndModel(new AudioProjectPageView(), _audioProjectVM));
 
             _progressPageVM = new ProgressPageVM(this);
-            pages.Add(new WizardPageViewAndModel(new ProgressPageView(), _progressPageVM));
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));
         }
 
         public override void OnShowPage(WizardPageViewAndModel pageViewAndModelPair)

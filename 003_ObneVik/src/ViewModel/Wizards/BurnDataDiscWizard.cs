@@ -1,8 +1,10 @@
 using System;
 using System.Globalization;
-using ObneVik.Utils;
+using DotNetCommon;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards;
 using DotNetCommon.ViewModel.Wizards.Base;
-using ObneVik.ViewModel.Wizards.Pages;
+using DotNetCommon.ViewModel.Wizards.Pages;
 using ObneVik.View.WizardPages;
 
 namespace ObneVik.ViewModel.Wizards
@@ -17,7 +19,7 @@ namespace ObneVik.ViewModel.Wizards
         private WizardPageViewAndModel _protectedPropertiesViewModelPair;
         private WizardPageViewAndModel _bootablePropertiesViewModelPair;
 
-        private WriteDataProjectVM _writeDataProjectVM;
+        internal WriteDataProjectVM _writeDataProjectVM;
         private ProgressPageVM _progressPageVM;
 
         public override int PreProgressPageNextBtnTextTranslationId
@@ -25,7 +27,7 @@ namespace ObneVik.ViewModel.Wizards
             get { return 8479; }
         }
 
-        public BurnDataDiscWizard(DTWizardViewModel wizardModel) : base(wizardModel, ProjectType.BurnData)
+        public BurnDataDiscWizard(DTWizardHostBase wizardModel) : base(wizardModel, ProjectType.BurnData)
         {
             EventAggregator.OnBurnDataFinished += OnBurnDataFinished;
         }
@@ -56,7 +58,7 @@ namespace ObneVik.ViewModel.Wizards
             _writeDataProjectVM.IsSetPasswordOptional = false;
 
             _progressPageVM = new ProgressPageVM(this);
-            pages.Add(new WizardPageViewAndModel(new ProgressPageView(), _progressPageVM));
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));
         }
 
         public override void OnShowPage(WizardPageViewAndModel pageViewAndModelPair)

@@ -89,15 +89,121 @@ namespace ObneVik.ViewModel.Wizards
             IsHideWizardPanel = false;
         }
 
+        /// <summary>
+        /// Takes a wizard the host created on demand (the backup wizards) out of the host.
+        /// </summary>
+        public void DestroyWizard(DTWizardBase wizard)
+        {
+            if (CurrentWizard == wizard)
+                IsHideWizardPanel = true;
+
+            _wizards.Remove(wizard.WizardType);
+            wizard.Destroy();
+        }
+
         #endregion
+
+        #region Tools list
+
+        /// <summary>
+        /// The groups of the tools side bar; wfAll shows every tool, wfFavorits the favourites.
+        /// </summary>
+        public enum WizardFilter
+        {
+            wfAll,
+            wfFavorits,
+            wfMount,
+            wfCreate,
+            wfEdit,
+            wfGrab,
+            wfBurn,
+            wfProtect,
+            wfStore,
+            wfConnect,
+            wfAdjust
+        }
+
+        /// <summary>
+        /// Every tool of the list: its wizard, its group and its tile image.
+        /// </summary>
+        private static readonly (ProjectType Type, WizardFilter Filter, string Image)[] Tools =
+        {
+            (ProjectType.AdvancedMount, WizardFilter.wfMount, "IcoWizardMountImage"),
+            (ProjectType.CreateDataImage, WizardFilter.wfCreate, "IcoWizardDataImage"),
+            (ProjectType.CreateAudioImage, WizardFilter.wfCreate, "IcoWizardAudioImage"),
+            (ProjectType.CreateVHD, WizardFilter.wfCreate, "IcoWizardAddVHD"),
+            (ProjectType.CreateRAMDisc, WizardFilter.wfCreate, "IcoWizardCreateRAM"),
+            (ProjectType.ConvertImage, WizardFilter.wfEdit, "IcoWizardConvertImage"),
+            (ProjectType.GrabImage, WizardFilter.wfGrab, "IcoWizardGrabDisc"),
+            (ProjectType.BurnImage, WizardFilter.wfBurn, "IcoWizardBurnImage"),
+            (ProjectType.BurnData, WizardFilter.wfBurn, "IcoWizardBurnData"),
+            (ProjectType.BurnAudio, WizardFilter.wfBurn, "IcoWizardBurnAudio"),
+            (ProjectType.CopyDisc, WizardFilter.wfBurn, "IcoWizardCopy"),
+            (ProjectType.EraseDisc, WizardFilter.wfBurn, "IcoWizardEraseDisc"),
+            (ProjectType.WriteImageUSB, WizardFilter.wfBurn, "IcoWizardBootableUSB"),
+            (ProjectType.WriteProtectedData, WizardFilter.wfProtect, "IcoWizardProtectUSB"),
+            (ProjectType.CreateTrueCryptImage, WizardFilter.wfStore, "IcoWizardAddTrueCrypt"),
+            (ProjectType.WritableROM, WizardFilter.wfAdjust, "IcoWizardCreateWritable"),
+            (ProjectType.ScanThisPC, WizardFilter.wfAdjust, "IcoWizardImageCatalog")
+        };
+
+        public static ToolsFavorites FavoriteTools = new ToolsFavorites();
+
+        public Wrapper<WizardFilter> CurrentFilter { get; } = new Wrapper<WizardFilter>(WizardFilter.wfAll);
+
+        public IEnumerable<WizardFilter> Filters => Enum.GetValues(typeof(WizardFilter)).Cast<WizardFilter>();
+
+        /// <summary>
+        /// The tools of the current filter.
+        /// </summary>
+        public ObservableCollection<FilteredWizard> FilteredWizards { get; } = new ObservableCollection<FilteredWizard>();
+
+        private List<MainCatalogItem> _mainCatalogItems;
+        /// <summary>
+        /// One tile per tool; built on first read, when the application resources are there.
+        /// </summary>
+        public List<MainCatalogItem> MainCatalogItems => _mainCatalogItems ?? (_mainCatalogItems = Tools.Select(tool =>
+            new MainCatalogItem(EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(tool.Type),
+                EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(tool.Type), ActivateWizardCommand, tool.Type, tool.Image)).ToList());
+
+        private RelayCommand<WizardFilter> _setFilterCommand;
+        public ICommand SetFilterCommand => _setFilterCommand ?? (_setFilterCommand = new RelayCommand<WizardFilter>(filter =>
+        {
+            CurrentFilter.Value = filter;
+            RefreshCurrentFilter();
+        }));
+
+        private RelayCommand<ProjectType> _activateWizardCommand;
+        /// <summary>
+        /// Opens the wizard whose ProjectType is the command parameter.
+        /// </summary>
+        public ICommand ActivateWizardCommand => _activateWizardCommand ?? (_activateWizardCommand = new RelayCommand<ProjectType>(projectType =>
+        {
+            ActivateExistingWizard(projectType);
+            CurrentWizard.CurrentPage.Model.OnShowPage();
+        }));
+
+        public void RefreshCurrentFilter()
+        {
+            FilteredWizards.Clear();
+            foreach (var tool in Tools)
+            {
+                if (CurrentFilter.Value == WizardFilter.wfAll || tool.Filter == CurrentFilter.Value ||
+                    (CurrentFilter.Value == WizardFilter.wfFavorits && FavoriteTools.IsFavorite((int)tool.Type)))
+                    FilteredWizards.Add(new FilteredWizard(tool.Type, this));
+            }
+        }
+
+        #endregion
+
         #region Metods
         /// <summary>
         /// Создает список мастеров.
         /// </summary>
         protected override void CreateWizards()
         {
-            // The position of each entry is its ProjectType value; the data and audio image
-            // wizards appear twice, created with false and then true.
+            // Each wizard is keyed by its WizardType; the data and audio image wizards appear
+            // twice, created with false (create) and then true (edit).
             _wizards = new List<DTWizardBase>
                            {
                                new BurnImageWizard(this),

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using JalraLia.NET.Common.Localization;
-using ObneVik.Themes;
 using JalraLia.NET.Common.Utils.Clases;
 
 namespace ObneVik.ViewModel.Wizards

@@ -20,7 +20,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         public BurnImageVM(DTWizardBase wizard)
             : base(wizard, true)
         {
-            PageName.TranslationId = 8054;
+            PageName.TranslationId = 8898;
             PageName.IsUpperCase = true;
         }
 

@@ -28,7 +28,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         public ConverterParamsVM(DTWizardBase wizard)
             : base(wizard)
         {
-            PageName.TranslationId = 8602;
+            PageName.TranslationId = 8892;
             PageName.IsUpperCase = true;
             SourceItemsCollection = new ObservableCollection<string>();
             AvailableImageTypes = new ObservableCollection<ViewModelItem<ImageType>>

@@ -75,7 +75,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages {
             : base(wizard) { }
 
         public override bool MovePrevPageCommandExecute() {
-            //not supported
+            //not supported: going back drops the project instead
+            Wizard.ClearProject();
 			return false;
         }
 

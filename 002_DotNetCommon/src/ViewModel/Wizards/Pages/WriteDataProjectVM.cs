@@ -1,28 +1,50 @@
-using System.Collections.ObjectModel;
-using System.Collections.Specialized;
-using System.IO;
-using System.Linq;
+using System.Collections.Generic;
+using DotNetCommon.Interfaces;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
+using EngineLib;
+using JalraLia.NET.Common.Interfaces;
 
 namespace DotNetCommon.ViewModel.Wizards.Pages
 {
     /// <summary>
-    /// Page of a data project (disc or image): the files of the project and the image it is
-    /// made from or written to. The project's size is the planned space.
+    /// Page of a data project (disc or image): the files tree of BurnDataDiscVM, written to the
+    /// device and with the options of its advanced page, and the password and boot settings the
+    /// wizard's other pages show of the same project.
     /// </summary>
-    public class WriteDataProjectVM : DeviceInfo
+    public class WriteDataProjectVM : BurnDataDiscVM, IPasswordSetModel, IBootableControls
     {
         private string _imagePath;
+        private string _password;
+        private string _passwordConfirm;
+        private bool _isSetPasswordChecked;
+        private bool _burnProtectedShowPasswordSettings;
+        private string _loadSegment = "7C0";
+        private uint _sectorsCount = 1;
+        private List<ViewModelItem<TEmulationType>> _emulationTypesCollection;
+        private ViewModelItem<TEmulationType> _currentEmulationType;
 
-        public WriteDataProjectVM(DTWizardBase wizard, bool isBurnMode = true)
-            : base(wizard, isBurnMode)
+        public WriteDataProjectVM(DTWizardBase wizard, bool isBurnMode = true, bool isEditMode = false)
+            : base(wizard, isBurnMode, isEditMode)
         {
-            ProjectFiles = new ObservableCollection<string>();
+            AdvancedPage = new DeviceInfo(wizard, isBurnMode);
+            IsSetPasswordOptional = true;
+            _emulationTypesCollection = new List<ViewModelItem<TEmulationType>>
+            {
+                new ViewModelItem<TEmulationType>(8109, TEmulationType.etNoEmulation),
+                new ViewModelItem<TEmulationType>(8110, TEmulationType.et120diskette),
+                new ViewModelItem<TEmulationType>(8111, TEmulationType.et144diskette),
+                new ViewModelItem<TEmulationType>(8112, TEmulationType.et288diskette),
+                new ViewModelItem<TEmulationType>(8113, TEmulationType.etHardDrive)
+            };
+            _currentEmulationType = _emulationTypesCollection[0];
         }
 
-        public ObservableCollection<string> ProjectFiles { get; private set; }
-
+        /// <summary>
+        /// The image the project is made from: setting it imports the image's files.
+        /// </summary>
         public string ImagePath
         {
             get { return _imagePath; }
@@ -31,37 +53,191 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 if (_imagePath == value) return;
                 _imagePath = value;
                 OnPropertyChanged("ImagePath");
-                OnPropertyChanged("NextIsEnabled");
+                if (!string.IsNullOrEmpty(value))
+                    OnImageImport(value);
             }
         }
 
         /// <summary>
-        /// Adds files and folders to the project; each counts once.
+        /// Set by the wizard while the project page (not its password or boot page) is shown.
         /// </summary>
-        public void AddFiles(StringCollection fileNames)
+        public bool IsDataProjectPageShown { get; set; }
+
+        #region Device and options of the advanced page
+
+        public ViewModelItemIPhysicalDevice CurrentPhysicalDevice
         {
-            foreach (var path in fileNames.Cast<string>().Where(p => !ProjectFiles.Contains(p)))
-            {
-                ProjectFiles.Add(path);
-                PlannedSpace += SizeOf(path);
-            }
-            OnPropertyChanged("NextIsEnabled");
+            get { return AdvancedPage.CurrentPhysicalDevice; }
         }
 
-        private static long SizeOf(string path)
+        public ViewModelItem<TSpeed> CurrentSpeed
         {
-            if (File.Exists(path))
-                return new FileInfo(path).Length;
-            if (Directory.Exists(path))
-                return new DirectoryInfo(path).EnumerateFiles("*", SearchOption.AllDirectories).Sum(f => f.Length);
-            return 0;
+            get { return AdvancedPage.CurrentSpeed; }
+        }
+
+        public ViewModelItem<DiskFileSystemType> CurrentFileSystem
+        {
+            get { return AdvancedPage.CurrentFileSystem; }
+        }
+
+        public bool Finalize
+        {
+            get { return AdvancedPage.Finalize; }
+        }
+
+        public bool Verify
+        {
+            get { return AdvancedPage.Verify; }
+        }
+
+        public bool DeleteFiles
+        {
+            get { return AdvancedPage.DeleteFiles; }
+        }
+
+        #endregion
+
+        #region Password
+
+        /// <summary>
+        /// The user asks for the project to be protected by a password: the wizard then shows its
+        /// password page.
+        /// </summary>
+        public bool BurnProtectedShowPasswordSettings
+        {
+            get { return _burnProtectedShowPasswordSettings; }
+            set
+            {
+                if (_burnProtectedShowPasswordSettings == value) return;
+                _burnProtectedShowPasswordSettings = value;
+                OnPropertyChanged("BurnProtectedShowPasswordSettings");
+                OnPropertyChanged("IsSetPasswordEnabled");
+            }
+        }
+
+        public bool IsSetPasswordOptional { get; set; }
+
+        public bool IsSetPasswordEnabled
+        {
+            get { return BurnProtectedShowPasswordSettings; }
+        }
+
+        public bool IsSetPasswordChecked
+        {
+            get { return _isSetPasswordChecked; }
+            set
+            {
+                if (_isSetPasswordChecked == value) return;
+                _isSetPasswordChecked = value;
+                OnPropertyChanged("IsSetPasswordChecked");
+                OnPropertyChanged("NextIsEnabled");
+            }
+        }
+
+        public string Password
+        {
+            get { return _password; }
+            set
+            {
+                if (_password == value) return;
+                _password = value;
+                OnPropertyChanged("Password");
+                OnPropertyChanged("NextIsEnabled");
+            }
+        }
+
+        public string PasswordConfirm
+        {
+            get { return _passwordConfirm; }
+            set
+            {
+                if (_passwordConfirm == value) return;
+                _passwordConfirm = value;
+                OnPropertyChanged("PasswordConfirm");
+                OnPropertyChanged("NextIsEnabled");
+            }
+        }
+
+        #endregion
+
+        #region Boot
+
+        /// <summary>
+        /// Hex, as the boot page shows it ("7C0").
+        /// </summary>
+        public string LoadSegment
+        {
+            get { return _loadSegment; }
+            set
+            {
+                if (_loadSegment == value) return;
+                _loadSegment = value;
+                OnPropertyChanged("LoadSegment");
+                OnPropertyChanged("NextIsEnabled");
+            }
+        }
+
+        public uint SectorsCount
+        {
+            get { return _sectorsCount; }
+            set
+            {
+                if (_sectorsCount == value) return;
+                _sectorsCount = value;
+                OnPropertyChanged("SectorsCount");
+            }
+        }
+
+        public List<ViewModelItem<TEmulationType>> EmulationTypesCollection
+        {
+            get { return _emulationTypesCollection; }
+        }
+
+        public ViewModelItem<TEmulationType> CurrentEmulationType
+        {
+            get { return _currentEmulationType; }
+            set
+            {
+                if (_currentEmulationType == value) return;
+                _currentEmulationType = value;
+                OnPropertyChanged("CurrentEmulationType");
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// On the password page the password must be given and typed twice alike; on the boot page
+        /// the load segment must be hex of four digits at most.
+        /// </summary>
+        public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)
+        {
+            if (!base.CanMoveToNextPage(resetErrorState, notifyLinkedModel))
+                return false;
+            if (!IsDataProjectPageShown && IsSetPasswordChecked && !WizardPageValidations.IsPasswordParamsValid(this, !IsSetPasswordOptional))
+                return false;
+            if (!IsDataProjectPageShown && IsBootable && Validators.ValidateHex(LoadSegment, 4) != null)
+            {
+                ErrorText.TranslationId = 8510;
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The device list of the page's own advanced page is read when the page is first shown.
+        /// </summary>
+        public override void OnShowPage()
+        {
+            if (AdvancedPage.CurrentPhysicalDevice == null)
+                AdvancedPage.RefreshDevices();
+            base.OnShowPage();
         }
 
         public override void SetInitialValues()
         {
             base.SetInitialValues();
-            ProjectFiles.Clear();
-            PlannedSpace = 0;
+            Password = PasswordConfirm = "";
         }
     }
 }

@@ -7,8 +7,6 @@ using ElriNex;
 using DotNetCommon.App;
 using DotNetCommon.Utils.FileTransfer;
 using ObneVik.MainWindow;
-using ObneVik.Themes;
-using ObneVik.Utils;
 using ObneVik.View.ImageCatalog;
 using ObneVik.View.SecondaryWindows;
 using ObneVik.ViewModel.ImageCatalog.Base;
@@ -84,7 +82,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
         private void NewTask()
         {
-            (DTLiteUltraBaseApp.m_MainWnd.DataContext as DTLiteUltraMainWindowVM).HomeHost.Model.CreateBackupWizard(rootItem.ListChildren, null);
+            (DTLiteUltraBaseApp.m_MainWnd.DataContext as MainWindowViewModel).HomeHost.Model.CreateBackupWizard(rootItem.ListChildren, null);
         }
 
         /// <summary>
@@ -106,7 +104,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
         private void EditTask()
         {
-            (DTLiteUltraBaseApp.m_MainWnd.DataContext as DTLiteUltraMainWindowVM).HomeHost.Model.CreateBackupWizard(rootItem.ListChildren, SelectedItems.FirstOrDefault() as BaseBackupItem);
+            (DTLiteUltraBaseApp.m_MainWnd.DataContext as MainWindowViewModel).HomeHost.Model.CreateBackupWizard(rootItem.ListChildren, SelectedItems.FirstOrDefault() as BaseBackupItem);
         }
 
         /// <summary>
@@ -115,7 +113,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private bool EditTaskCanExecute()
         {
-            DTLiteUltraMainWindowVM mainVM = DTLiteUltraMainWindowVM.Instance;
+            MainWindowViewModel mainVM = MainWindowViewModel.Instance;
 
             BaseBackupItem selectedItem = SelectedItems.FirstOrDefault() as BaseBackupItem;
             return selectedItem != null &&
@@ -256,16 +254,13 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
             List<NetworkBackupItem> networkBackupItems = new List<NetworkBackupItem>();
 
-            // Only network tasks whose status is not idle are added to the batch.
+            // Every selected network task is added to the batch.
             foreach (ItemModel item in SelectedItems)
             {
                 NetworkBackupItem networkTask = item as NetworkBackupItem;
                 if (networkTask != null)
                 {
-                    if (networkTask.TaskCurrentStatus != EBackupTaskStatus.ebtsIdle)
-                    {
-                        networkBackupItems.Add(networkTask);
-                    }
+                    networkBackupItems.Add(networkTask);
                 }
                 else
                 {
@@ -1603,7 +1598,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private void UpdateEmptyBackupsText(EFTServiceStatus status)
         {
-            if (status != EFTServiceStatus.ebsDisabled)
+            if (status != EFTServiceStatus.efsStopped)
             {
                 EmptyBackupListText = DTLocalization.GetString(ELocalizableStrings.EmptySourcesList);
             }

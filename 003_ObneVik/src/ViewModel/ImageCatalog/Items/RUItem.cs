@@ -4,16 +4,10 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
-using ObneVik.Analytics;
-using ObneVik.Utils;
-using ObneVik.ViewModel.Base;
+using DotNetCommon;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.Localization;
 using ObneVik.ViewModel.ImageCatalog.Base;
-using ObneVik.ViewModel.ImageCatalog.Disks;
-using ObneVik.ViewModel.ImageCatalog.Raid;
-using ObneVik.ViewModel.ImageCatalog.SDCards;
-using ObneVik.ViewModel.ImageCatalog.SecureSSD;
-using ObneVik.ViewModel.ImageCatalog.USBFlash;
-using DTUltraHelper;
 using EngineLib;
 using Image = System.Drawing.Image;
 using Icon = System.Drawing.Icon;
@@ -223,7 +217,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         {
             var recentlyUsedItem = new RUItem
             {
-                Name = Localization.GetString(5219),
+                Name = DTLocalization.GetString(5219),
                 IsRoot = true,
                 itemType = ItemType.RU,
             };
@@ -317,10 +311,9 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             }
 
             daemonEngine.GetImageCatalog().CommitChanges();
-            // These clear this item's collections while the rebuild fills model; for a child those
-            // differ, and the child's own lists are emptied.
-            Children.Clear();
-            ListChildren.Clear();
+            // The root's collections are cleared before the rebuild fills them again.
+            model.Children.Clear();
+            model.ListChildren.Clear();
 
             GetSubItems((RUItem)model);
         }

@@ -5,11 +5,9 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using ObneVik.ViewModel.Base;
+using DotNetCommon;
+using JalraLia.NET.Common.Utils.Clases;
 using ObneVik.ViewModel.ImageCatalog.Base;
-using ObneVik.Logging;
-using ObneVik.Utils;
-using ObneVik.Properties;
 
 
 namespace ObneVik.ViewModel.ImageCatalog.Items
@@ -28,6 +26,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         {
             itemsModel = RUItem.GetRecentlyUsed();
             Icon = Application.Current.MainWindow.TryFindResource("ICRoot") as ImageSource;
+            InitFilteredImageCollection();
         }
 
         #region ICPartsBaseItemContainer

@@ -8,9 +8,7 @@ using JalraLia.NET.Common.Localization;
 using JalraLia.NET.Common.Utils.Clases;
 using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
 using JalraLia.NET.Common.ViewModel.BindableBase;
-using ObneVik.Themes;
 using ObneVik.ViewModel.NetworkDeviceFiles.Base;
-using DTUltraHelper.Device;
 using DotNetCommon.Utils;
 using DotNetCommon.Utils.FileTransfer;
 using static ObneVik.ViewModel.NetworkDeviceFiles.Base.NetDeviceCategory;
@@ -477,9 +475,9 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
                 try
                 {
                     var image = LocalImageSource as BitmapSource;
-                    // The text is formatted as height first, then width. For example, a 4000 by
-                    // 3000 pixel landscape image gives "3000 x 4000".
-                    return image.PixelHeight + " x " + image.PixelWidth;
+                    // The text is formatted as width x height, e.g. "4000 x 3000" for a landscape
+                    // image.
+                    return image.PixelWidth + " x " + image.PixelHeight;
                 }
                 catch (Exception)
                 {

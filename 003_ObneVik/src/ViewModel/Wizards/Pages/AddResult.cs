@@ -1,5 +1,3 @@
-using ObneVik.Tools;
-
 namespace ObneVik.ViewModel.Wizards.Pages
 {
 	/// <summary>

@@ -85,9 +85,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             // Throws NullReferenceException if the wizard is not an AdvancedMountWizard.
             if ((Wizard as AdvancedMountWizard).WizardType == ProjectType.VMDKMount)
-                dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.DTBackup, null);
+                dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.DtImages, null);
             else
-                dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.VHDBackup, null);
+                dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.VhdImages, null);
 
             FileInfo fInfo;
             // ImagePath may be empty or invalid, in which case FileInfo throws. Any failure just

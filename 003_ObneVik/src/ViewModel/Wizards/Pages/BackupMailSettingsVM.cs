@@ -156,13 +156,11 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// <returns></returns>
         public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)
         {
-            // A null Recepients skips the address checks entirely. Only an empty string or an
-            // all-blank string is rejected.
-            if (Recepients != null)
+            // A null, empty or all-blank Recepients is rejected like an empty one.
             {
                 // Example: " , ,," trims down to empty and is rejected. Note that the same
                 // translation id is used for a bad address as well.
-                if (string.IsNullOrEmpty(Recepients.Trim().Trim(',')))
+                if (string.IsNullOrEmpty(Recepients?.Trim().Trim(',')))
                 {
                     ErrorText.TranslationId = (int)TranslationContainer.DTTranslationString.Cloud_Notes_Empty;
                     ErrorMessageImage = MessageBoxImage.Exclamation;

@@ -20,11 +20,6 @@ using DotNetCommon.Utils;
 using DotNetCommon.Utils.FileTransfer;
 using DotNetCommon;
 using DotNetCommon.App;
-using DotNetCommon.Localization;
-using DotNetCommon.Services.Phone.CommandManager;
-using DotNetCommon.Services.Phone.CommandManager.Commands.Network;
-using DotNetCommon.Services.Phone.WirelessManager;
-using ObneVik.Localization;
 using ObneVik.ViewModel.ImageCatalog;
 using ObneVik.ViewModel.ImageCatalog.Items;
 using ObneVik.ViewModel.ImageCatalog.Items.Base;
@@ -137,6 +132,22 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 if (SetProperty(ref _editableBackupItem, value))
                     OnPropertyChanged(nameof(PreviousIsEnabled));
             }
+        }
+
+        /// <summary>
+        /// False while the page holds a task being edited: OnReopen then keeps its values.
+        /// </summary>
+        public bool ShouldResetToDefaults { get; set; } = true;
+
+        /// <summary>
+        /// Called when the type page is left forward: a network device and a folder target keep
+        /// separate saved values, so those of the target now chosen are loaded.
+        /// </summary>
+        public void OnReopen()
+        {
+            if (ShouldResetToDefaults)
+                LoadFieldStates();
+            OnDeviceTypeChanged();
         }
 
         #region GeneralFields
@@ -574,9 +585,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
             _browseDestinationPath ?? (_browseDestinationPath = new RelayCommand(BrowseDestinationPath));
 
         /// <summary>
-        /// A changed choice is taken only if it is empty or the user has access rights to it. An
-        /// empty result clears the path without a rights check, and a refused folder keeps the old
-        /// path.
+        /// A changed choice is taken only if it is a folder the user has access rights to. A
+        /// cancelled or empty choice and a refused folder keep the old path.
         /// </summary>
         private void BrowseDestinationPath()
         {
@@ -584,7 +594,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             string dirPath = DSUtils.BrowseFolder(DestinationPath);
             if (!Equals(dirPath, oldPath))
             {
-                if (String.IsNullOrWhiteSpace(dirPath) || DSUtils.CheckUserAccessRights(dirPath))
+                if (!String.IsNullOrWhiteSpace(dirPath) && DSUtils.CheckUserAccessRights(dirPath))
                 {
                     DestinationPath = dirPath;
                 }
@@ -996,17 +1006,17 @@ namespace ObneVik.ViewModel.Wizards.Pages
             ScheduleTimeUnitsCollection.Add(new ViewModelItem<ScheduleTimeUnits>
             (
                6149,
-               ScheduleTimeUnits.Munutes
+               ScheduleTimeUnits.Minute
             ));
             ScheduleTimeUnitsCollection.Add(new ViewModelItem<ScheduleTimeUnits>
             (
                6150,
-               ScheduleTimeUnits.Hours
+               ScheduleTimeUnits.Hour
             ));
             ScheduleTimeUnitsCollection.Add(new ViewModelItem<ScheduleTimeUnits>
             (
                6151,
-               ScheduleTimeUnits.Days
+               ScheduleTimeUnits.Day
             ));
 
             CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault();
@@ -1031,16 +1041,16 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if (IsEverySomething)
                 switch (CurrentScheduleOnTimeUnit.Value)
                 {
-                    case ScheduleTimeUnits.Munutes:
+                    case ScheduleTimeUnits.Minute:
                         return ScheduleTimeUnitValue;
-                    case ScheduleTimeUnits.Hours:
+                    case ScheduleTimeUnits.Hour:
                         return ScheduleTimeUnitValue * TaskScheduleConstants.MINUTES_IN_HOUR;
-                    case ScheduleTimeUnits.Days:
+                    case ScheduleTimeUnits.Day:
                         return ScheduleTimeUnitValue * TaskScheduleConstants.MINUTES_IN_DAY;
-                    case ScheduleTimeUnits.Weeks:
+                    case ScheduleTimeUnits.Week:
                         return ScheduleTimeUnitValue * TaskScheduleConstants.MINUTES_IN_DAY * 7;
-                    case ScheduleTimeUnits.Months:
-                        return ScheduleTimeUnitValue * 302400;
+                    case ScheduleTimeUnits.Month:
+                        return ScheduleTimeUnitValue * TaskScheduleConstants.MINUTES_IN_DAY * 30;
                 }
             return 0;
         }
@@ -1163,7 +1173,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if ((period >= TaskScheduleConstants.MINUTES_IN_DAY)
                 && (period % TaskScheduleConstants.MINUTES_IN_DAY == 0))
             {
-                CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Days);
+                CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Day);
                 ScheduleTimeUnitValue = period / TaskScheduleConstants.MINUTES_IN_DAY;
                 return;
             }
@@ -1171,12 +1181,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if ((period >= TaskScheduleConstants.MINUTES_IN_HOUR)
                 && (period % TaskScheduleConstants.MINUTES_IN_HOUR == 0))
             {
-                CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Hours);
+                CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Hour);
                 ScheduleTimeUnitValue = period / TaskScheduleConstants.MINUTES_IN_HOUR;
                 return;
             }
             
-            CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Munutes);
+            CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(tu => tu.Value == ScheduleTimeUnits.Minute);
             ScheduleTimeUnitValue = period;
         }
 
@@ -1200,7 +1210,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             ThreadHelper.ExecuteInMainDispatcher(() =>
             {
                 var error = (FileTransfer.DTError) err;
-                if (error != FileTransfer.DTError.EC_SUCCESS)
+                if (error != FileTransfer.DTError.DTERR_SUCCESS)
                 {
                     WaitDialog.TryCloseWaitDialog();
                     DTMessageBox.Show(FileTransferHelper.GetErrorText(error, devName));
@@ -1239,7 +1249,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             {
                 FileTransfer.DTError error = (FileTransfer.DTError)err;
 
-                if (error == FileTransfer.DTError.EC_SUCCESS)
+                if (error == FileTransfer.DTError.DTERR_SUCCESS)
                 {
                     // On success the wizard is closed, callbacks are dropped and the backup task
                     // list is shown. A new task rewinds the wizard to its first page, while an
@@ -1248,8 +1258,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                     FileTransferHelper.Instance.RemoveBackupEventHandler(this);
 
-                    DTLiteUltraMainWindowVM.Instance.SetFirstMainPage();
-                    DTLiteUltraMainWindowVM.Instance.HomeHost.Model.ShowBackupTasksCommand.Execute(null);
+                    MainWindowViewModel.Instance.SetFirstMainPage();
+                    MainWindowViewModel.Instance.HomeHost.Model.ShowBackupTasksCommand.Execute(null);
                     CatalogListViewModel.Instance.ShowBackupPage();
 
                     if (EditableBackupItem == null)

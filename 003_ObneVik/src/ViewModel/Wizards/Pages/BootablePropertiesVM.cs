@@ -3,8 +3,13 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using ObneVik.Utils;
+using DotNetCommon;
+using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards;
 using DotNetCommon.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
+using DotNetCommon.ViewModel.Base;
 using EngineLib;
 
 
@@ -13,7 +18,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
     /// Boot image settings page; its values are checked through IDataErrorInfo as WPF bindings
     /// query them.
     /// </summary>
-    internal class BootablePropertiesVM : Base.DTWizardPageBaseVM, System.ComponentModel.IDataErrorInfo {
+    internal class BootablePropertiesVM : DTWizardPageBaseVM, System.ComponentModel.IDataErrorInfo {
         //
         // visible on GUI
         //
@@ -43,10 +48,10 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                 OnPropertyChanged("SectorsCount");
             }
         }
-        private Pages.CreateDataImage.BurnDataDiscVM _dataProjectPage;
+        private BurnDataDiscVM _dataProjectPage;
 
-        protected List<ViewModel.Base.ViewModelItem<TEmulationType>> emulationTypesCollection;
-        public List<ViewModel.Base.ViewModelItem<TEmulationType>> EmulationTypesCollection
+        protected List<ViewModelItem<TEmulationType>> emulationTypesCollection;
+        public List<ViewModelItem<TEmulationType>> EmulationTypesCollection
         {
             get
             {
@@ -58,19 +63,19 @@ namespace ObneVik.ViewModel.Wizards.Pages {
 
         private void CreateEmulationTypesCollection()
         {
-            emulationTypesCollection = new List<ViewModel.Base.ViewModelItem<TEmulationType>>();
+            emulationTypesCollection = new List<ViewModelItem<TEmulationType>>();
             //"None, 1.2 Mb (Mode 2 Form 1), 1.4 Mb, 2.8 Mb, Hard Disk"
-            emulationTypesCollection.Add(new ViewModel.Base.ViewModelItem<TEmulationType>(8109, TEmulationType.etNoEmulation));
-            emulationTypesCollection.Add(new ViewModel.Base.ViewModelItem<TEmulationType>(8110, TEmulationType.et120diskette));
-            emulationTypesCollection.Add(new ViewModel.Base.ViewModelItem<TEmulationType>(8111, TEmulationType.et144diskette));
-            emulationTypesCollection.Add(new ViewModel.Base.ViewModelItem<TEmulationType>(8112, TEmulationType.et288diskette));
-            emulationTypesCollection.Add(new ViewModel.Base.ViewModelItem<TEmulationType>(8113, TEmulationType.etHardDrive));
+            emulationTypesCollection.Add(new ViewModelItem<TEmulationType>(8109, TEmulationType.etNoEmulation));
+            emulationTypesCollection.Add(new ViewModelItem<TEmulationType>(8110, TEmulationType.et120diskette));
+            emulationTypesCollection.Add(new ViewModelItem<TEmulationType>(8111, TEmulationType.et144diskette));
+            emulationTypesCollection.Add(new ViewModelItem<TEmulationType>(8112, TEmulationType.et288diskette));
+            emulationTypesCollection.Add(new ViewModelItem<TEmulationType>(8113, TEmulationType.etHardDrive));
 
             currentEmulationType = emulationTypesCollection[0];
         }
 
-        protected ViewModel.Base.ViewModelItem<TEmulationType> currentEmulationType;
-        public ViewModel.Base.ViewModelItem<TEmulationType> CurrentEmulationType
+        protected ViewModelItem<TEmulationType> currentEmulationType;
+        public ViewModelItem<TEmulationType> CurrentEmulationType
         {
             get { return currentEmulationType; }
             set
@@ -104,7 +109,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                 if (propertyName == "SectorsCount")
                 {
                     // A decimal value of at most 65535, which is the ushort range.
-                    result = Validators.ValidateNumeric(SectorsCount, 65535);
+                    result = Validators.ValidateNumeric(uint.TryParse(SectorsCount, out var sectors) ? sectors : uint.MaxValue, 65535);
                 }
                 
                 if (result == null)
@@ -170,9 +175,9 @@ namespace ObneVik.ViewModel.Wizards.Pages {
         public override void OnShowPage()
         {
             if (this.Wizard is CreateDataImageWizard)
-                _dataProjectPage = ((CreateDataImageWizard)Wizard)._burnDataDiscVM;
+                _dataProjectPage = ((CreateDataImageWizard)Wizard).WriteDataProjectVM;
             if (this.Wizard is BurnDataDiscWizard)
-                _dataProjectPage = ((BurnDataDiscWizard) Wizard)._burnDataDiscVM;
+                _dataProjectPage = ((BurnDataDiscWizard) Wizard)._writeDataProjectVM;
 
             // If the project is not bootable, the page skips itself in whichever direction the
             // user was moving.

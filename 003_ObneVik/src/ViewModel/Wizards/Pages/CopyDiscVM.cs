@@ -3,9 +3,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using ObneVik.Utils;
-using ObneVik.View.SecondaryWindows;
-using ObneVik.ViewModel.Interfaces;
+using DotNetCommon;
+using DotNetCommon.Utils;
+using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
+using JalraLia.NET.Common.Interfaces;
+using JalraLia.NET.Common.Utils.Clases;
+using Localization = JalraLia.NET.Common.Localization.DTLocalization;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using System;
@@ -172,12 +175,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
         }
 
         /// <summary>
-        /// Convert.ToUInt32 throws on text that is not a number, a negative number or a value above
-        /// uint.MaxValue; a null string gives 0.
+        /// Text that is not a number, empty, negative or above uint.MaxValue gives 0.
         /// </summary>
         public uint GetNumberOfCopies()
         {
-            return Convert.ToUInt32(NumberOfCopies);
+            uint copies;
+            return uint.TryParse(NumberOfCopies, out copies) ? copies : 0;
         }
 
         public ICommand BrowseCommand
@@ -250,9 +253,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 bForceRefresh = true;
             }
             
-            if (physicalDevicesCollection == null)
+            if (SourcePhysicalDevicesCollection == null)
             {
-                physicalDevicesCollection = new ObservableCollection<ViewModelItemIPhysicalDevice>();
+                SourcePhysicalDevicesCollection = new ObservableCollection<ViewModelItemIPhysicalDevice>();
             }
 
             // Until the deferred scan runs, the list holds only a placeholder item with no device.
@@ -426,8 +429,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 ErrorMessageImage = MessageBoxImage.Exclamation;
                 return false;
             }
-            // A source with more than one track is refused.
-            if (CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0).GetMediaInfo().GetTracksNum() > 1)
+            // A source with more than one session is refused.
+            if (CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0).GetMediaInfo().GetSessionsNum() > 1)
             {
                 ErrorText.TranslationId = 8346;
                 ErrorMessageImage = MessageBoxImage.Error;
@@ -462,7 +465,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
         /// <summary>
         /// Repeats the checks of CanMoveToNextPage in message-box form, plus the copy count check:
-        /// a count of 0 is refused, and text that is not a number throws inside GetNumberOfCopies.
+        /// a count of 0, or text that is not a number, is refused.
         /// </summary>
         public override bool MoveNextPageCommandExecute()
         {
@@ -498,7 +501,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 DTMessageBox.Show(Wizard.WizardWindow, Localization.GetString(8257), MessageBoxButton.OK, MessageBoxImage.Exclamation);
                 return false;
             }
-            if (CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0).GetMediaInfo().GetTracksNum() > 1)
+            if (CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0).GetMediaInfo().GetSessionsNum() > 1)
             {
                 DTMessageBox.Show(Wizard.WizardWindow, Localization.GetString(8346), MessageBoxButton.OK, MessageBoxImage.Error);
                 return false;
@@ -623,9 +626,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             SourcePhysicalDevicesCollection = new ObservableCollection<ViewModelItemIPhysicalDevice>(
                     SourcePhysicalDevicesCollection.OrderBy(device => device.DisplayName));
 
-            // This tests the engine's count, not the filtered list, so when every drive is skipped
-            // the index [0] access throws.
-            if (devicesCount != 0)
+            if (SourcePhysicalDevicesCollection.Count != 0)
             {
                 CurrentSourcePhysicalDevice = SourcePhysicalDevicesCollection[0];
             }

@@ -108,6 +108,15 @@ namespace ObneVik.ViewModel.Wizards.Pages
             get { return true; }
         }
 
+        /// <summary>
+        /// Shows a size given in bytes in whole megabytes, rounded up.
+        /// </summary>
+        public void SetSize(long bytes)
+        {
+            SizeMeasurement = SizeMeasurement.MB;
+            Size = (uint)((bytes + 1024 * 1024 - 1) / (1024 * 1024));
+        }
+
         public SizeMeasurement SizeMeasurement
         {
             get

@@ -34,6 +34,11 @@ namespace ObneVik.ViewModel.Wizards.Pages
           ImagePath = EngineHelper.GetUniqueFileName(ImagePath + "NewTrueCrypt.tc");
       }
 
+    /// <summary>
+    /// False where key files cannot be used (backup containers).
+    /// </summary>
+    public bool KeyFilesSupports { get; set; } = true;
+
     #region Browse Command
 
     RelayCommand _browse;

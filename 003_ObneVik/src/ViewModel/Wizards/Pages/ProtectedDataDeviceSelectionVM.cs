@@ -5,17 +5,23 @@ using System.IO;
 using System.Linq;
 using System.Management;
 using System.Windows;
+using DotNetCommon;
+using DotNetCommon.Enums;
+using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards.Base;
+using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using EngineLib;
 using IPhysicalDevice = EngineLib.IPhysicalDevice;
 
 
 namespace ObneVik.ViewModel.Wizards.Pages {
+    using Utils = DotNetCommon.Utils;
+
     /// <summary>
     /// Device-selection page for protected data, covering both USB drives and optical media; the
     /// visibility overrides below hide the controls this page does not use.
     /// </summary>
-    internal class ProtectedDataDeviceSelectionVM : Base.DeviceInfo {
+    internal class ProtectedDataDeviceSelectionVM : DeviceInfo {
         private bool _isWmiAvailiable;
 
         public bool IsWmiAvailiable {
@@ -29,7 +35,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                                       }
         }
 
-        public override ViewModel.Base.ViewModelItemIPhysicalDevice CurrentPhysicalDevice
+        public override ViewModelItemIPhysicalDevice CurrentPhysicalDevice
         {
             get { return base.CurrentPhysicalDevice;}
             set
@@ -192,13 +198,13 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             //
             // query list of mounted USB devices
             //
-            var newDevices = new ObservableCollection<ViewModel.Base.ViewModelItemIPhysicalDevice>();
+            var newDevices = new ObservableCollection<ViewModelItemIPhysicalDevice>();
             // http://social.msdn.microsoft.com/forums/en-US/vbgeneral/thread/7255f457-70c5-4191-822f-a53091c89b54
             IsWmiAvailiable = true;
 
             // Results are collected in a separate list first, so a failure partway through the
             // query adds none of them.
-            var queriedDevices = new List<Pages.Base.USBDevice>();
+            var queriedDevices = new List<USBDevice>();
             try
             {
                 var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive WHERE InterfaceType='USB'");
@@ -227,7 +233,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                         // drive with two volumes appears twice with the same Id.
                         foreach (ManagementObject disk in partition.GetRelated("Win32_LogicalDisk"))
                         {
-                            var usbDevice = new Pages.Base.USBDevice(new DriveInfo((string)disk["Name"]))
+                            var usbDevice = new USBDevice(new DriveInfo((string)disk["Name"]))
                             {
                                 Id = deviceId,
                                 DeviceName = deviceName,
@@ -251,7 +257,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                 //
                 foreach (var device in queriedDevices) {
                     if (device.IsReady) {
-                        newDevices.Add(new ViewModel.Base.ViewModelItemIPhysicalDevice(
+                        newDevices.Add(new ViewModelItemIPhysicalDevice(
                                       (!string.IsNullOrEmpty(device.VolumeLabel)
                                            ? device.VolumeLabel + " "
                                            : "")
@@ -267,7 +273,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                         device.NotReadyAvailableFreeSpace = device.TotalSize;
                         device.NotReadyTotalFreeSpace = device.TotalSize;
 
-                        newDevices.Add(new ViewModel.Base.ViewModelItemIPhysicalDevice(
+                        newDevices.Add(new ViewModelItemIPhysicalDevice(
                                       (!string.IsNullOrEmpty(device.VolumeLabel)
                                            ? device.VolumeLabel + " "
                                            : "")
@@ -285,7 +291,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             if (newDevices.Count == 0 && previouslySelectedDeviceId != null)
                 Wizard.CurrentPage = Wizard.FirstPage;
 
-            foreach (ViewModel.Base.ViewModelItemIPhysicalDevice device in newDevices)
+            foreach (ViewModelItemIPhysicalDevice device in newDevices)
                 PhysicalDevices.Add(device);
             if (previouslySelectedDeviceId != null)
                 CurrentPhysicalDevice = PhysicalDevices.FirstOrDefault(dev => dev.Value.GetDeviceId() == previouslySelectedDeviceId) ?? PhysicalDevices.FirstOrDefault();
@@ -332,8 +338,8 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             {
                 // Shown only for rewritable discs that are neither empty nor finalized.
                 return !IsUsbMode && Utils.EngineHelper.IsRWDisc(CurrentDiskType) &&
-                       InfoPanelStatus != ObneVik.BaseApp.DiscInfoPanelStatus.EmptyDiscShow &&
-                       InfoPanelStatus != ObneVik.BaseApp.DiscInfoPanelStatus.FinalizedShow
+                       InfoPanelStatus != DiscInfoPanelStatus.EmptyDiscShow &&
+                       InfoPanelStatus != DiscInfoPanelStatus.FinalizedShow
                            ? Visibility.Visible
                            : Visibility.Collapsed;
             }
@@ -372,14 +378,14 @@ namespace ObneVik.ViewModel.Wizards.Pages {
         /// <summary>
         /// Always continue burning process, since project existed by the time user has inserted device
         /// </summary>
-        public override BaseApp.ProjectContinuationMode CurrentProjectContinuationMode
+        public override ProjectContinuationMode CurrentProjectContinuationMode
         {
             get
             {
                 if (IsUsbMode)
-                    return BaseApp.ProjectContinuationMode.Continue;
+                    return ProjectContinuationMode.Continue;
                 else
-                    return BaseApp.ProjectContinuationMode.New;
+                    return ProjectContinuationMode.New;
             }
             // The mode is fixed by IsUsbMode, so any attempt to set it throws.
             set

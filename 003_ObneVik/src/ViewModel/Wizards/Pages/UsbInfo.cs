@@ -63,9 +63,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
             public int GetDiskIsBlank()
             {
                 if (_usbInfo.TotalSize == _usbInfo.TotalFreeSpace)
-                    return 0;
+                    return 1;
 
-                return 1;
+                return 0;
             }
 
             public int GetDiskIsWritable()

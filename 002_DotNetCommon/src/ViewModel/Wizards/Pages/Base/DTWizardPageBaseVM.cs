@@ -103,7 +103,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages.Base
         /// <summary>
         /// Sets a field and tells the view; false when the value was already there.
         /// </summary>
-        protected bool SetProperty<T>(ref T storage, T value, string propertyName)
+        protected bool SetProperty<T>(ref T storage, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (Equals(storage, value)) return false;
             storage = value;

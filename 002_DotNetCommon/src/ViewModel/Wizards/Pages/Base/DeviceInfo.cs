@@ -139,6 +139,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages.Base
             CurrentPhysicalDevice = physicalDevicesCollection.FirstOrDefault(d => d.Value != null && d.Value.GetDeviceId() == previousId)
                                     ?? physicalDevicesCollection.ElementAtOrDefault(Math.Max(0, Math.Min(BaseApp.CurrentDevice, physicalDevicesCollection.Count - 1)));
             OnPropertyChanged("PhysicalDevices");
+            EventAggregator.FireDevicesRefreshed();
         }
 
         /// <summary>

@@ -14,5 +14,6 @@ namespace JalraLia.NET.Common.Localization
         Buy_DAEMON_Tools_Ultra = 20001,
         WizTrialWarning_LikeProduct = 20002,
         WizTrialWarning_Buy = 20003,
+        Lic_Expired_DiscountLink = 20004,
     }
 }

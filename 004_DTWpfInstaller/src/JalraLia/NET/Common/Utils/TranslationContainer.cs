@@ -37,6 +37,11 @@ namespace JalraLia.NET.Common.Utils
             Create = 20221,
             Label_Too_Long_For_NTFS = 20222,
             Label_Too_Long_For_FAT32 = 20223,
+            Backup_Empty_Task_Name = 20224,
+            Backup_No_Network_Device = 20225,
+            Backup_Empty_Source = 20226,
+            Select_All = 20227,
+            Unselect_All = 20228,
         }
     }
 }

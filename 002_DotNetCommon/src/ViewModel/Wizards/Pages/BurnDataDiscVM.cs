@@ -7,22 +7,27 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using BaseApp;
-using ObneVik.Utils;
-using ObneVik.View.SecondaryWindows;
+using DotNetCommon.Enums;
+using DotNetCommon.Utils;
+using DotNetCommon.View.SecondaryWindows;
 using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using EngineLib;
+using JalraLia.NET.Common.Utils;
+using JalraLia.NET.Common.Utils.Clases;
+using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
+using JalraLia.NET.Common.View.SecondaryWindows.WaitDialog;
 using Microsoft.Win32;
+using Localization = JalraLia.NET.Common.Localization.DTLocalization;
 using Application = System.Windows.Application;
 
-namespace ObneVik.ViewModel.Wizards.Pages
+namespace DotNetCommon.ViewModel.Wizards.Pages
 {
     /// <summary>
     /// View-Model object for Data disc page
     /// </summary>
-    class BurnDataDiscVM : DeviceGraphicalInfo
+    public class BurnDataDiscVM : DeviceGraphicalInfo
     {
 
         /// <summary>
@@ -277,7 +282,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
             }
             // Re-enabled even when the dialog was cancelled.
             AllowDrop = true;
-            NextIsEnabled = true;
             OnPropertyChanged("NextIsEnabled");
         }
 
@@ -307,7 +311,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 OnImageImport(dlg.FileName);
             }
             AllowDrop = true;
-            NextIsEnabled = true;
             OnPropertyChanged("NextIsEnabled");
         }
 
@@ -518,7 +521,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// Initializes a new instance of the BurnDataDiscVM class.
         /// </summary>
         public BurnDataDiscVM(DTWizardBase wizard, bool isBurnMode = true, bool isEditMode = false)
-         : base(wizard, isBurnMode, isEditMode)
+         : base(wizard)
         {
             _isDescendingName = false;
             _isDescendingSize = false;
@@ -673,7 +676,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             // Continue mode with a real device imports the existing session into the tree. The
             // label then comes from that disc instead of a generated one.
-            if (AdvancedPage.CurrentProjectContinuationMode == BaseApp.ProjectContinuationMode.Continue && AdvancedPage.CurrentPhysicalDevice != null && AdvancedPage.CurrentPhysicalDevice.Value != null)
+            if (AdvancedPage.CurrentProjectContinuationMode == ProjectContinuationMode.Continue && AdvancedPage.CurrentPhysicalDevice != null && AdvancedPage.CurrentPhysicalDevice.Value != null)
             {
                 var mediaManager = BaseApp.daemonEngine.GetMediaManager();
                 byte isDataProtected = 0;
@@ -727,10 +730,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             }
             long projectSize = 0, plannedSpace = 0;
             uint dirsCount = 0, filesCount = 0;
-            // The out order here differs from the other GetFullSize calls. The first out value,
-            // named projectSize elsewhere, lands in plannedSpace, and that first value is the one
-            // tested.
-            rootNodeList.GetFullSize(out plannedSpace, out projectSize, out dirsCount, out filesCount);
+            rootNodeList.GetFullSize(out projectSize, out plannedSpace, out dirsCount, out filesCount);
             if (plannedSpace != 0)
             {
                 return true;
@@ -743,9 +743,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
         }
 
         /// <summary>
-        /// Walks the node list looking for nodes that are neither burnt, imported nor picked up. It
-        /// returns from the first node that has a child list, so later siblings after that node are
-        /// not visited.
+        /// Walks the node list, and the lists below it, looking for nodes that are neither burnt,
+        /// imported nor picked up.
         /// </summary>
         private bool HasPlannedItems(INodeList rootNodeList)
         {
@@ -759,16 +758,16 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 {
                     long plannedSpace, size;
                     node.GetSize(out plannedSpace, out size);
-                    // A new node with zero planned space ends the search with false.
+                    // A new node with zero planned space (an empty folder or file) is a planned item.
                     if (plannedSpace == 0)
-                        return false;
+                        return true;
                 }
 
                 INodeList nodeList;
                 node.GetNodeList(out nodeList);
-                if (nodeList != null)
+                if (nodeList != null && HasPlannedItems(nodeList))
                 {
-                    return HasPlannedItems(nodeList);
+                    return true;
                 }
             }
             return false;
@@ -801,7 +800,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             }
             // An unchanged new project is still cleared on close. Continue mode keeps its imported
             // tree.
-            if (AdvancedPage != null && AdvancedPage.CurrentProjectContinuationMode == BaseApp.ProjectContinuationMode.New)
+            if (AdvancedPage != null && AdvancedPage.CurrentProjectContinuationMode == ProjectContinuationMode.New)
                 Clear();
             return true;
         }

@@ -3,11 +3,13 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using ObneVik.View.SecondaryWindows.Base;
-using ObneVik.Utils;
+using JalraLia.NET.Common.View.SecondaryWindows.Base;
+using JalraLia.NET.Common.Utils;
+using JalraLia.NET.Common.View.SecondaryWindows.WaitDialog;
+using Localization = JalraLia.NET.Common.Localization.DTLocalization;
 using System.Windows.Controls;
 
-namespace ObneVik.View.SecondaryWindows
+namespace DotNetCommon.View.SecondaryWindows
 {
 	public partial class AddReplaceDialog : BaseSecondaryWindow
 	{

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace ObneVik.View.WizardPages
+{
+    public partial class CopyDiscView : UserControl
+    {
+        public CopyDiscView()
+        {
+            InitializeComponent();
+        }
+    }
+}
