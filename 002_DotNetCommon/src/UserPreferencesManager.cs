@@ -9,11 +9,11 @@ namespace DotNetCommon
     /// </summary>
     public class UserPreferencesManager
     {
-        public const string DefaultThemeUri = "Themes/GrayTemplate/_GrayTemplate.xaml";
+        public const string DefaultThemeUri = "/ObneVik;component/Themes/GrayTemplate/_GrayTemplate.xaml";
         private Uri _currentThemeUri;
 
         /// <summary>
-        /// Relative to the application's assembly; a new value is saved at once.
+        /// A relative pack URI: plain paths name the running program's assembly; a new value is saved at once.
         /// </summary>
         public Uri CurrentThemeUri
         {

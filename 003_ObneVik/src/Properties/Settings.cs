@@ -13,7 +13,7 @@ namespace ObneVik.Properties
         public static Settings Default => defaultInstance;
 
         [UserScopedSetting]
-        [DefaultSettingValue("Themes/GrayTemplate/_GrayTemplate.xaml")]
+        [DefaultSettingValue("/ObneVik;component/Themes/GrayTemplate/_GrayTemplate.xaml")]
         public string CurrentThemeUri
         {
             get { return (string)this["CurrentThemeUri"]; }
