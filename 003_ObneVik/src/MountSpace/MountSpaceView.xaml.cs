@@ -56,6 +56,10 @@ namespace ObneVik.MountSpace
             }
 
             Loaded += OnLoaded;
+            EventAggregator.OnOptionsChanged += (mediaInfo, hardwareId, mountSpaceEnabled) =>
+            {
+                if (mountSpaceEnabled) EnableMountSpace(); else DisableMountSpace();
+            };
 
             // The state is written once at application close, so it is whatever IsMountSpaceShown
             // holds at that moment.
@@ -74,6 +78,7 @@ namespace ObneVik.MountSpace
                 MountSpaceInteraction.InteractionObject.AwesomeControl = AwesomeControl;
                 MountSpaceInteraction.InteractionObject.InitAwesomiumControl();
                 firstLoad = false;
+                if (Convert.ToBoolean(App.settings.GetInt("MountSpaceEnabled", "Config", 1))) EnableMountSpace(); else DisableMountSpace();
             }
         }
 

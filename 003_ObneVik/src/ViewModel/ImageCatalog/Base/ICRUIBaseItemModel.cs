@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using DotNetCommon.ViewModel.FileSystem;
 
 namespace ObneVik.ViewModel.ImageCatalog.Base
 {
@@ -10,18 +11,6 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
     public abstract class ICRUIBaseItemModel : ItemModel
     {
         public abstract void MountImage(bool advancedMount = false, bool showWizard = false, bool fromSideBar = false);
-
-        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
-        protected struct SHFILEINFO
-        {
-            public IntPtr hIcon;
-            public int iIcon;
-            public uint dwAttributes;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
-            public string szDisplayName;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
-            public string szTypeName;
-        }
 
         [Flags]
         protected enum SHGFI : uint

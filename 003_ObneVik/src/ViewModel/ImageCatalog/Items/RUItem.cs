@@ -6,6 +6,7 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using DotNetCommon;
 using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.FileSystem;
 using JalraLia.NET.Common.Localization;
 using ObneVik.ViewModel.ImageCatalog.Base;
 using EngineLib;

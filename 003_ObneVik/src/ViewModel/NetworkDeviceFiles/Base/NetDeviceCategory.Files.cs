@@ -94,7 +94,11 @@ namespace ObneVik.ViewModel.NetworkDeviceFiles.Base
                 item.GetValue("type", out type);
                 int typeValue;
                 int.TryParse(type, out typeValue);
-                categories.Add(new NetDeviceCategory(device) { Name = name, CategoryPath = path, Type = (eFSCategory)typeValue });
+                var category = IsGalleryLikeType((eFSCategory)typeValue) ? new NetDeviceGalleryCategory(device) : new NetDeviceCategory(device);
+                category.Name = name;
+                category.CategoryPath = path;
+                category.Type = (eFSCategory)typeValue;
+                categories.Add(category);
             }
             return categories;
         }

@@ -802,12 +802,11 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			}
 			Point[] points = new Point[1];
 			var ypos = 0.0;
-			// ShadowMargin already includes the DPI factor and is multiplied by it again here. At
-			// 1.5 both axes move by 8 × 1.5 × 1.5 = 18.
+			// ShadowMargin already includes the DPI factor. At 1.5 both axes move by 8 × 1.5 = 12.
 			if (IsShadowPresent)
 			{
-				ypos -= ShadowMargin.Left * _dpiCoefficient;
-				fix -= ShadowMargin.Top * _dpiCoefficient;
+				ypos -= ShadowMargin.Left;
+				fix -= ShadowMargin.Top;
 			}
 			points[0] = new Point(ypos, fix);
 			var placement = new CustomPopupPlacement(points[0], PopupPrimaryAxis.Vertical);
