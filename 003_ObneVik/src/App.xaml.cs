@@ -102,6 +102,10 @@ namespace ObneVik
             // up.
             ViewModel.ThemeManager.Instance.SetCurrentTheme();
             base.OnStartup(e);
+            // The licence is checked once the main window is up, as the agent does, with this
+            // program's own licence pages; a licence that does not let it run shuts it down.
+            DotNetCommon.License.LicenseWizardVM.PageFactory = License.ViewModel.LicensePageFactory.CreatePage;
+            new DotNetCommon.License.DTLicense(m_MainWnd);
         }
 
         #endregion

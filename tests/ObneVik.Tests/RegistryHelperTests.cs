@@ -1,6 +1,9 @@
 using JalraLia.NET.Common.Utils;
 using Xunit;
 
+// The tests share the localization provider and the registry, so they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ObneVik.Tests
 {
     public class RegistryHelperTests

@@ -6,7 +6,7 @@ namespace DotNetCommon.License
 	/// <summary>
 	/// Thank-you page shown after a successful activation.
 	/// </summary>
-	internal class LicenseFinishPageVM : LicensePage
+	public class LicenseFinishPageVM : LicensePage
 	{
 		public LicenseFinishPageVM(LicenseInfo licenseInfo) : base(licenseInfo)
 		{

@@ -5,7 +5,7 @@ using JalraLia.NET.Common.Localization;
 
 namespace DotNetCommon.License
 {
-    class LicenseTrialExpiredPageVM : LicensePage
+    public class LicenseTrialExpiredPageVM : LicensePage
     {
         public LicenseTrialExpiredPageVM(LicenseInfo licenseInfo) : base(licenseInfo)
         {

@@ -3,7 +3,7 @@ using System;
 
 namespace DotNetCommon.License
 {
-    class LicenseTrialWarningPageVM : LicensePage
+    public class LicenseTrialWarningPageVM : LicensePage
     {
         public LicenseTrialWarningPageVM(LicenseInfo licenseInfo) : base(licenseInfo)
         {

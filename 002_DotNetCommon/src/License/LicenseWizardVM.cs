@@ -27,6 +27,12 @@ namespace DotNetCommon.License
 
 		public event Action OnClose;
 
+		/// <summary>
+		/// Set by a program that has pages of its own for some actions; it returns null for the
+		/// others, which get the pages below.
+		/// </summary>
+		public static Func<LicenseWizardActions, LicenseInfo, LicensePage> PageFactory;
+
 		public LicenseWizardVM(ref TCheckingResultInfo checkingResultInfo)
 		{
 			_licenseInfo.GetLicenseInfo(checkingResultInfo);
@@ -104,6 +110,11 @@ namespace DotNetCommon.License
 
 		LicensePage CreatePage(LicenseWizardActions action)
 		{
+			// A standalone engine offer is shown by the offer page below, which takes it.
+			LicensePage programPage = PageFactory != null && _offer == null ? PageFactory(action, _licenseInfo) : null;
+			if (programPage != null)
+				return programPage;
+
 			switch (action)
 			{
 				case LicenseWizardActions.LicensePaidUnchecked:

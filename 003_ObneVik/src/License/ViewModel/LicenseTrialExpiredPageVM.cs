@@ -4,7 +4,7 @@ using JalraLia.NET.Common.Localization;
 
 namespace ObneVik.License.ViewModel
 {
-    class LicenseTrialExpiredPageVM : LicensePage
+    public class LicenseTrialExpiredPageVM : LicensePage
     {
         #region ctors
 

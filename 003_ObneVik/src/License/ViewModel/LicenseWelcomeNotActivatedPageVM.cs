@@ -12,7 +12,7 @@ namespace ObneVik.License.ViewModel
     /// <summary>
     /// Wizard page shown while no license is active; its command starts the free trial.
     /// </summary>
-    class LicenseWelcomeNotActivatedPageVM : LicensePage
+    public class LicenseWelcomeNotActivatedPageVM : LicensePage
     {
         #region Fields
 

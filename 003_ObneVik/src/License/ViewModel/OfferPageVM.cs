@@ -11,7 +11,7 @@ namespace ObneVik.License.ViewModel
     /// Wizard page showing the sales offer and a buy button, with fallbacks when the license info
     /// gives no button text or link.
     /// </summary>
-    class OfferPageVM : LicensePage
+    public class OfferPageVM : LicensePage
     {
         #region Fields
 
