@@ -1,4 +1,5 @@
 using DotNetCommon;
+using DotNetCommon.Utils;
 using JalraLia.NET.Common.Localization;
 using ObneVik.Preferences.ViewModel.Base;
 
@@ -29,6 +30,7 @@ namespace ObneVik.Preferences.ViewModel
         public override void Apply(bool throwErrorMessages)
         {
             BaseApp.settings.SetString("Password", "Mail", Password ?? "");
+            EventAggregator.FireEmailChanged();
         }
     }
 }
