@@ -10,24 +10,15 @@ namespace Awesomium.Core
         }
     }
 
-    /// <summary>
-    /// Holds the preferences it was created with.
-    /// </summary>
     public class WebSession
     {
-        public WebPreferences Preferences { get; private set; }
-
-        internal WebSession(WebPreferences preferences)
-        {
-            Preferences = preferences;
-        }
     }
 
     public static class WebCore
     {
         public static WebSession CreateWebSession(WebPreferences preferences)
         {
-            return new WebSession(preferences);
+            return new WebSession();
         }
     }
 }

@@ -66,11 +66,6 @@ namespace ObneVik.Stubs
             return new LanguageManager();
         }
 
-        public IFileAssociationManager GetFileAssociationManager()
-        {
-            return new FileAssociationManager();
-        }
-
         public void ActivateLicense(TLicenseType licenseType, string bsSerial, string bsEmail, out TCheckingResultInfo pResult)
         {
             pResult = Refused();
@@ -249,63 +244,45 @@ namespace ObneVik.Stubs
 
     public class BurnParameters : IBurnParameters
     {
-        public IPhysicalDevice Device { get; private set; }
-        public TSpeed WriteSpeed { get; private set; }
-        public bool Finalize { get; private set; }
-        public bool DeleteSource { get; private set; }
-        public bool EraseBeforeBurning { get; private set; }
-        public bool Verify { get; private set; }
         public bool Asynchronous { get; private set; }
         public IMediaProcessLogHandler LogHandler { get; private set; }
-        public BurnType BurnType { get; private set; }
 
-        public void SetDevice(IPhysicalDevice pDevice) { Device = pDevice; }
-        public void SetWriteSpeed(TSpeed speed) { WriteSpeed = speed; }
-        public void SetFinalize(int bFinalize) { Finalize = bFinalize != 0; }
-        public void SetDeleteSource(int bDeleteSource) { DeleteSource = bDeleteSource != 0; }
-        public void SetEraseBeforeBurning(int bErase) { EraseBeforeBurning = bErase != 0; }
-        public void SetVerify(int bVerify) { Verify = bVerify != 0; }
+        public void SetDevice(IPhysicalDevice pDevice) { }
+        public void SetWriteSpeed(TSpeed speed) { }
+        public void SetFinalize(int bFinalize) { }
+        public void SetDeleteSource(int bDeleteSource) { }
+        public void SetEraseBeforeBurning(int bErase) { }
+        public void SetVerify(int bVerify) { }
         public void SetAsynchronous(int bAsynchronous) { Asynchronous = bAsynchronous != 0; }
         public void SetLogHandler(IMediaProcessLogHandler pLogHandler) { LogHandler = pLogHandler; }
-        public void SetBurnType(BurnType burnType) { BurnType = burnType; }
+        public void SetBurnType(BurnType burnType) { }
     }
 
     public class EraseParameters : IEraseParameters
     {
-        public IPhysicalDevice Device { get; private set; }
-        public EraseDiskType EraseType { get; private set; }
-        public TSpeed EraseSpeed { get; private set; }
         public bool Asynchronous { get; private set; }
         public IMediaProcessLogHandler LogHandler { get; private set; }
 
-        public void SetDevice(IPhysicalDevice pDevice) { Device = pDevice; }
-        public void SetEraseType(EraseDiskType eraseType) { EraseType = eraseType; }
-        public void SetEraseSpeed(TSpeed speed) { EraseSpeed = speed; }
+        public void SetDevice(IPhysicalDevice pDevice) { }
+        public void SetEraseType(EraseDiskType eraseType) { }
+        public void SetEraseSpeed(TSpeed speed) { }
         public void SetAsynchronous(int bAsynchronous) { Asynchronous = bAsynchronous != 0; }
         public void SetLogHandler(IMediaProcessLogHandler pLogHandler) { LogHandler = pLogHandler; }
     }
 
     public class DiskCopyParameters : IDiskCopyParameters
     {
-        public IPhysicalDevice SourceDevice { get; private set; }
-        public IPhysicalDevice TargetDevice { get; private set; }
-        public TSpeed WriteSpeed { get; private set; }
-        public bool Finalize { get; private set; }
-        public bool OnTheFly { get; private set; }
-        public string ImagePath { get; private set; }
-        public bool DeleteImage { get; private set; }
-        public uint CopiesCount { get; private set; }
         public bool Asynchronous { get; private set; }
         public IMediaProcessLogHandler LogHandler { get; private set; }
 
-        public void SetSourceDevice(IPhysicalDevice pDevice) { SourceDevice = pDevice; }
-        public void SetTargetDevice(IPhysicalDevice pDevice) { TargetDevice = pDevice; }
-        public void SetWriteSpeed(TSpeed speed) { WriteSpeed = speed; }
-        public void SetFinalize(int bFinalize) { Finalize = bFinalize != 0; }
-        public void SetOnTheFly(int bOnTheFly) { OnTheFly = bOnTheFly != 0; }
-        public void SetImagePath(string bsImagePath) { ImagePath = bsImagePath; }
-        public void SetDeleteImage(int bDeleteImage) { DeleteImage = bDeleteImage != 0; }
-        public void SetCopiesCount(uint nCopies) { CopiesCount = nCopies; }
+        public void SetSourceDevice(IPhysicalDevice pDevice) { }
+        public void SetTargetDevice(IPhysicalDevice pDevice) { }
+        public void SetWriteSpeed(TSpeed speed) { }
+        public void SetFinalize(int bFinalize) { }
+        public void SetOnTheFly(int bOnTheFly) { }
+        public void SetImagePath(string bsImagePath) { }
+        public void SetDeleteImage(int bDeleteImage) { }
+        public void SetCopiesCount(uint nCopies) { }
         public void SetAsynchronous(int bAsynchronous) { Asynchronous = bAsynchronous != 0; }
         public void SetLogHandler(IMediaProcessLogHandler pLogHandler) { LogHandler = pLogHandler; }
     }
@@ -494,28 +471,6 @@ namespace ObneVik.Stubs
         {
             get { return false; }
         }
-
-        public IMediaInfo GetMediaInfo()
-        {
-            return new MediaInfo();
-        }
-    }
-
-    /// <summary>
-    /// Media of which nothing is known: no size, no tracks, no audio.
-    /// </summary>
-    public class MediaInfo : IMediaInfo
-    {
-        public long GetSize() { return 0; }
-        public int GetAudioLen() { return 0; }
-        public int GetTracksNum() { return 0; }
-        public int GetIsCD() { return 0; }
-        public void GetMediaId(out string pbsMediaId) { pbsMediaId = ""; }
-        public long GetSectorsNum() { return 0; }
-        public long GetSessionsNum() { return 0; }
-        public TTrackInfo GetTrack(int idx, int bCopyStrData) { throw new ArgumentOutOfRangeException("idx"); }
-        public new MediaType GetType() { return MediaType.dtMediaTypeUnknown; }
-        public string GetTypeStr() { return ""; }
     }
 
     /// <summary>
@@ -565,27 +520,6 @@ namespace ObneVik.Stubs
         public int GetLCID()
         {
             return CultureInfo.CurrentUICulture.LCID;
-        }
-    }
-
-    /// <summary>
-    /// The extension of a type is its name without the "ft" prefix; whether it is associated is
-    /// what the installer's association manager finds in the registry.
-    /// </summary>
-    public class FileAssociationManager : IFileAssociationManager
-    {
-        public void FileAssociationToString(SupportedFileType fileType, out string pbsExtension)
-        {
-            pbsExtension = fileType.ToString().Substring(2).ToLowerInvariant();
-        }
-
-        public int IsFileAssociated(SupportedFileType fileType)
-        {
-            string extension;
-            FileAssociationToString(fileType, out extension);
-            FileAssociation.SupportedFileType installerType;
-            return FileAssociation.FileAssociationManager.ToFileType(extension, out installerType)
-                   && FileAssociation.FileAssociationManager.IsFileTypeAssociated(installerType) ? 1 : 0;
         }
     }
 }

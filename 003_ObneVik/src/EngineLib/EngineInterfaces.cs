@@ -28,8 +28,6 @@ namespace EngineLib
 
         ILanguageManager GetLanguageManager();
 
-        IFileAssociationManager GetFileAssociationManager();
-
         void ActivateLicense([In] TLicenseType licenseType,
                              [In] [MarshalAs(UnmanagedType.BStr)] string bsSerial,
                              [In] [MarshalAs(UnmanagedType.BStr)] string bsEmail,
@@ -517,8 +515,6 @@ namespace EngineLib
         IntPtr Icon { get; }
 
         bool IsAudio { get; }
-
-        IMediaInfo GetMediaInfo();
     }
 
     /// <summary>
@@ -700,22 +696,6 @@ namespace EngineLib
 
         [return: MarshalAs(UnmanagedType.BStr)]
         string GetItem([In] int nIndex);
-    }
-
-    /// <summary>
-    ///     IFileAssociationManager interface.
-    /// </summary>
-    [Guid("C2B2FB44-16B5-487A-A96D-A4DB21F3C14A")]
-    [ComImport]
-    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-    public interface IFileAssociationManager
-    {
-        void FileAssociationToString([In] SupportedFileType fileType, [MarshalAs(UnmanagedType.BStr)] out string pbsExtension);
-
-        /// <summary>
-        /// Nonzero when the type is associated with the program.
-        /// </summary>
-        int IsFileAssociated([In] SupportedFileType fileType);
     }
 
     /// <summary>

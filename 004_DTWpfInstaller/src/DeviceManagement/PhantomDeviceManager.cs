@@ -133,7 +133,7 @@ namespace DeviceManagement
         [DllImport("Setupapi.dll", SetLastError = true)]
         static extern bool SetupDiSetSelectedDevice(IntPtr DeviceInfoSet, ref SP_DEVINFO_DATA DeviceInfoData);
 
-        [DllImport("newdev.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+        [DllImport("setupapi.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         private static extern bool SetupUninstallOEMInf(
             string InfFileName,
             uint Flags,

@@ -459,7 +459,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 		{
 			get
 			{
-				return (bool)GetValue(IsHighlightedProperty);
+				return (bool)GetValue(BlockKeyboardEventsProperty);
 			}
 			set
 			{
