@@ -81,6 +81,16 @@ namespace DotNetCommon
 
         public abstract void Init();
 
+        /// <summary>
+        /// A device or disc came or went (the main window's WM_DEVICECHANGE): the pages look at
+        /// their devices again. Windows names no engine device, so none is given.
+        /// </summary>
+        public static void FireDeviceChanged()
+        {
+            deviceChangedEvent?.Invoke(null, false, IntPtr.Zero);
+            EventAggregator.FireDiskAddedRemoved();
+        }
+
         public static void BaseMain(string[] args)
         {
             var app = MainAppFactory.CreateMainApp();

@@ -15,11 +15,12 @@ namespace DotNetCommon.Utils
     public static class WizardPageValidations
     {
         /// <summary>
-        /// Ids of error texts that no file of the first commit numbers; they are kept here once.
+        /// Ids of error texts that no file of the first commit numbers; they are kept here once,
+        /// from 20301 on, apart from the ids of TranslationContainer and the other text lists.
         /// </summary>
-        public const int PasswordEmpty = 20211;
-        public const int PasswordsDiffer = 20212;
-        public const int SizeEmpty = 20213;
+        public const int PasswordEmpty = 20301;
+        public const int PasswordsDiffer = 20302;
+        public const int SizeEmpty = 20303;
 
         private const int NoDevice = 8324;
         private const int NoMedia = 4386;

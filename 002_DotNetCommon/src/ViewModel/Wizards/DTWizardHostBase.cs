@@ -121,8 +121,9 @@ namespace DotNetCommon.ViewModel.Wizards
             // engine's log handler.
             eraseProgressPageVM = new ProgressPageVM(CurrentWizard, ProjectType.EraseDisc);
             // Set before the asynchronous erase starts so RequestClose refuses to close while it
-            // runs.
+            // runs; the page's result, reported at the end, clears it.
             IsEraseInProgress = true;
+            eraseProgressPageVM.PropertyChanged += (s, e) => { if (e.PropertyName == "Result") IsEraseInProgress = false; };
 
             var daemonEngine = EngineHelper.DaemonEngine;
             IMediaManager mediaManager = daemonEngine.GetMediaManager();
@@ -178,10 +179,12 @@ namespace DotNetCommon.ViewModel.Wizards
 
         /// <summary>
         /// Returns false only when no wizard is registered for the type. If the wizard is already
-        /// current, it only shows the panel again and does not re-run OnOpenWizard.
+        /// current, it only shows the panel again and does not re-run OnOpenWizard. The page then
+        /// shown again is not reached through Next, so it starts no operation.
         /// </summary>
         public bool ActivateExistingWizard(ProjectType projectType)
         {
+            BaseApp.NextPressed = false;
             DTWizardBase wizard;
             if(!Wizards.TryGetValue(projectType, out wizard))
                 return false;

@@ -27,6 +27,7 @@ namespace DotNetCommon.ViewModel.Wizards.Base
         {
             WizardModel = wizardModel;
             WizardType = wizardType;
+            _wizardNameLocalizable = new Localizable(EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(wizardType));
             CreatePages();
         }
 
@@ -73,10 +74,11 @@ namespace DotNetCommon.ViewModel.Wizards.Base
             }
         }
 
-        private Localizable _wizardNameLocalizable = new Localizable();
+        private Localizable _wizardNameLocalizable;
 
         /// <summary>
-        /// The wizard's name as shown on its tab.
+        /// The wizard's name as shown on its tab and its progress strip; the tool's name unless
+        /// the wizard sets its own.
         /// </summary>
         public Localizable WizardNameLocalizable
         {

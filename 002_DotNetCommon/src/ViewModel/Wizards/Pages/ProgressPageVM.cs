@@ -137,10 +137,16 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         #endregion
 
         /// <summary>
-        /// Reaching the page starts a new operation: the log and progress start afresh.
+        /// Reaching the page through Next starts a new operation: the log and progress start
+        /// afresh. Shown again (its wizard activated anew), it keeps the operation as it is.
         /// </summary>
         public override void OnShowPage()
         {
+            if (!BaseApp.NextPressed)
+            {
+                base.OnShowPage();
+                return;
+            }
             LogItems.Clear();
             Progress = 0;
             IsCanceling = false;
