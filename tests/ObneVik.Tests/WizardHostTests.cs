@@ -22,11 +22,11 @@ namespace ObneVik.Tests
         [Fact]
         public void PageCheckTextsHaveIdsOfTheirOwn()
         {
-            var ids = Ids(typeof(WizardPageValidations)).ToList();
+            var ids = Ids(typeof(WizardPageValidations)).Concat(Ids(typeof(Validators))).ToList();
             var others = new[]
             {
                 typeof(TranslationContainer.DTTranslationString), typeof(LicResourceType), typeof(LocaleConsts),
-                typeof(ELocalizableStrings), typeof(Validators), typeof(DTEngine.StringConsts)
+                typeof(ELocalizableStrings), typeof(DTEngine.StringConsts)
             }.SelectMany(Ids);
 
             Assert.Equal(ids.Count, ids.Distinct().Count());

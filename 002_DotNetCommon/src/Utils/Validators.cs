@@ -13,15 +13,16 @@ namespace DotNetCommon.Utils
     public static class Validators
     {
         /// <summary>
-        /// Ids of error texts that no file of the first commit numbers; they are kept here once.
+        /// Ids of error texts that no file of the first commit numbers; they are kept here once,
+        /// from 20401 on, apart from the ids of the other text lists.
         /// </summary>
-        public const int ImageNotFound = 20201;
-        public const int FolderNotFound = 20202;
-        public const int NotHexNumber = 20203;
-        public const int NotNumber = 20204;
-        public const int NumberTooBig = 20205;
-        public const int LabelInvalid = 20206;
-        public const int ImageTooBigForFat32 = 20207;
+        public const int ImageNotFound = 20401;
+        public const int FolderNotFound = 20402;
+        public const int NotHexNumber = 20403;
+        public const int NotNumber = 20404;
+        public const int NumberTooBig = 20405;
+        public const int LabelInvalid = 20406;
+        public const int ImageTooBigForFat32 = 20407;
 
         private const long Fat32MaxFileSize = 4294967295L;
         private const int NotEnoughSpace = 8687;
