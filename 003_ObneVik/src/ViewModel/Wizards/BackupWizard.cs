@@ -32,8 +32,8 @@ namespace ObneVik.ViewModel.Wizards
     /// <summary>
     /// Wizard for creating or editing a backup task. Local tasks are committed through the bus
     /// service when the progress page is entered; network-device tasks are committed from the
-    /// settings page instead. Page visibility and button labels are recomputed in OnShowPage each
-    /// time the user moves forward.
+    /// settings page instead. The pages after the settings page and their button labels are
+    /// chosen when Next leaves the settings page.
     /// </summary>
     internal class BackupWizard : DTWizardBase
     {
@@ -318,7 +318,7 @@ namespace ObneVik.ViewModel.Wizards
 
         /// <summary>
         /// Page order is fixed here: type, source, settings, VHD, TC, mail, progress. The VHD, TC,
-        /// mail and progress pages start hidden or are toggled in OnShowPage.
+        /// mail and progress pages start hidden; SetDestinationPages and OnShowPage toggle them.
         /// </summary>
         protected override void CreatePages()
         {
@@ -354,6 +354,10 @@ namespace ObneVik.ViewModel.Wizards
             pages.Add(new WizardPageViewAndModel(new CreateVHDView(), _backupVhdSettings));
             pages.Add(new WizardPageViewAndModel(new CreateTrueCryptImageView(), _backupTcSettings));
             pages.Add(new WizardPageViewAndModel(new BackupMailSettings(), _backupMailSettings));
+
+            _backupVhdSettings.IsShouldBeShown = false;
+            _backupTcSettings.IsShouldBeShown = false;
+            _backupMailSettings.IsShouldBeShown = false;
 
             _progressPage = new ProgressPageVM(this);
             _progressPage.IsShouldBeShown = false;
@@ -395,72 +399,6 @@ namespace ObneVik.ViewModel.Wizards
                         // reloads them for the current selection.
                         _backupSource.NetDeviceCategories?.Clear();
                         _backupSettings.OnReopen();
-                    }
-                }
-
-                if (_backupSettings == oldPageViewAndModelPair.Model)
-                {
-                    if (!DotNetCommon.BaseApp.NextPressed)
-                    {
-                        //previous button was pressed
-                    }
-                    else
-                    {
-                        // A container page is shown only for a container destination whose panel
-                        // is unlocked, so an edit that keeps a reachable container skips it.
-                        if (_backupSettings.IsVhdDestination && _backupSettings.DestinationPanelEnabled)
-                        {
-                            Tracer.TraceWrite("VHD should be shown"); 
-                            _backupTcSettings.IsShouldBeShown = false;
-                            _backupVhdSettings.IsShouldBeShown = true;
-
-                        }
-                        else if (_backupSettings.IsTcDestination && _backupSettings.DestinationPanelEnabled)
-                        {
-                            Tracer.TraceWrite("TC should be shown"); 
-
-                            _backupTcSettings.IsShouldBeShown = true;
-                            _backupVhdSettings.IsShouldBeShown = false;
-                        }
-                        else
-                        {
-                            Tracer.TraceWrite("VHD TC Hidden");
-                            _backupTcSettings.IsShouldBeShown = false;
-                            _backupVhdSettings.IsShouldBeShown = false;
-                        }
-
-                        // The mail page is the last input page when shown, so it gets the final
-                        // button label, and the container pages get 8459 instead. Without mail,
-                        // the container page is last and gets the label that depends on
-                        // start-after-save.
-                        _backupMailSettings.IsShouldBeShown = _backupSettings.IsSetEmailNotifications;
-                     
-
-                        if (_backupSettings.IsSetEmailNotifications)
-                        {
-                            _backupMailSettings.ForcedNextButtonTranslationId = 10329;
-
-                            if (_backupSettings.IsStartTaskAfterSave)
-                            {
-                                _backupMailSettings.ForcedNextButtonTranslationId = 5081;
-                            }
-
-                            _backupTcSettings.ForcedNextButtonTranslationId = 8459;
-                            _backupVhdSettings.ForcedNextButtonTranslationId = 8459;
-                        }
-                        else
-                        {
-                            if (_backupSettings.IsStartTaskAfterSave)
-                            {
-                                _backupTcSettings.ForcedNextButtonTranslationId = 5081;
-                                _backupVhdSettings.ForcedNextButtonTranslationId = 5081;
-                            }
-                            else
-                            {
-                                _backupTcSettings.ForcedNextButtonTranslationId = 10329;
-                                _backupVhdSettings.ForcedNextButtonTranslationId = 10329;
-                            }
-                        }
                     }
                 }
 
@@ -853,6 +791,69 @@ namespace ObneVik.ViewModel.Wizards
             }
         }
 
+        /// <summary>
+        /// Chooses the pages that follow the settings page for its destination. Called when Next
+        /// leaves the settings page, before the next page is chosen.
+        /// </summary>
+        private void SetDestinationPages()
+        {
+            // A container page is shown only for a container destination whose panel
+            // is unlocked, so an edit that keeps a reachable container skips it.
+            if (_backupSettings.IsVhdDestination && _backupSettings.DestinationPanelEnabled)
+            {
+                Tracer.TraceWrite("VHD should be shown"); 
+                _backupTcSettings.IsShouldBeShown = false;
+                _backupVhdSettings.IsShouldBeShown = true;
+
+            }
+            else if (_backupSettings.IsTcDestination && _backupSettings.DestinationPanelEnabled)
+            {
+                Tracer.TraceWrite("TC should be shown"); 
+
+                _backupTcSettings.IsShouldBeShown = true;
+                _backupVhdSettings.IsShouldBeShown = false;
+            }
+            else
+            {
+                Tracer.TraceWrite("VHD TC Hidden");
+                _backupTcSettings.IsShouldBeShown = false;
+                _backupVhdSettings.IsShouldBeShown = false;
+            }
+
+            // The mail page is the last input page when shown, so it gets the final
+            // button label, and the container pages get 8459 instead. Without mail,
+            // the container page is last and gets the label that depends on
+            // start-after-save.
+            _backupMailSettings.IsShouldBeShown = _backupSettings.IsSetEmailNotifications;
+         
+
+            if (_backupSettings.IsSetEmailNotifications)
+            {
+                _backupMailSettings.ForcedNextButtonTranslationId = 10329;
+
+                if (_backupSettings.IsStartTaskAfterSave)
+                {
+                    _backupMailSettings.ForcedNextButtonTranslationId = 5081;
+                }
+
+                _backupTcSettings.ForcedNextButtonTranslationId = 8459;
+                _backupVhdSettings.ForcedNextButtonTranslationId = 8459;
+            }
+            else
+            {
+                if (_backupSettings.IsStartTaskAfterSave)
+                {
+                    _backupTcSettings.ForcedNextButtonTranslationId = 5081;
+                    _backupVhdSettings.ForcedNextButtonTranslationId = 5081;
+                }
+                else
+                {
+                    _backupTcSettings.ForcedNextButtonTranslationId = 10329;
+                    _backupVhdSettings.ForcedNextButtonTranslationId = 10329;
+                }
+            }
+        }
+
         private void SetProgressDetailsDictionary()
         {
             if (_backupSettings.IsVhdDestination)
@@ -881,6 +882,23 @@ namespace ObneVik.ViewModel.Wizards
             }
             else
             {
+                if (CurrentPage.Model == _backupSettings)
+                    SetDestinationPages();
+
+                // The task is saved when the progress page is entered. Without a container to
+                // build that page is not shown, so the last input page enters it all the same.
+                if (GetNextPage() == null && CurrentPage.Model != _progressPage &&
+                    (forced || CurrentPage.Model.CanMoveToNextPage()))
+                {
+                    DotNetCommon.BaseApp.NextPressed = true;
+                    DotNetCommon.BaseApp.PreviousPressed = false;
+                    var oldPage = CurrentPage;
+                    oldPage.Model.OnHidePage();
+                    CurrentPage = pages.Find(page => page.Model == _progressPage);
+                    OnShowPage(CurrentPage, oldPage);
+                    return;
+                }
+
                 base.MoveToNextPage(forced);
             }
         }

@@ -141,6 +141,18 @@ namespace ObneVik.ViewModel.Wizards.Pages
             set
             {
                 if (!SetProperty(ref _selectedCategory, value, "SelectedCategory")) return;
+                // The category's files come back through OnRequestFoldersFinished.
+                if (value != null)
+                {
+                    try
+                    {
+                        DotNetCommon.App.BaseDSServiceApp.networkDeviceManager.RequestFolders(value.Value.Device.Id, value.Value.CategoryPath);
+                    }
+                    catch (System.Runtime.InteropServices.COMException)
+                    {
+                        DotNetCommon.App.BaseDSServiceApp.OnServiceStopped();
+                    }
+                }
                 EventAggregator.FireBackupSourceCategoryChanged();
                 UpdateSelectUnselectAllLocalizable();
                 UpdateNextIsEnabled();

@@ -7,6 +7,7 @@ using System.Windows;
 using DotNetCommon.App;
 using DotNetCommon.Structs;
 using DotNetCommon.Utils;
+using DotNetCommon.Utils.FileTransfer;
 using DotNetCommon.ViewModel.Base;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
@@ -19,9 +20,10 @@ namespace ObneVik.ViewModel.Wizards.Pages
 {
     /// <summary>
     /// First page of the backup wizard: the task's name and where it backs up from, a network
-    /// device or a folder of this computer (External).
+    /// device or a folder of this computer (External). While shown it offers the devices the
+    /// bus service reports.
     /// </summary>
-    public class BackupTypeVM : DTWizardPageBaseVM, IDisposable
+    public class BackupTypeVM : DTWizardPageBaseVM, IDisposable, IFileTransferDeviceEvents
     {
         private string _taskName;
         private BackupTypeEnum _selectedBackupType = BackupTypeEnum.External;
@@ -168,9 +170,64 @@ namespace ObneVik.ViewModel.Wizards.Pages
             SelectedBackupType = BackupTypeEnum.External;
         }
 
+        public override void OnShowPage()
+        {
+            base.OnShowPage();
+            FileTransferHelper.Instance.AddDeviceHandler(this);
+        }
+
+        public override void OnHidePage()
+        {
+            base.OnHidePage();
+            FileTransferHelper.Instance.RemoveDeviceHandler(this);
+        }
+
         public void Dispose()
         {
+            FileTransferHelper.Instance.RemoveDeviceHandler(this);
             NetworkDevices.Clear();
         }
+
+        #region IFileTransferDeviceEvents
+
+        public void OnDeviceAdded(ElriNex.TNetworkDevice device)
+        {
+            OnDeviceFound(device);
+        }
+
+        /// <summary>
+        /// A device the service reports is offered once.
+        /// </summary>
+        public void OnDeviceFound(ElriNex.TNetworkDevice device)
+        {
+            ThreadHelper.ExecuteInMainDispatcher(() =>
+            {
+                if (device.bsId != null && NetworkDevices.All(d => d.Value.Device.Id != device.bsId))
+                    NetworkDevices.Add(new ViewModelItem<NetworkDeviceViewModel>(device.bsName, new NetworkDeviceViewModel(device)));
+            });
+        }
+
+        public void OnDeviceRemoved(string id)
+        {
+            ThreadHelper.ExecuteInMainDispatcher(() =>
+            {
+                var item = NetworkDevices.FirstOrDefault(d => d.Value.Device.Id == id);
+                if (item == null)
+                    return;
+                NetworkDevices.Remove(item);
+                if (CurrentNetworkDevice == item)
+                    CurrentNetworkDevice = null;
+            });
+        }
+
+        public void OnDeviceNotFound(int err)
+        {
+        }
+
+        public void OnDeviceRenamed(string id, string name)
+        {
+        }
+
+        #endregion
     }
 }
