@@ -24,6 +24,7 @@ namespace DotNetCommon.Utils
         private const int NoDevice = 8324;
         private const int NoMedia = 4386;
         private const int InvalidPath = 8797;
+        private const int WriteProtected = 4431;
 
         /// <summary>
         /// A device is chosen and holds a medium.
@@ -38,11 +39,16 @@ namespace DotNetCommon.Utils
         }
 
         /// <summary>
-        /// The device to write to is chosen and holds a medium.
+        /// The device to write to is chosen and holds a medium it offers a speed for; a medium it
+        /// cannot write (no write speed) is refused.
         /// </summary>
         public static bool IsBurnToDiscValid(DeviceInfo model)
         {
-            return IsSourceDiscValid(model);
+            if (!IsSourceDiscValid(model))
+                return false;
+            if (model.IsBurnMode && model.CurrentSpeed == null)
+                return SetError(model, WriteProtected, MessageBoxImage.Warning);
+            return true;
         }
 
         /// <summary>

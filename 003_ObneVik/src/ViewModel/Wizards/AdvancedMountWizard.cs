@@ -77,7 +77,7 @@ namespace ObneVik.ViewModel.Wizards
 
         /// <summary>
         /// A hard disk image (VHD, VMDK, VDI, TrueCrypt) takes the VHD page, any other image the
-        /// disc image page; the page shown follows.
+        /// disc image page; the page shown follows, and its Next button is told of the new path.
         /// </summary>
         private void OnImagePathChanged()
         {
@@ -89,6 +89,7 @@ namespace ObneVik.ViewModel.Wizards
                 CurrentPage = pages.First(page => page.Model.IsShouldBeShown);
                 OnShowPage(CurrentPage);
             }
+            CurrentPage?.Model.OnPropertyChanged("NextIsEnabled");
         }
 
         /// <summary>

@@ -70,7 +70,12 @@ namespace ObneVik.ViewModel.Wizards
                 _writeDataProjectVM.IsDataProjectPageShown = true;
             }
             if (pageViewAndModelPair.Model == _protectUSBVM && _deviceSelectionVM.IsUsbMode)
+            {
+                // The project's size is handed on first, so the stick is measured against it (the
+                // USB page copies its figures back to the project).
+                _protectUSBVM.ChangeProgress(false, _writeDataProjectVM.PlannedSpace, true);
                 _protectUSBVM.CurrentUSBDevice = (UsbInfo)_deviceSelectionVM.CurrentPhysicalDevice.Value;
+            }
             if (pageViewAndModelPair == _protectedPropertiesViewModelPair)
             {
                 if (_deviceSelectionVM.IsUsbMode)

@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using DotNetCommon.Utils;
 using DotNetCommon.ViewModel.Wizards.Base;
 using DotNetCommon.ViewModel.Wizards.Pages.Base;
 using EngineLib;
@@ -90,6 +91,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)
         {
             if (m_AudioList.Count == 0)
+                return false;
+            if (IsBurnMode && !WizardPageValidations.IsBurnToDiscValid(this))
                 return false;
             return base.CanMoveToNextPage(resetErrorState, notifyLinkedModel);
         }

@@ -124,9 +124,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
       if (WizardPageValidations.IsVHDSizeValid(this, true) == false) 
         return false;
 
-      // Key files can stand in for a password: the page passes if either a valid password or at
-      // least one key file is given.
-      if (!WizardPageValidations.IsPasswordParamsValid(this) && KeyFilesItemsCollection.Count == 0)
+      // A container needs a password or at least one key file: without key files the password
+      // is required; a password given is always typed the same twice.
+      if (!WizardPageValidations.IsPasswordParamsValid(this, KeyFilesItemsCollection.Count == 0))
         return false;
 
 
