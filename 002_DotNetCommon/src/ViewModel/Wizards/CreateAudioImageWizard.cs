@@ -4,9 +4,9 @@ using DotNetCommon.ViewModel.Wizards.Pages;
 namespace DotNetCommon.ViewModel.Wizards
 {
     /// <summary>
-    /// Wizard that creates an audio image, or edits one: the project page, the page of the image
-    /// file (also the project page's linked model), then the progress page, reached by Next,
-    /// which saves the tracks as the image.
+    /// Wizard that creates an audio image, or edits one (after a first page that chooses the
+    /// image to edit): the project page, the page of the image file (also the project page's
+    /// linked model), then the progress page, reached by Next, which saves the tracks as the image.
     /// </summary>
     public class CreateAudioImageWizard : DTWizardBase
     {
@@ -22,6 +22,10 @@ namespace DotNetCommon.ViewModel.Wizards
         protected override void CreatePages()
         {
             base.CreatePages();
+
+            if (WizardType == ProjectType.EditAudioImage)
+                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(),
+                    new EditImageAdvancedOptionsVM(this, "mds") { IsImageToEdit = true, ImagePath = "" }));
 
             _audioProjectVM = new AudioProjectVM(this, false);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateAudioProjectPage(), _audioProjectVM));

@@ -4,8 +4,9 @@ using DotNetCommon.ViewModel.Wizards.Pages;
 namespace DotNetCommon.ViewModel.Wizards
 {
     /// <summary>
-    /// Wizard that creates a data image, or edits one: the project page, the page of the image
-    /// file, then the progress page, reached by Next, which saves the project as the image.
+    /// Wizard that creates a data image, or edits one (after a first page that chooses the image
+    /// to edit): the project page, the page of the image file, then the progress page, reached by
+    /// Next, which saves the project as the image.
     /// </summary>
     public class CreateDataImageWizard : DTWizardBase
     {
@@ -22,6 +23,10 @@ namespace DotNetCommon.ViewModel.Wizards
         protected override void CreatePages()
         {
             base.CreatePages();
+
+            if (WizardType == ProjectType.EditDataImage)
+                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(),
+                    new EditImageAdvancedOptionsVM(this, "iso") { IsImageToEdit = true, ImagePath = "" }));
 
             WriteDataProjectVM = new WriteDataProjectVM(this, false);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateDataProjectPage(), WriteDataProjectVM));

@@ -370,7 +370,12 @@ namespace DotNetCommon.ViewModel.Wizards
             {
                 CurrentWizard?.LockFieldStates();
                 CurrentWizard = desiredWizard;
-                CurrentWizard.CurrentPage = CurrentWizard.FirstPage;
+                // The image is chosen, so the wizard opens on its project page, the first page
+                // after the one that chooses the image; the project is saved beside the image.
+                var imagePages = CurrentWizard.Pages.Select(page => page.Model).OfType<EditImageAdvancedOptionsVM>();
+                imagePages.First().ImagePath = imagePath;
+                imagePages.Last().ImagePath = EngineHelper.GetUniqueFileName(imagePath);
+                CurrentWizard.CurrentPage = CurrentWizard.Pages.First(page => !(page.Model is EditImageAdvancedOptionsVM));
                 CurrentWizard.OnOpenWizard();
 
                 EventAggregator.FireShowWizardPanel();

@@ -44,9 +44,10 @@ namespace ObneVik.View.WizardPages
         /// <param name="e">The <see cref="RoutedEventArgs" /> instance containing the event data.</param>
         private void browseButton_Click(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog dlg = new OpenFileDialog();
+            // The image to edit must exist; the file an image is saved to is chosen as a new one.
+            FileDialog dlg = _dataContext.IsImageToEdit ? new OpenFileDialog() : (FileDialog)new SaveFileDialog();
             dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.AllDiscImages);
-            dlg.CheckFileExists = true;
+            dlg.CheckFileExists = _dataContext.IsImageToEdit;
             // FileInfo throws on an empty, null or malformed ImagePath. In that case the dialog
             // simply opens in its default folder.
             try

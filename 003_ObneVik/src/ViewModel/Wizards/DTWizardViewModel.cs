@@ -134,6 +134,8 @@ namespace ObneVik.ViewModel.Wizards
             (ProjectType.CreateVHD, WizardFilter.wfCreate, "IcoWizardAddVHD"),
             (ProjectType.CreateRAMDisc, WizardFilter.wfCreate, "IcoWizardCreateRAM"),
             (ProjectType.ConvertImage, WizardFilter.wfEdit, "IcoWizardConvertImage"),
+            (ProjectType.EditDataImage, WizardFilter.wfEdit, "IcoWizardDataImage"),
+            (ProjectType.EditAudioImage, WizardFilter.wfEdit, "IcoWizardAudioImage"),
             (ProjectType.GrabImage, WizardFilter.wfGrab, "IcoWizardGrabDisc"),
             (ProjectType.BurnImage, WizardFilter.wfBurn, "IcoWizardBurnImage"),
             (ProjectType.BurnData, WizardFilter.wfBurn, "IcoWizardBurnData"),

@@ -6,8 +6,8 @@ using DotNetCommon.ViewModel.Wizards.Pages.Base;
 namespace DotNetCommon.ViewModel.Wizards.Pages
 {
     /// <summary>
-    /// Page of a created or edited image: the file the project is saved to. The image's format
-    /// follows the file's extension.
+    /// Page of a created or edited image: the file the project is saved to, or, first in the
+    /// edit wizards, the image to edit. The image's format follows the file's extension.
     /// </summary>
     public class EditImageAdvancedOptionsVM : DTWizardPageBaseVM
     {
@@ -32,6 +32,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         }
 
         /// <summary>
+        /// The page chooses an existing image to edit rather than the file to save to.
+        /// </summary>
+        public bool IsImageToEdit { get; set; }
+
+        /// <summary>
         /// The extension of the image file: "iso", "mds"...
         /// </summary>
         public string CurrentImageTypeStr
@@ -43,7 +48,28 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         {
             if (!base.CanMoveToNextPage(resetErrorState, notifyLinkedModel))
                 return false;
-            return WizardPageValidations.IsDirectoryPathParamsValidAndExists(this, false, Path.GetDirectoryName(ImagePath ?? ""));
+            if (!WizardPageValidations.IsPathParamsValid(this))
+                return false;
+            if (IsImageToEdit && !File.Exists(ImagePath))
+            {
+                ErrorText.TranslationId = 8797;
+                ErrorMessageImage = System.Windows.MessageBoxImage.Error;
+                return false;
+            }
+            return WizardPageValidations.IsDirectoryPathParamsValidAndExists(this, false, Path.GetDirectoryName(ImagePath));
+        }
+
+        /// <summary>
+        /// The image to edit opens in the edit wizard of its kind (data or audio), on its project
+        /// page.
+        /// </summary>
+        public override bool MoveNextPageCommandExecute()
+        {
+            if (!IsImageToEdit)
+                return base.MoveNextPageCommandExecute();
+            if (CanMoveToNextPage())
+                Wizard.WizardModel.CreateEditImageWizard(ImagePath, Wizard.WizardType);
+            return false;
         }
     }
 }
