@@ -432,20 +432,46 @@ namespace ObneVik.Stubs
         {
             ppItem = Items.FirstOrDefault(i => string.Equals(i.FileName, bsValue, StringComparison.OrdinalIgnoreCase));
         }
+
+        public int Count
+        {
+            get { return Items.Count; }
+        }
+
+        public void GetItem(int nIndex, out ITreeItem ppItem)
+        {
+            ppItem = Items[nIndex];
+        }
+
+        public void DeleteItem(ITreeItem pItem)
+        {
+            Items.Remove(pItem as TreeItem);
+        }
     }
 
+    /// <summary>
+    /// An image of the catalog; images are all it keeps, as AddImage is the only way in.
+    /// </summary>
     public class TreeItem : ITreeItem
     {
         public TreeItem(string fileName)
         {
             FileName = fileName;
+            Name = Path.GetFileName(fileName);
         }
 
         public string FileName { get; private set; }
 
-        public string Name
+        public string Name { get; set; }
+
+        public bool IsFolder
         {
-            get { return Path.GetFileName(FileName); }
+            get { return false; }
+        }
+
+        public void GetSubItems(out ITreeItems ppItems)
+        {
+            ppItems = null;
         }
     }
 

@@ -555,6 +555,18 @@ namespace EngineLib
                       [In] FieldType field,
                       [In] bool bRecursive,
                       [MarshalAs(UnmanagedType.Interface)] out ITreeItem ppItem);
+
+        /// <summary>
+        /// Groups and images of this folder, zero-based.
+        /// </summary>
+        int Count { get; }
+
+        void GetItem([In] int nIndex, [MarshalAs(UnmanagedType.Interface)] out ITreeItem ppItem);
+
+        /// <summary>
+        /// Takes the entry, and a group with all it holds, out of this folder.
+        /// </summary>
+        void DeleteItem([In] [MarshalAs(UnmanagedType.Interface)] ITreeItem pItem);
     }
 
     /// <summary>
@@ -565,7 +577,22 @@ namespace EngineLib
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface ITreeItem
     {
-        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        string Name { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In, MarshalAs(UnmanagedType.BStr)] set; }
+
+        /// <summary>
+        /// True for a group, false for an image.
+        /// </summary>
+        bool IsFolder { get; }
+
+        /// <summary>
+        /// The image's path; empty for a group.
+        /// </summary>
+        string FileName { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        /// <summary>
+        /// The group's folder; ppItems is null for an image.
+        /// </summary>
+        void GetSubItems([MarshalAs(UnmanagedType.Interface)] out ITreeItems ppItems);
     }
 
     /// <summary>

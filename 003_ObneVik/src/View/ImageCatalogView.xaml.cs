@@ -131,8 +131,9 @@ namespace ObneVik.View
 		private void TreeViewItem_KeyDown( object sender, KeyEventArgs e )
 		{
 			ListViewModel item = ( sender as TreeViewItem ).Header as ListViewModel;
-			// Skipped while renaming, so keys typed into the edit box are not taken as navigation.
-			if ( item == null || item.IsEditingInTree == true )
+			// Skipped while a group is renamed, so keys typed into the edit box are not taken as
+			// navigation.
+			if ( item == null || ( TreeViewCatalog.SelectedItem as ItemModel )?.IsEditingInTree == true )
 			{
 				return;
 			}
@@ -587,6 +588,37 @@ namespace ObneVik.View
 		public override string ToString()
 		{
 			return "IC";
+		}
+
+		private void NameEdit_IsVisibleChanged( object sender, DependencyPropertyChangedEventArgs e )
+		{
+			// The edit box opens (F2) with the group's name selected.
+			var box = ( TextBox )sender;
+			if ( !box.IsVisible )
+				return;
+			box.Text = ( box.DataContext as ItemModel )?.Name;
+			box.Focus();
+			box.SelectAll();
+		}
+
+		private void NameEdit_KeyDown( object sender, KeyEventArgs e )
+		{
+			var box = ( TextBox )sender;
+			if ( e.Key == Key.Return )
+				( box.DataContext as ICItem )?.Rename( box.Text );
+			else if ( e.Key == Key.Escape )
+				( box.DataContext as ItemModel ).IsEditingInTree = false;
+			else
+				return;
+			e.Handled = true;
+			TreeViewCatalog.Focus();
+		}
+
+		private void NameEdit_LostFocus( object sender, RoutedEventArgs e )
+		{
+			var box = ( TextBox )sender;
+			if ( ( box.DataContext as ItemModel )?.IsEditingInTree == true )
+				( box.DataContext as ICItem )?.Rename( box.Text );
 		}
 
 		private void ICommandExecutedHandler_OnExecuted( object sender, object e )

@@ -75,8 +75,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
         }
 
         /// <summary>
-        /// The entries of ItemsModel whose name holds FilterText; set up by
-        /// InitFilteredImageCollection.
+        /// The entries of ItemsModel (or of the model given to InitFilteredImageCollection) whose
+        /// name holds FilterText; set up by InitFilteredImageCollection.
         /// </summary>
         public ICollectionView FilteredItems { get; private set; }
 
@@ -90,9 +90,9 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
             }
         }
 
-        protected void InitFilteredImageCollection()
+        protected void InitFilteredImageCollection(ItemModel model = null)
         {
-            FilteredItems = new ListCollectionView(ItemsModel.ListChildren);
+            FilteredItems = new ListCollectionView((model ?? ItemsModel).ListChildren);
             FilteredItems.Filter = o => string.IsNullOrEmpty(FilterText) ||
                 ((o as ItemModel)?.Name ?? "").IndexOf(FilterText, StringComparison.CurrentCultureIgnoreCase) >= 0;
         }

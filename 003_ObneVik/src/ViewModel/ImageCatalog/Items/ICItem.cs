@@ -1,8 +1,15 @@
+using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using DotNetCommon;
 using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.FileSystem;
 using EngineLib;
 using JalraLia.NET.Common.Localization;
 using ObneVik.ViewModel.ImageCatalog.Base;
@@ -15,17 +22,72 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
     public class ICItem : ICBaseItem
     {
         /// <summary>
-        /// The root group of the catalog, named "Images".
+        /// The engine's entry of this group or image; null for the root group.
+        /// </summary>
+        private ITreeItem treeItem;
+        private ImageSource imageIcon;
+
+        /// <summary>
+        /// The root group of the catalog, named "Images", with the groups and images the engine's
+        /// catalog holds.
         /// </summary>
         public static ICItem GetImageCatalog()
         {
-            return new ICItem
+            var root = new ICItem
             {
                 Name = DTLocalization.GetString(4783),
                 IsRoot = true,
                 IsTreeItem = true,
                 itemType = ItemType.Group
             };
+            root.Refresh();
+            return root;
+        }
+
+        /// <summary>
+        /// An image shows the engine's icon of its file, which tells whether it is mounted (read
+        /// again after each mount change), else the shell's icon of its type.
+        /// </summary>
+        public override ImageSource Icon
+        {
+            get
+            {
+                if (itemType != ItemType.Image)
+                    return base.Icon;
+                if (imageIcon == null)
+                {
+                    IImageInfo info;
+                    BaseApp.daemonEngine.GetImageInfo(ImagePath, out info);
+                    if (info != null && info.Icon != IntPtr.Zero)
+                        imageIcon = Imaging.CreateBitmapSourceFromHIcon(info.Icon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+                }
+                if (imageIcon == null)
+                {
+                    var shinfo = new SHFILEINFO();
+                    SHGetFileInfo(ImagePath, 0x80, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                                  (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES));
+                    if (shinfo.hIcon != IntPtr.Zero)
+                    {
+                        imageIcon = Imaging.CreateBitmapSourceFromHIcon(shinfo.hIcon, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(16, 16));
+                        DestroyIcon(shinfo.hIcon);
+                    }
+                }
+                return imageIcon;
+            }
+            set { base.Icon = value; }
+        }
+
+        /// <summary>
+        /// The engine's folder of this group.
+        /// </summary>
+        private ITreeItems GetFolder()
+        {
+            ITreeItems folder;
+            if (treeItem == null)
+                BaseApp.daemonEngine.GetImageCatalog().GetRootFolder(out folder);
+            else
+                treeItem.GetSubItems(out folder);
+            return folder;
         }
 
         /// <summary>
@@ -55,27 +117,68 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         public void ChangeImageMountState(string imagePath)
         {
-            foreach (var item in ListChildren.Where(i => i.ImagePath?.ToLower() == imagePath))
+            foreach (var item in ListChildren.OfType<ICItem>().Where(i => i.ImagePath?.ToLower() == imagePath))
+            {
+                item.imageIcon = null;
                 item.OnPropertyChanged("Icon");
+            }
             foreach (var group in Children.OfType<ICItem>())
                 group.ChangeImageMountState(imagePath);
         }
 
         /// <summary>
-        /// Images no longer in the engine's catalog leave the list.
+        /// The groups (Children) and images (ListChildren) of the group are read again from the
+        /// engine's catalog.
         /// </summary>
         public override void Refresh()
         {
-            ITreeItems root;
-            BaseApp.daemonEngine.GetImageCatalog().GetRootFolder(out root);
-            foreach (var item in ListChildren.Where(i => i.itemType == ItemType.Image).ToList())
+            var folder = GetFolder();
+            Children.Clear();
+            ListChildren.Clear();
+            for (int i = 0; i < folder.Count; i++)
             {
-                ITreeItem found;
-                root.FindItem(item.ImagePath, FieldType.ftFileName, true, out found);
-                if (found == null)
-                    ListChildren.Remove(item);
+                ITreeItem entry;
+                folder.GetItem(i, out entry);
+                var item = new ICItem { Parent = this, treeItem = entry, Name = entry.Name, IsTreeItem = entry.IsFolder };
+                if (entry.IsFolder)
+                {
+                    item.itemType = ItemType.Group;
+                    item.Refresh();
+                    Children.Add(item);
+                }
+                else
+                {
+                    item.itemType = ItemType.Image;
+                    item.ImagePath = entry.FileName;
+                    ListChildren.Add(item);
+                }
             }
             base.Refresh();
+        }
+
+        /// <summary>
+        /// The entry leaves the engine's catalog, and the change is committed, before it leaves the
+        /// tree.
+        /// </summary>
+        public override void Remove()
+        {
+            ((ICItem)Parent).GetFolder().DeleteItem(treeItem);
+            BaseApp.daemonEngine.GetImageCatalog().CommitChanges();
+            base.Remove();
+        }
+
+        /// <summary>
+        /// Ends the editing of the group's name; a name that is not empty is given to the engine's
+        /// entry and committed.
+        /// </summary>
+        public void Rename(string name)
+        {
+            IsEditingInTree = false;
+            if (string.IsNullOrWhiteSpace(name) || name == Name)
+                return;
+            treeItem.Name = name;
+            BaseApp.daemonEngine.GetImageCatalog().CommitChanges();
+            Name = name;
         }
 
         public override void MountImage(bool advancedMount = false, bool showWizard = false, bool fromSideBar = false)

@@ -40,13 +40,19 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 var group = value as ICItem ?? itemsModel;
                 if (parentItemsModel == group) return;
                 parentItemsModel = group;
+                InitFilteredImageCollection(group);
+                OnPropertyChanged("FilteredItems");
                 OnPropertyChanged("ParentItemsModel");
             }
         }
 
+        /// <summary>
+        /// The groups read again replace the old ones, so the list shows the root group.
+        /// </summary>
         public void Refresh()
         {
             itemsModel.Refresh();
+            ParentItemsModel = itemsModel;
         }
     }
 }
