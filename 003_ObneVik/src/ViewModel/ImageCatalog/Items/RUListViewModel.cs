@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -74,6 +75,14 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         {
             get { return SelectedItems.FirstOrDefault() as RUItem; }
         }
+
+        /// <summary>
+        /// The first selected image's file is missing.
+        /// </summary>
+        public bool IsCurrentItemOrphaned
+        {
+            get { return FirstSelectedItem != null && !File.Exists(FirstSelectedItem.ImagePath); }
+        }
         #endregion
 
         #region Main Functions
@@ -127,6 +136,29 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             itemsModel.ClearRecentlyUsed();
         }
 
+        private RelayCommand _removeRUImages;
+
+        /// <summary>
+        /// Removes the selected images from the list and from the engine's recently used folder.
+        /// </summary>
+        public ICommand RemoveRUImagesCommand
+        {
+            get
+            {
+                return _removeRUImages ?? (_removeRUImages = new RelayCommand(() =>
+                {
+                    foreach (var item in SelectedItems.OfType<RUItem>().ToList())
+                        item.Remove();
+                }, () => SomeItemSelected));
+            }
+        }
+
+        private RelayCommand _removeOrphanedRUImages;
+        public ICommand RemoveOrphanedRUImagesCommand
+        {
+            get { return _removeOrphanedRUImages ?? (_removeOrphanedRUImages = new RelayCommand(() => itemsModel.RemoveOrphaned(), () => true)); }
+        }
+
         private RelayCommand _addingToImageCatalog;
         public ICommand AddToImageCatalog
         {
@@ -136,7 +168,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
         private bool CanExecuteAddToImageCatalog()
         {
-            return SomeItemSelected;
+            return SomeItemSelected && !IsCurrentItemOrphaned;
         }
 
         public void AddSelectedImageToImageCatalog()
