@@ -19,6 +19,7 @@ namespace ObneVik.Stubs
         readonly BackupManager _backupManager = new BackupManager();
         readonly FileTransferManager _fileTransferManager = new FileTransferManager();
         readonly MailManager _mailManager = new MailManager();
+        readonly List<string> _iSCSIServers = new List<string>();
 
         public IDSBackupManager BackupManager
         {
@@ -45,6 +46,42 @@ namespace ObneVik.Stubs
             Finish(pResultHandler, Engine.E_FAIL);
         }
 
+        public int GetiSCSIServersCount()
+        {
+            return _iSCSIServers.Count;
+        }
+
+        public string GetiSCSIServer(int nIndex)
+        {
+            return _iSCSIServers[nIndex];
+        }
+
+        /// <summary>
+        /// No server is known here, so discovery finds no target.
+        /// </summary>
+        public void DiscoverTargets(string bsServer, IDSAsyncDiscoverTargetsResultHandler pResultHandler)
+        {
+            Task.Run(() => pResultHandler.OnDiscoverTargetsFinished(0, new ISCSITargets()));
+        }
+
+        /// <summary>
+        /// No target is known here: asking for its LUNs, connecting and disconnecting fail.
+        /// </summary>
+        public void ReportLuns(string bsServer, string bsTarget, IDSAsyncReportLunsResultHandler pResultHandler)
+        {
+            Task.Run(() => pResultHandler.OnReportLunsFinished(Engine.E_FAIL, null));
+        }
+
+        public void LoginTarget(string bsServer, string bsTarget, IDSAsyncResultHandler pResultHandler)
+        {
+            Finish(pResultHandler, Engine.E_FAIL);
+        }
+
+        public void LogoutTarget(string bsServer, string bsTarget, IDSAsyncResultHandler pResultHandler)
+        {
+            Finish(pResultHandler, Engine.E_FAIL);
+        }
+
         /// <summary>
         /// The end of an action is told after the call has returned, as the service does.
         /// </summary>
@@ -52,6 +89,24 @@ namespace ObneVik.Stubs
         {
             if (handler != null)
                 Task.Run(() => handler.OnActionFinished(errorCode));
+        }
+    }
+
+    /// <summary>
+    /// The targets a discovery found.
+    /// </summary>
+    public class ISCSITargets : IDSiSCSIDiscoveryTargets
+    {
+        readonly List<string> _targets = new List<string>();
+
+        public int GetCount()
+        {
+            return _targets.Count;
+        }
+
+        public string GetItem(int Index)
+        {
+            return _targets[Index];
         }
     }
 

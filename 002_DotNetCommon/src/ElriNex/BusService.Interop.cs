@@ -50,6 +50,44 @@ namespace ElriNex
 		[DispId(0x60020004)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void EditHDDTask([In] TCreateHDDImage imageParameters, [MarshalAs(UnmanagedType.BStr), In] string bsGuid, [In] TSetBackupTaskParameters taskParameters, [In] UInt32 dwProcessId, [MarshalAs(UnmanagedType.Interface), In] IDSAsyncResultHandler pResultHandler);
+
+		/// <summary>
+		/// The iSCSI servers the service keeps, by address, zero-based.
+		/// </summary>
+		[DispId(0x60020005)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		int GetiSCSIServersCount();
+
+		[DispId(0x60020006)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		string GetiSCSIServer([In] int nIndex);
+
+		/// <summary>
+		/// Asks the server for its targets. The call returns at once; the targets come through
+		/// pResultHandler.
+		/// </summary>
+		[DispId(0x60020007)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void DiscoverTargets([MarshalAs(UnmanagedType.BStr), In] string bsServer, [MarshalAs(UnmanagedType.Interface), In] IDSAsyncDiscoverTargetsResultHandler pResultHandler);
+
+		/// <summary>
+		/// Asks the target for its LUNs; they come through pResultHandler.
+		/// </summary>
+		[DispId(0x60020008)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void ReportLuns([MarshalAs(UnmanagedType.BStr), In] string bsServer, [MarshalAs(UnmanagedType.BStr), In] string bsTarget, [MarshalAs(UnmanagedType.Interface), In] IDSAsyncReportLunsResultHandler pResultHandler);
+
+		/// <summary>
+		/// Connects the target; the end comes through pResultHandler.
+		/// </summary>
+		[DispId(0x60020009)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void LoginTarget([MarshalAs(UnmanagedType.BStr), In] string bsServer, [MarshalAs(UnmanagedType.BStr), In] string bsTarget, [MarshalAs(UnmanagedType.Interface), In] IDSAsyncResultHandler pResultHandler);
+
+		[DispId(0x6002000A)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void LogoutTarget([MarshalAs(UnmanagedType.BStr), In] string bsServer, [MarshalAs(UnmanagedType.BStr), In] string bsTarget, [MarshalAs(UnmanagedType.Interface), In] IDSAsyncResultHandler pResultHandler);
 	}
 
 	[Guid("D0E9FD40-E1F0-49D5-AEF0-EE46407F439B")]

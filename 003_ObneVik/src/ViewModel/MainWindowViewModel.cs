@@ -416,6 +416,15 @@ namespace ObneVik.ViewModel
             CurrentContent = HomeHost.View;
         }
 
+        private RelayCommand _showISCSI;
+        public ICommand ShowISCSICommand { get { return _showISCSI ?? (_showISCSI = new RelayCommand(ShowISCSI)); } }
+
+        private void ShowISCSI()
+        {
+            WorkContent = new ISCSICatalogUltraPage();
+            CurrentContent = HomeHost.View;
+        }
+
         /// <summary>
         /// Opens a backup wizard for a new task (backupItem null) or for editing the given one.
         /// </summary>

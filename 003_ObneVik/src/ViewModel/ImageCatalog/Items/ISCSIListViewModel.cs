@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using DotNetCommon.App;
 using JalraLia.NET.Common.Localization;
 using JalraLia.NET.Common.Utils.Clases;
 using JalraLia.NET.Common.View.SecondaryWindows.DTMessageBox;
@@ -48,18 +49,35 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         }
 
         /// <summary>
-        /// The bus service declares no iSCSI login or logout call, so a target cannot be
-        /// connected from here.
+        /// Connects the selected target, or disconnects it; the service tells the end.
         /// </summary>
         public void ConnectOrDisconnect()
         {
+            var target = SelectedItem;
+            if (target != null && !target.IsTreeItem)
+                target.ConnectOrDisconnect();
         }
 
         /// <summary>
-        /// Targets come from the service's discovery reports; there is nothing to read again.
+        /// Lists the servers the service keeps; each is asked for its targets, and each target
+        /// for its LUNs, which the service reports later.
         /// </summary>
         public void Refresh()
         {
+            var service = BaseDSServiceApp.dsBusService;
+            SelectedItems.Clear();
+            rootItem.ListChildren.Clear();
+            for (int i = 0; i < service.GetiSCSIServersCount(); i++)
+            {
+                var server = new ISCSIItem { Parent = rootItem, Name = service.GetiSCSIServer(i), IsTreeItem = true };
+                rootItem.ListChildren.Add(server);
+                service.DiscoverTargets(server.Name, server);
+            }
+        }
+
+        public override void OnShow()
+        {
+            Refresh();
         }
 
         public void RemoveServer()
