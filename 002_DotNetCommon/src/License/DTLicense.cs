@@ -7,7 +7,8 @@ namespace DotNetCommon.License
 	/// <summary>
 	/// The licence check a program makes at its start: it reads the engine's licence record and
 	/// opens the licence wizard where the record calls for it. A program whose licence still does
-	/// not let it run after the wizard is shut down.
+	/// not let it run after the wizard is shut down. WPF only queues that end, so the caller
+	/// runs nothing more when MayRun is false.
 	/// </summary>
 	public class DTLicense
 	{
@@ -27,6 +28,11 @@ namespace DotNetCommon.License
 		public bool OpenOffersWindow { get; private set; }
 
 		/// <summary>
+		/// The result of the last check: false once the licence did not let the program run.
+		/// </summary>
+		public bool MayRun { get; private set; }
+
+		/// <summary>
 		/// Returns false when the program may not run.
 		/// </summary>
 		public bool CheckLicense()
@@ -35,7 +41,7 @@ namespace DotNetCommon.License
 			{
 				InstanceInfo = EngineHelper.DaemonEngine.GetInstanceInfo(TServiceInfoIndices.siDTLinkURLIndex)
 			};
-			return !new LicenseWizard(ref info, _owner).DoModalLicenseError();
+			return MayRun = !new LicenseWizard(ref info, _owner).DoModalLicenseError();
 		}
 	}
 }

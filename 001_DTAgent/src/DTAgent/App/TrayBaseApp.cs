@@ -28,12 +28,13 @@ namespace DTAgent.App
         public static string commandLineAddParam;
 
         /// <summary>
-        /// Set by the exit message: the agent closes without asking.
+        /// Set by the exit message and by the agent's own ends: the agent closes without asking.
         /// </summary>
         public static bool bSilentClose;
 
         /// <summary>
-        /// Set while a modal box of the agent is up: tray clicks open no menu then.
+        /// Set while a modal box or dialog of the agent is up, and for good once the licence is
+        /// refused: tray clicks open no menu then.
         /// </summary>
         public static bool bTrayIsLocked;
 
@@ -44,6 +45,16 @@ namespace DTAgent.App
         public static readonly uint LicenseChangedNotification = RegisterWindowMessage("{3B8C2F4E-7A51-4C7D-9E0B-61D2A8F35C94}");
 
         public static FileTransferHandler fileTransferHandler;
+
+        /// <summary>
+        /// The agent ends by itself (refused licence, failed command-line mount): the end is already
+        /// under way, so the close guard asks nothing.
+        /// </summary>
+        public static void ShutdownSilently()
+        {
+            bSilentClose = true;
+            Current.Shutdown();
+        }
 
         public static bool IsFileTransfering()
         {

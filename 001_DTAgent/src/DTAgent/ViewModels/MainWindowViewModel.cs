@@ -115,7 +115,10 @@ namespace DTAgent.ViewModels
         private void MountChosen(Func<string, bool> mount)
         {
             var dialog = new OpenFileDialog();
-            if (dialog.ShowDialog() == true)
+            TrayBaseApp.bTrayIsLocked = true;
+            bool chosen = dialog.ShowDialog() == true;
+            TrayBaseApp.bTrayIsLocked = false;
+            if (chosen)
                 mount(dialog.FileName);
         }
 
@@ -160,12 +163,16 @@ namespace DTAgent.ViewModels
 
         /// <summary>
         /// Another program changed the licence: it is checked again, and the offers after it.
+        /// While the start check is under way (its own wizard broadcasts a change) that check
+        /// decides; once the licence was refused the agent is ending and nothing runs.
         /// </summary>
         public void UpdateLicense(IntPtr wParam, IntPtr lParam)
         {
+            if (TrayBaseApp.m_License == null || !TrayBaseApp.m_License.MayRun)
+                return;
             if (!TrayBaseApp.m_License.CheckLicense())
             {
-                Application.Current.Shutdown();
+                TrayBaseApp.ShutdownSilently();
                 return;
             }
             TrayBaseApp.PostMessage(new System.Windows.Interop.WindowInteropHelper(TrayBaseApp.m_MainWnd).Handle,
@@ -175,7 +182,9 @@ namespace DTAgent.ViewModels
         public void OnOfferExistsBalloonClicked(object sender, RoutedEventArgs e)
         {
             UnsubscribeBalloons();
+            TrayBaseApp.bTrayIsLocked = true;
             new LicenseWizard(ref _offer, TrayBaseApp.m_MainWnd).DoModalOfferOnly();
+            TrayBaseApp.bTrayIsLocked = false;
         }
 
         #endregion
@@ -225,7 +234,9 @@ namespace DTAgent.ViewModels
         public void OnLogBalloonClicked(object sender, RoutedEventArgs e)
         {
             UnsubscribeBalloons();
+            TrayBaseApp.bTrayIsLocked = true;
             BackupLogsDialog.ShowDialogForTask(_logTaskGuid, _logTaskName);
+            TrayBaseApp.bTrayIsLocked = false;
         }
 
         #endregion

@@ -45,11 +45,19 @@ namespace DTAgent.Views
 
         /// <summary>
         /// Licence setup and command-line mounts wait until content is rendered, so the window
-        /// exists as an owner for any dialog.
+        /// exists as an owner for any dialog. The tray is locked through the licence check; a
+        /// refused licence ends the agent, which runs nothing more and stays locked.
         /// </summary>
         private void OnContentRendered(object sender, EventArgs e)
         {
+            TrayBaseApp.bTrayIsLocked = true;
             TrayBaseApp.m_License = new DTLicense(this, openOffersWindow: true);
+            if (!TrayBaseApp.m_License.MayRun)
+            {
+                TrayBaseApp.ShutdownSilently();
+                return;
+            }
+            TrayBaseApp.bTrayIsLocked = false;
 
             ExecuteCommandLineParameters(Model);
 
@@ -59,17 +67,17 @@ namespace DTAgent.Views
 
         public static void ExecuteCommandLineParameters(MainWindowViewModel model)
         {
-            // If a mount requested on the command line fails, the whole agent shuts down instead
-            // of staying in the tray.
+            // If a mount requested on the command line fails, the whole agent shuts down, without
+            // asking, instead of staying in the tray.
             if (TrayBaseApp.commandLineParam == CommandLineParam.dcShellMount)
             {
                 if (!model.Mount(TrayBaseApp.commandLineAddParam))
-                    Application.Current.Shutdown();
+                    TrayBaseApp.ShutdownSilently();
             }
             else if (TrayBaseApp.commandLineParam == CommandLineParam.dcShellMountCrypted)
             {
                 if (!model.MountAsCrypted(TrayBaseApp.commandLineAddParam))
-                    Application.Current.Shutdown();
+                    TrayBaseApp.ShutdownSilently();
             }
             else if (TrayBaseApp.commandLineParam == CommandLineParam.dcAutorun)
             {
@@ -143,8 +151,9 @@ namespace DTAgent.Views
 
             #endregion
 
-            // A silent close from the exit message skips the confirmation. Answering No clears the
-            // silent flag and keeps the agent running.
+            // A silent close (the exit message, the agent's own ends) skips the confirmation.
+            // Answering No clears the silent flag and keeps the agent running. The "do not show
+            // again" tick is kept in the ConfirmExitTray setting and read again at once.
             if (!TrayBaseApp.bSilentClose && TrayBaseApp.UserPreferencesManager.ConfirmExitTray)
             {
                 TrayBaseApp.bTrayIsLocked = true;
@@ -152,7 +161,8 @@ namespace DTAgent.Views
                     string.Format(DTLocalization.GetString(6408), "DAEMON Tools Ultra"),
                     null,
                     MessageBoxButton.YesNo,
-                    MessageBoxImage.Question, null, TrayBaseApp.UserPreferencesManager.ConfirmExitTray);
+                    MessageBoxImage.Question, "ConfirmExitTray", TrayBaseApp.UserPreferencesManager.ConfirmExitTray);
+                TrayBaseApp.UserPreferencesManager.Reload();
 
                 if (result == MessageBoxResult.No)
                 {

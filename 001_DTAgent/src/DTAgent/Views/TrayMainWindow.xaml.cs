@@ -80,7 +80,8 @@ namespace DTAgent.Views
 
         private void NotifyIcon_OnTrayLeftMouseUp(object sender, RoutedEventArgs e)
         {
-            // While a modal exit or confirm box is up, left clicks open no menu.
+            // While the tray is locked (a box or dialog of the agent is up, or the licence was
+            // refused), left clicks open no menu.
             if (TrayBaseApp.bTrayIsLocked)
                 return;
 
