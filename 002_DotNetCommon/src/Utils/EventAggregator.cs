@@ -13,7 +13,7 @@ namespace DotNetCommon.Utils
         public static event Action<DTWizardBase> OnHideWizardPanel;
         public static event Action<string> OnWizardChanged;
         public static event Action<string> OnWizardClosed;
-        public static event Action OnWizardOperationStarted;
+        public static event Action<object, ProjectType> OnWizardOperationStarted;
         public static event Action<ProjectType, bool, int> OnWizardOperationFinished;
         public static event Action<bool, int> OnBurnAudioFinished;
         public static event Action<bool, int> OnBurnDataFinished;
@@ -29,7 +29,7 @@ namespace DotNetCommon.Utils
         public static void FireHideWizardPanel(DTWizardBase wizard) { OnHideWizardPanel?.Invoke(wizard); }
         public static void FireWizardChanged(string wizardName) { OnWizardChanged?.Invoke(wizardName); }
         public static void FireWizardClosed(string wizardName) { OnWizardClosed?.Invoke(wizardName); }
-        public static void FireWizardOperationStarted() { OnWizardOperationStarted?.Invoke(); }
+        public static void FireWizardOperationStarted(object progressModel, ProjectType type) { OnWizardOperationStarted?.Invoke(progressModel, type); }
         public static void FireWizardOperationFinished(ProjectType type, bool isCanceling, int result) { OnWizardOperationFinished?.Invoke(type, isCanceling, result); }
         public static void FireBurnAudioFinished(bool isCanceling, int result) { OnBurnAudioFinished?.Invoke(isCanceling, result); }
         public static void FireBurnDataFinished(bool isCanceling, int result) { OnBurnDataFinished?.Invoke(isCanceling, result); }

@@ -62,17 +62,17 @@ namespace ObneVik.MainWindow
 
         #region Operation progress
 
-        private void OnWizardOperationStarted()
+        private void OnWizardOperationStarted(object progressModel, ProjectType type)
         {
             var wizard = BaseMainWindowVM.WizardHost.CurrentWizard;
             if (wizard == null)
                 return;
 
-            if (_operationProgress.TryGetValue(wizard.WizardType, out var oldProgress))
+            if (_operationProgress.TryGetValue(type, out var oldProgress))
                 oldProgress.RemoveOperationProgressControl();
 
-            var progress = new WizardOperationProgress(wizard.CurrentPage.Model, wizard);
-            _operationProgress[wizard.WizardType] = progress;
+            var progress = new WizardOperationProgress(progressModel, wizard);
+            _operationProgress[type] = progress;
             ProgressbarHost.Items.Add(progress);
         }
 

@@ -136,7 +136,7 @@ namespace DotNetCommon.ViewModel.Wizards
             eraseParam.SetLogHandler(eraseProgressPageVM);
 
             mediaManager.Erase(eraseParam);
-            EventAggregator.FireWizardOperationStarted();                                                               
+            EventAggregator.FireWizardOperationStarted(eraseProgressPageVM, ProjectType.EraseDisc);
         }
 
         private bool EraseCanExecute()

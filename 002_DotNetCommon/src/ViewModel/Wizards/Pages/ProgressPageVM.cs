@@ -152,7 +152,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             IsCanceling = false;
             IsInProgress = true;
             base.OnShowPage();
-            EventAggregator.FireWizardOperationStarted();
+            EventAggregator.FireWizardOperationStarted(this, _projectType);
         }
 
         public override bool CanMoveToNextPage(bool resetErrorState = true, bool notifyLinkedModel = true)

@@ -91,19 +91,26 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         }
 
         /// <summary>
-        /// Adds the files to the engine's catalog and lists each one not yet in this group.
+        /// Adds the files to the engine's catalog and lists each one not yet in the root group,
+        /// where the engine keeps it.
         /// </summary>
         public void AddImages(StringCollection filePaths, bool addToFavorites = false)
         {
+            var root = this;
+            while (!root.IsRoot)
+                root = (ICItem)root.Parent;
             foreach (string path in filePaths)
             {
                 EngineHelper.AddItemToIC(path);
-                if (ListChildren.Any(i => string.Equals(i.ImagePath, path, System.StringComparison.OrdinalIgnoreCase)))
+                if (root.ListChildren.Any(i => string.Equals(i.ImagePath, path, System.StringComparison.OrdinalIgnoreCase)))
                     continue;
 
-                ListChildren.Add(new ICItem
+                ITreeItem entry;
+                root.GetFolder().FindItem(path, FieldType.ftFileName, false, out entry);
+                root.ListChildren.Add(new ICItem
                 {
-                    Parent = this,
+                    Parent = root,
+                    treeItem = entry,
                     Name = Path.GetFileName(path),
                     ImagePath = path,
                     itemType = ItemType.Image
