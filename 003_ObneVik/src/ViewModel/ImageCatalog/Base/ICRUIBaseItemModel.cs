@@ -1,6 +1,11 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Windows;
+using System.Windows.Interop;
+using System.Windows.Media;
+using DotNetCommon;
 using DotNetCommon.ViewModel.FileSystem;
+using EngineLib;
 
 namespace ObneVik.ViewModel.ImageCatalog.Base
 {
@@ -11,6 +16,58 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
     public abstract class ICRUIBaseItemModel : ItemModel
     {
         public abstract void MountImage(bool advancedMount = false, bool showWizard = false, bool fromSideBar = false);
+
+        /// <summary>
+        /// The icon of an image file: the engine's own takes priority, the shell's icon of the
+        /// file (or of its type) is the fallback; null when neither has one.
+        /// </summary>
+        protected static ImageSource GetImageFileIcon(string imagePath, bool isFileExists)
+        {
+            ImageSource icon = null;
+            IImageInfo iImageInfo = null;
+            BaseApp.daemonEngine.GetImageInfo(imagePath, out iImageInfo);
+
+            // The engine's own icon takes priority; the shell icon is the fallback.
+            if (iImageInfo != null && iImageInfo.Icon != IntPtr.Zero)
+            {
+                System.Drawing.Bitmap b = System.Drawing.Icon.FromHandle(iImageInfo.Icon).ToBitmap();
+                icon = Imaging.CreateBitmapSourceFromHBitmap(b.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                if (icon != null)
+                {
+                    return icon;
+                }
+            }
+
+            var shinfo = new SHFILEINFO();
+
+            if (isFileExists)
+            {
+                SHGetFileInfo(imagePath, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                              (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON));
+            }
+
+            // When the real file yields no icon, the shell is asked again by attributes
+            // only (0x80 with SHGFI_USEFILEATTRIBUTES), which gives the icon for the
+            // extension without opening the file.
+            if (!isFileExists || shinfo.hIcon == IntPtr.Zero)
+            {
+                SHGetFileInfo(imagePath, 0x80, ref shinfo, (uint)Marshal.SizeOf(shinfo),
+                              (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES));
+            }
+
+            if (shinfo.hIcon != IntPtr.Zero)
+            {
+                var hIcon = shinfo.hIcon;
+                using (var shellIcon = System.Drawing.Icon.FromHandle(hIcon))
+                {
+                    icon = Imaging.CreateBitmapSourceFromHIcon(shellIcon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(16, 16));
+                }
+                // The shell hands over ownership of hIcon, so it is destroyed here once
+                // the bitmap source has been made.
+                DestroyIcon(shinfo.hIcon);
+            }
+            return icon;
+        }
 
         [Flags]
         protected enum SHGFI : uint

@@ -1,15 +1,9 @@
-using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
-using System.Windows;
-using System.Windows.Interop;
 using System.Windows.Media;
-using System.Windows.Media.Imaging;
 using DotNetCommon;
 using DotNetCommon.Utils;
-using DotNetCommon.ViewModel.FileSystem;
 using EngineLib;
 using JalraLia.NET.Common.Localization;
 using ObneVik.ViewModel.ImageCatalog.Base;
@@ -46,7 +40,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
         /// <summary>
         /// An image shows the engine's icon of its file, which tells whether it is mounted (read
-        /// again after each mount change), else the shell's icon of its type.
+        /// again after each mount change), else the shell's icon of the file or of its type.
         /// </summary>
         public override ImageSource Icon
         {
@@ -55,23 +49,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 if (itemType != ItemType.Image)
                     return base.Icon;
                 if (imageIcon == null)
-                {
-                    IImageInfo info;
-                    BaseApp.daemonEngine.GetImageInfo(ImagePath, out info);
-                    if (info != null && info.Icon != IntPtr.Zero)
-                        imageIcon = Imaging.CreateBitmapSourceFromHIcon(info.Icon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-                }
-                if (imageIcon == null)
-                {
-                    var shinfo = new SHFILEINFO();
-                    SHGetFileInfo(ImagePath, 0x80, ref shinfo, (uint)Marshal.SizeOf(shinfo),
-                                  (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES));
-                    if (shinfo.hIcon != IntPtr.Zero)
-                    {
-                        imageIcon = Imaging.CreateBitmapSourceFromHIcon(shinfo.hIcon, Int32Rect.Empty, BitmapSizeOptions.FromWidthAndHeight(16, 16));
-                        DestroyIcon(shinfo.hIcon);
-                    }
-                }
+                    imageIcon = GetImageFileIcon(ImagePath, File.Exists(ImagePath));
                 return imageIcon;
             }
             set { base.Icon = value; }

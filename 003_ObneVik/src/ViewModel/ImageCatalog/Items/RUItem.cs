@@ -155,51 +155,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 // The icon is looked up once and then cached until the file goes missing.
                 if (_icon == null)
-                {
-
-                    IImageInfo iImageInfo = null;
-                    BaseApp.daemonEngine.GetImageInfo(ImagePath, out iImageInfo);
-
-                    // The engine's own icon takes priority; the shell icon is the fallback.
-                    if (iImageInfo != null && iImageInfo.Icon != IntPtr.Zero)
-                    {
-                        System.Drawing.Bitmap b = System.Drawing.Icon.FromHandle(iImageInfo.Icon).ToBitmap();
-                        _icon = Imaging.CreateBitmapSourceFromHBitmap(b.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                        if (_icon != null)
-                        {
-                            return _icon;
-                        }
-                    }
-
-                    var shinfo = new SHFILEINFO();
-
-                    if (isFileExists)
-                    {
-                        SHGetFileInfo(ImagePath, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo),
-                                      (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON));
-                    }
-
-                    // When the real file yields no icon, the shell is asked again by attributes
-                    // only (0x80 with SHGFI_USEFILEATTRIBUTES), which gives the icon for the
-                    // extension without opening the file.
-                    if (!isFileExists || shinfo.hIcon == IntPtr.Zero)
-                    {
-                        SHGetFileInfo(ImagePath, 0x80, ref shinfo, (uint)Marshal.SizeOf(shinfo),
-                                      (uint)(SHGFI.SHGFI_ICON | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES));
-                    }
-
-                    if (shinfo.hIcon != IntPtr.Zero)
-                    {
-                        var hIcon = shinfo.hIcon;
-                        using (var icon = System.Drawing.Icon.FromHandle(hIcon))
-                        {
-                            _icon = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(16, 16));
-                        }
-                        // The shell hands over ownership of hIcon, so it is destroyed here once
-                        // the bitmap source has been made.
-                        DestroyIcon(shinfo.hIcon);
-                    }
-                }
+                    _icon = GetImageFileIcon(ImagePath, isFileExists);
                 return _icon;
             }
             set
