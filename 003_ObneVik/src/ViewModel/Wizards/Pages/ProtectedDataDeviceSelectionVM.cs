@@ -294,7 +294,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             foreach (ViewModelItemIPhysicalDevice device in newDevices)
                 PhysicalDevices.Add(device);
             if (previouslySelectedDeviceId != null)
-                CurrentPhysicalDevice = PhysicalDevices.FirstOrDefault(dev => dev.Value.GetDeviceId() == previouslySelectedDeviceId) ?? PhysicalDevices.FirstOrDefault();
+                CurrentPhysicalDevice = PhysicalDevices.FirstOrDefault(dev => dev.Value != null && dev.Value.GetDeviceId() == previouslySelectedDeviceId) ?? PhysicalDevices.FirstOrDefault();
 
             OnPropertyChanged("PhysicalDevices");
         }
