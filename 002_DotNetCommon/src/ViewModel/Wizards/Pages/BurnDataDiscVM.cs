@@ -41,6 +41,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         private const long SIZE_2GB = 2147483648L;
 
         /// <summary>
+        /// DVD (the size above which an imported DVD image is made for DVD DL)
+        /// </summary>
+        private const long SIZE_DVD = 4699123712L;
+
+        /// <summary>
         /// Sort file asc/desc flag
         /// </summary>
         private bool _isDescendingName;
@@ -972,7 +977,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                             });
                             // DVD-class media whose project exceeds 4699123712 bytes get the
                             // dual-layer type. Anything up to that size gets plain DVD.
-                            if (projectSize > 4699123712)
+                            if (projectSize > SIZE_DVD)
                                 AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.DVD_DL);
                             else
                                 AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.DVD);
@@ -1438,7 +1443,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// </value>
         public override long FreeSpace
         {
-            get { return AdvancedPage.FreeSpace; }
+            get { return IsBurnMode ? AdvancedPage.FreeSpace : ImageTargetDiscSize; }
             set
             {
                 AdvancedPage.FreeSpace = value;
@@ -1454,8 +1459,9 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// </value>
         public override long UsedSpace
         {
-            // When the disc will be erased, its existing content does not count as used.
-            get { return AdvancedPage.NeedErase ? 0 : AdvancedPage.UsedSpace; }
+            // When the disc will be erased, or an image is made, the disc's content does not count
+            // as used.
+            get { return AdvancedPage.NeedErase || !IsBurnMode ? 0 : AdvancedPage.UsedSpace; }
         }
 
         /// <summary>
@@ -1466,8 +1472,21 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// </value>
         public override long MaxSpace
         {
-            get { return AdvancedPage.MaxSpace; }
+            get { return IsBurnMode ? AdvancedPage.MaxSpace : ImageTargetDiscSize; }
         }
+
+        /// <summary>
+        /// An image (nothing is burnt) is measured against the disc type it is made for: CD, DVD DL
+        /// and BD at the size their Description names (BD also for CUSTOM, which no page sets), DVD
+        /// at SIZE_DVD.
+        /// </summary>
+        private long ImageTargetDiscSize => AdvancedPage.ImageTargetDiscType.Value switch
+        {
+            DiscType.CD => 700L * 1024 * 1024,
+            DiscType.DVD => SIZE_DVD,
+            DiscType.DVD_DL => 8140L * 1024 * 1024,
+            _ => 25000L * 1024 * 1024
+        };
 
         /// <summary>
         /// Gets the planned space percentage.
