@@ -225,13 +225,19 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         }
 
         /// <summary>
-        /// The device list of the page's own advanced page is read when the page is first shown.
+        /// The device list of the advanced page is read when the page is first shown, and follows
+        /// device changes while the page is shown, as on a device page.
         /// </summary>
         public override void OnShowPage()
         {
-            if (AdvancedPage.CurrentPhysicalDevice == null)
-                AdvancedPage.RefreshDevices();
+            AdvancedPage.OnShowPage();
             base.OnShowPage();
+        }
+
+        public override void OnHidePage()
+        {
+            AdvancedPage.OnHidePage();
+            base.OnHidePage();
         }
 
         public override void SetInitialValues()
