@@ -72,14 +72,16 @@ namespace DotNetCommon.ViewModel.Wizards.Pages.Base
         }
 
         /// <summary>
-        /// Lists the removable drives again and keeps the chosen one when it is still there.
+        /// Lists the removable drives again and keeps the chosen one (the same device, with its
+        /// identity, even when it is a USB disk) when it is still there.
         /// </summary>
         public void RefreshDevices()
         {
-            var previousName = CurrentUSBDevice != null ? CurrentUSBDevice.Name : null;
+            var previous = CurrentUSBDevice;
+            var previousName = previous != null ? previous.Name : null;
             USBDevices.Clear();
-            foreach (var drive in DriveInfo.GetDrives().Where(d => d.DriveType == DriveType.Removable))
-                USBDevices.Add(new USBDevice(drive));
+            foreach (var drive in DriveInfo.GetDrives().Where(d => d.DriveType == DriveType.Removable || d.Name == previousName))
+                USBDevices.Add(drive.Name == previousName ? previous : new USBDevice(drive));
             _currentUSBDevice = null;
             CurrentUSBDevice = USBDevices.FirstOrDefault(d => d.Name == previousName) ?? USBDevices.FirstOrDefault();
             OnPropertyChanged("USBDevices");
