@@ -77,7 +77,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
         private static bool saved_IsLocalOrNetworkFolderDestination;
         private static bool saved_IsVhdDestination;
         private static bool saved_IsTcDestination;
-        private static bool saved_DestinationPanelEnabled;
         private static long saved_Period;
         private static bool saved_IsOverwriteChangedFiles;
         private static bool saved_IsMirrorDeletion;
@@ -98,7 +97,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// </summary>
         private static bool saved_mobile_data;
         private static bool saved_mobile_IsLocalOrNetworkFolderDestination;
-        private static bool saved_mobile_DestinationPanelEnabled;
         private static long saved_mobile_Period;
         private static bool saved_mobile_IsOverwriteChangedFiles;
         private static bool saved_mobile_IsMirrorDeletion;
@@ -886,8 +884,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 }
                 IsLocalOrNetworkFolderDestination = saved_mobile_IsLocalOrNetworkFolderDestination;
 
-                DestinationPanelEnabled = saved_mobile_DestinationPanelEnabled;
-
                 DestinationPath = null;
                 SetSchedule(saved_mobile_Period);
 
@@ -924,7 +920,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                 IsVhdDestination = saved_IsVhdDestination;
                 IsTcDestination = saved_IsTcDestination;
-                DestinationPanelEnabled = saved_DestinationPanelEnabled;
 
                 DestinationPath = null;
                 SetSchedule(saved_Period);
@@ -957,7 +952,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
             {
                 saved_mobile_data = true;
                 saved_mobile_IsLocalOrNetworkFolderDestination = IsLocalOrNetworkFolderDestination;
-                saved_mobile_DestinationPanelEnabled = DestinationPanelEnabled;
                 saved_mobile_Period = GetPeriodInMinutes();
                 saved_mobile_IsOverwriteChangedFiles = IsOverwriteChangedFiles;
                 saved_mobile_IsMirrorDeletion = IsMirrorDeletion;
@@ -978,7 +972,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 saved_IsLocalOrNetworkFolderDestination = IsLocalOrNetworkFolderDestination;
                 saved_IsVhdDestination = IsVhdDestination;
                 saved_IsTcDestination = IsTcDestination;
-                saved_DestinationPanelEnabled = DestinationPanelEnabled;
                 saved_Period = GetPeriodInMinutes();
                 saved_IsOverwriteChangedFiles = IsOverwriteChangedFiles;
                 saved_IsMirrorDeletion = IsMirrorDeletion;
