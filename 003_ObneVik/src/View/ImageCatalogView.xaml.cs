@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
@@ -71,6 +72,21 @@ namespace ObneVik.View
 				ListViewModel list = ( ListViewModel )( sender as TreeView ).SelectedItem;
 				( this.DataContext as CatalogListViewModel ).UpdateListView( list );
 			}
+		}
+
+		private void ICListViewItem_MouseDblClick( object sender, MouseButtonEventArgs e )
+		{
+			( ( sender as ListBoxItem ).Content as ICItem )?.MountImage();
+		}
+
+		private void ICListView_KeyDown( object sender, KeyEventArgs e )
+		{
+			// Delete takes the images chosen in the list out of the engine's catalog.
+			if ( e.Key != Key.Delete )
+				return;
+			foreach ( var item in ( sender as ListView ).SelectedItems.OfType<ICItem>().ToList() )
+				item.Remove();
+			e.Handled = true;
 		}
 
 		private void TreeViewCatalog_MouseRightButtonUp( object sender, MouseButtonEventArgs e )

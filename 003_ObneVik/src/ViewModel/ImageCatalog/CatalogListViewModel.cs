@@ -37,12 +37,14 @@ namespace ObneVik.ViewModel.ImageCatalog
         /// </summary>
         public void UpdateListView(ItemModel item)
         {
-            imageCatalogVM.ParentItemsModel = item;
             UpdateListView(imageCatalogVM);
+            imageCatalogVM.ParentItemsModel = item;
         }
 
         public void UpdateListView(ListViewModel list)
         {
+            if (list == imageCatalogVM)
+                imageCatalogVM.ParentItemsModel = imageCatalogVM.ItemsModel;
             CurrentList = list;
         }
 
