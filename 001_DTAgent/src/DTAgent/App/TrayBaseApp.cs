@@ -33,10 +33,15 @@ namespace DTAgent.App
         public static bool bSilentClose;
 
         /// <summary>
-        /// Set while a modal box or dialog of the agent is up, and for good once the licence is
-        /// refused: tray clicks open no menu then.
+        /// Set while a modal box or dialog of the agent is up: tray clicks open no menu then.
         /// </summary>
         public static bool bTrayIsLocked;
+
+        /// <summary>
+        /// Set until the start licence check has passed, during a re-check, and for good once the
+        /// licence is refused: tray clicks open no menu then. The dialogs leave it alone.
+        /// </summary>
+        public static bool bLicenseCheckPending = true;
 
         /// <summary>
         /// Posted to the agent's window once a changed licence has been read again, so the offers

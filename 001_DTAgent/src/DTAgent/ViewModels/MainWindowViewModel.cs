@@ -164,17 +164,21 @@ namespace DTAgent.ViewModels
         /// <summary>
         /// Another program changed the licence: it is checked again, and the offers after it.
         /// While the start check is under way (its own wizard broadcasts a change) that check
-        /// decides; once the licence was refused the agent is ending and nothing runs.
+        /// decides; once the licence was refused the agent is ending and nothing runs. The tray
+        /// opens no menu during the re-check.
         /// </summary>
         public void UpdateLicense(IntPtr wParam, IntPtr lParam)
         {
             if (TrayBaseApp.m_License == null || !TrayBaseApp.m_License.MayRun)
                 return;
+            bool wasPending = TrayBaseApp.bLicenseCheckPending;
+            TrayBaseApp.bLicenseCheckPending = true;
             if (!TrayBaseApp.m_License.CheckLicense())
             {
                 TrayBaseApp.ShutdownSilently();
                 return;
             }
+            TrayBaseApp.bLicenseCheckPending = wasPending;
             TrayBaseApp.PostMessage(new System.Windows.Interop.WindowInteropHelper(TrayBaseApp.m_MainWnd).Handle,
                 TrayBaseApp.LicenseChangedNotification, 0, 0);
         }

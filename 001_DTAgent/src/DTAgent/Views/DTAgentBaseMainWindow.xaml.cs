@@ -50,14 +50,13 @@ namespace DTAgent.Views
         /// </summary>
         private void OnContentRendered(object sender, EventArgs e)
         {
-            TrayBaseApp.bTrayIsLocked = true;
             TrayBaseApp.m_License = new DTLicense(this, openOffersWindow: true);
             if (!TrayBaseApp.m_License.MayRun)
             {
                 TrayBaseApp.ShutdownSilently();
                 return;
             }
-            TrayBaseApp.bTrayIsLocked = false;
+            TrayBaseApp.bLicenseCheckPending = false;
 
             ExecuteCommandLineParameters(Model);
 

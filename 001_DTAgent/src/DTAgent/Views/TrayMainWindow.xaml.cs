@@ -80,9 +80,9 @@ namespace DTAgent.Views
 
         private void NotifyIcon_OnTrayLeftMouseUp(object sender, RoutedEventArgs e)
         {
-            // While the tray is locked (a box or dialog of the agent is up, or the licence was
-            // refused), left clicks open no menu.
-            if (TrayBaseApp.bTrayIsLocked)
+            // While the tray is locked (a box or dialog of the agent is up, or the licence has not
+            // passed its check yet, is checked again or was refused), left clicks open no menu.
+            if (TrayBaseApp.bTrayIsLocked || TrayBaseApp.bLicenseCheckPending)
                 return;
 
             ThemeManager.Instance.SetCurrentTheme();
@@ -100,7 +100,7 @@ namespace DTAgent.Views
         {
             // As for the left click, no menu opens while the tray is locked; marking the event
             // handled also stops the icon's own context menu.
-            if (TrayBaseApp.bTrayIsLocked)
+            if (TrayBaseApp.bTrayIsLocked || TrayBaseApp.bLicenseCheckPending)
             {
                 e.Handled = true;
                 return;
