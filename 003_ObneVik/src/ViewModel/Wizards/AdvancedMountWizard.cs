@@ -45,7 +45,6 @@ namespace ObneVik.ViewModel.Wizards
                 if (args.PropertyName == "ImagePath")
                     OnImagePathChanged();
             };
-            _advancedMountVM.SetInitialValues();
 
             _emuTypeVM = new AdvancedMountEmuTypeVM(this);
             _emuTypeVM.LinkedViewModelVM = _advancedMountVM;
@@ -55,6 +54,8 @@ namespace ObneVik.ViewModel.Wizards
             _vhdVM.LinkedViewModelVM = _advancedMountVM;
             _vhdVM.IsShouldBeShown = false;
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateAdvancedMountVhdPage(), _vhdVM));
+            // After both pages, which a change of the image path shows or hides.
+            _advancedMountVM.SetInitialValues();
 
             _progressPageVM = new ProgressPageVM(this);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));
