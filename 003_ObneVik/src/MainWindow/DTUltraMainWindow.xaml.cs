@@ -64,8 +64,9 @@ namespace ObneVik.MainWindow
 
         private void OnWizardOperationStarted(object progressModel, ProjectType type)
         {
-            var wizard = BaseMainWindowVM.WizardHost.CurrentWizard;
-            if (wizard == null)
+            // The strip belongs to the wizard of the operation it reports: a quick erase started on
+            // another wizard's page is the erase wizard's.
+            if (!BaseMainWindowVM.WizardHost.Wizards.TryGetValue(type, out var wizard))
                 return;
 
             if (_operationProgress.TryGetValue(type, out var oldProgress))
