@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using DotNetCommon.Utils;
+using DotNetCommon.ViewModel.Wizards.Base;
 using JalraLia.NET.Common.Localization;
 using JalraLia.NET.Common.Utils;
 using Xunit;
@@ -31,6 +32,15 @@ namespace ObneVik.Tests
 
             Assert.Equal(ids.Count, ids.Distinct().Count());
             Assert.Empty(ids.Intersect(others));
+        }
+
+        [Fact]
+        public void EveryToolWithANameHasADescription()
+        {
+            var tools = Enum.GetValues(typeof(ProjectType)).Cast<ProjectType>()
+                .Where(type => EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(type) != 0);
+
+            Assert.All(tools, type => Assert.NotEqual(0, EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(type)));
         }
     }
 }

@@ -277,8 +277,10 @@ namespace DotNetCommon.Utils
                 case ProjectType.WriteImageUSB: return 8923;
                 case ProjectType.CreateTrueCryptImage: return 8917;
                 case ProjectType.WritableROM: return 8965;
-                case ProjectType.CreateDataImage: return 8912;
-                case ProjectType.CreateAudioImage: return 8913;
+                case ProjectType.CreateDataImage:
+                case ProjectType.EditDataImage: return 8912;
+                case ProjectType.CreateAudioImage:
+                case ProjectType.EditAudioImage: return 8913;
                 case ProjectType.ScanThisPC: return 9290;
                 default: return 0;
             }

@@ -175,8 +175,12 @@ namespace DotNetCommon.ViewModel.Wizards.Pages.Base
             _nextButtonText.TranslationId = IsPreProgressPage ? Wizard.PreProgressPageNextBtnTextTranslationId : 8459;
         }
 
+        /// <summary>
+        /// The button that leaves the wizard for the main window's home page.
+        /// </summary>
         protected virtual void SetMainWindowButtonText()
         {
+            _mainWindowButtonText.TranslationId = 8654;
         }
 
         #endregion
