@@ -138,6 +138,13 @@ namespace DotNetCommon
         public static void CreateRecreateMainWindow(bool recreate)
         {
             var oldWindow = m_MainWnd;
+            // The new window shows the same page views, and a view has one parent: the old window
+            // lets go of them first (its bindings cleared, its layout updated).
+            if (recreate && oldWindow != null)
+            {
+                oldWindow.DataContext = null;
+                oldWindow.UpdateLayout();
+            }
             m_MainWnd = MainWindowFactory.CreateMainWindow();
             Current.MainWindow = m_MainWnd;
             m_MainWnd.Show();

@@ -75,6 +75,8 @@ namespace ObneVik.ViewModel
                         if (newThemeName != newDictionaryName)
                         {
                             if (prefWindowModel != null) prefWindowModel.Apply(true);
+                            Application.Current.Resources.MergedDictionaries[1] = dictionary;
+                            BaseApp.IsClassicTheme = newDictionaryName == "WindowsStyle";
                             BaseApp.CreateRecreateMainWindow(true);
                         }
                     }
