@@ -459,8 +459,8 @@ namespace DotNetCommon.ViewModel.Wizards
         {
             if (_wizards != null && _wizards.Count > 0)
             {
-                    return _wizards.Values.All(dtWizard => dtWizard == null || dtWizard.CanClose()) 
-                           && !IsEraseInProgress;
+                    return !IsEraseInProgress
+                           && _wizards.Values.All(dtWizard => dtWizard == null || dtWizard.CanClose());
             }
             else
             {

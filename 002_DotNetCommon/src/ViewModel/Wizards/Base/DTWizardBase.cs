@@ -274,11 +274,12 @@ namespace DotNetCommon.ViewModel.Wizards.Base
         }
 
         /// <summary>
-        /// The wizard may be closed or reset when no operation of it runs and every page agrees.
+        /// The wizard may be closed or reset when no operation of it runs and every page agrees;
+        /// a running operation refuses before any page is asked, as a page may clear its project.
         /// </summary>
         public virtual bool CanClose()
         {
-            return PageModels.All(model => !(model is ProgressPageVM progress && progress.IsInProgress) && model.CanClose(false));
+            return !PageModels.Any(model => model is ProgressPageVM progress && progress.IsInProgress) && PageModels.All(model => model.CanClose(false));
         }
 
         public void RefreshCurrentPage()
