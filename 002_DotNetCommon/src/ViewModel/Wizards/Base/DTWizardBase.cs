@@ -69,7 +69,13 @@ namespace DotNetCommon.ViewModel.Wizards.Base
                 if (_currentPage == value) return;
                 _currentPage = value;
                 if (_currentPage != null)
+                {
                     _currentPage.Model.SetNextButtonText();
+                    // Pages may share a model (password, boot, advanced pages), so its Back is
+                    // read again for the page reached.
+                    _currentPage.Model.OnPropertyChanged("PreviousButtonVisibility");
+                    _currentPage.Model.OnPropertyChanged("PreviousIsEnabled");
+                }
                 OnPropertyChanged("CurrentPage");
             }
         }

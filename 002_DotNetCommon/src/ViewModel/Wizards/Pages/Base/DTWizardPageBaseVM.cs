@@ -148,7 +148,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages.Base
 
         public virtual Visibility PreviousButtonVisibility
         {
-            get { return Wizard != null && Wizard.FirstPage != null && Wizard.FirstPage.Model != this ? Visibility.Visible : Visibility.Collapsed; }
+            get { return Wizard != null && Wizard.FirstPage != null && Wizard.CurrentPage != Wizard.FirstPage ? Visibility.Visible : Visibility.Collapsed; }
         }
 
         public virtual Visibility MainWindowButtonVisibility
