@@ -25,6 +25,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         private string _progressText = "";
         private int _maxStages = 1;
         private int _currentStage = 1;
+        private Dictionary<string, string> _operationDescriptionDictionary;
 
         public ProgressPageVM(DTWizardBase wizard)
             : this(wizard, wizard.WizardType)
@@ -48,7 +49,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// <summary>
         /// Labels and values that describe the operation (device, speed...).
         /// </summary>
-        public Dictionary<string, string> OperationDescriptionDictionary { get; set; }
+        public Dictionary<string, string> OperationDescriptionDictionary
+        {
+            get { return _operationDescriptionDictionary; }
+            set { SetProperty(ref _operationDescriptionDictionary, value, "OperationDescriptionDictionary"); }
+        }
 
         public string DiscTypeStr { get; set; }
 
