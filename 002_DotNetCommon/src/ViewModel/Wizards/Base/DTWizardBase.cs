@@ -69,7 +69,13 @@ namespace DotNetCommon.ViewModel.Wizards.Base
                 if (_currentPage == value) return;
                 _currentPage = value;
                 if (_currentPage != null)
+                {
                     _currentPage.Model.SetNextButtonText();
+                    // Pages may share a model (password, boot, advanced pages), so its Back is
+                    // read again for the page reached.
+                    _currentPage.Model.OnPropertyChanged("PreviousButtonVisibility");
+                    _currentPage.Model.OnPropertyChanged("PreviousIsEnabled");
+                }
                 OnPropertyChanged("CurrentPage");
             }
         }
@@ -274,11 +280,12 @@ namespace DotNetCommon.ViewModel.Wizards.Base
         }
 
         /// <summary>
-        /// The wizard may be closed or reset when no operation of it runs and every page agrees.
+        /// The wizard may be closed or reset when no operation of it runs and every page agrees;
+        /// a running operation refuses before any page is asked, as a page may clear its project.
         /// </summary>
         public virtual bool CanClose()
         {
-            return PageModels.All(model => !(model is ProgressPageVM progress && progress.IsInProgress) && model.CanClose(false));
+            return !PageModels.Any(model => model is ProgressPageVM progress && progress.IsInProgress) && PageModels.All(model => model.CanClose(false));
         }
 
         public void RefreshCurrentPage()
