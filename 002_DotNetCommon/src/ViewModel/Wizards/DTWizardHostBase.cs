@@ -453,13 +453,14 @@ namespace DotNetCommon.ViewModel.Wizards
 
         /// <summary>
         /// Closing is allowed only when every created wizard can close and no host-started quick
-        /// erase is running. If no wizards have been created, closing is always allowed.
+        /// erase is running; a running operation refuses before any wizard's page is asked. If no
+        /// wizards have been created, closing is always allowed.
         /// </summary>
         public bool RequestClose()
         {
             if (_wizards != null && _wizards.Count > 0)
             {
-                    return !IsEraseInProgress
+                    return !IsEraseInProgress && !_wizards.Values.Any(dtWizard => dtWizard != null && dtWizard.IsOperationRunning)
                            && _wizards.Values.All(dtWizard => dtWizard == null || dtWizard.CanClose());
             }
             else

@@ -285,8 +285,10 @@ namespace DotNetCommon.ViewModel.Wizards.Base
         /// </summary>
         public virtual bool CanClose()
         {
-            return !PageModels.Any(model => model is ProgressPageVM progress && progress.IsInProgress) && PageModels.All(model => model.CanClose(false));
+            return !IsOperationRunning && PageModels.All(model => model.CanClose(false));
         }
+
+        public bool IsOperationRunning => PageModels.Any(model => model is ProgressPageVM progress && progress.IsInProgress);
 
         public void RefreshCurrentPage()
         {
