@@ -37,8 +37,8 @@ namespace ObneVik.ViewModel.ImageCatalog
         /// </summary>
         public void UpdateListView(ItemModel item)
         {
-            UpdateListView(imageCatalogVM);
             imageCatalogVM.ParentItemsModel = item;
+            CurrentList = imageCatalogVM;
         }
 
         public void UpdateListView(ListViewModel list)
