@@ -199,9 +199,9 @@ namespace ObneVik.Stubs
             throw new COMException("The image cannot be read: the device engine is not installed.", Engine.E_FAIL);
         }
 
+        // It knows no device's content, so it imports nothing and marks nothing protected.
         public void ImportTreeFromDevice(ITree pTree, IPhysicalDevice pDevice, IReplaceItemEvents pReplaceEvents, ref byte pbIsDataProtected)
         {
-            throw new COMException("No device: the device engine is not installed.", Engine.E_FAIL);
         }
 
         public void BurnImage(IBurnParameters pParameters, string bsImagePath)

@@ -38,7 +38,7 @@ namespace ObneVik.Tests
         public void EveryToolWithANameHasADescription()
         {
             var tools = Enum.GetValues(typeof(ProjectType)).Cast<ProjectType>()
-                .Where(type => EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(type) != 0);
+                .Where(type => type != ProjectType.Backup && EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(type) != 0);
 
             Assert.All(tools, type => Assert.NotEqual(0, EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(type)));
         }

@@ -255,6 +255,7 @@ namespace DotNetCommon.Utils
                 case ProjectType.EditDataImage:
                 case ProjectType.EditAudioImage: return 8470;
                 case ProjectType.ScanThisPC: return 8999;
+                case ProjectType.Backup: return 6442;
                 default: return 0;
             }
         }

@@ -119,7 +119,7 @@ namespace DotNetCommon.ViewModel.Wizards
             
             // The progress VM is created before the erase starts because it is passed in as the
             // engine's log handler.
-            eraseProgressPageVM = new ProgressPageVM(CurrentWizard, ProjectType.EraseDisc);
+            eraseProgressPageVM = new ProgressPageVM(Wizards[ProjectType.EraseDisc], ProjectType.EraseDisc);
             // Set before the asynchronous erase starts so RequestClose refuses to close while it
             // runs; the page's result, reported at the end, clears it.
             IsEraseInProgress = true;

@@ -156,6 +156,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             set
             {
                 _advancedPage = value;
+                _advancedPage.PostUpdateDiscInfo = SetDiscInfoStatus;
                 OnPropertyChanged("AdvancedPage");
             }
         }

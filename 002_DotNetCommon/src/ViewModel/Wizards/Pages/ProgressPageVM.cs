@@ -114,6 +114,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 if (_isInProgress == value) return;
                 _isInProgress = value;
                 OnPropertyChanged("IsInProgress");
+                OnPropertyChanged("PreviousIsEnabled");
             }
         }
 

@@ -155,8 +155,9 @@ namespace ObneVik.ViewModel.Wizards.Pages {
 
         public override void OnShowPage()
         {
-            // Refresh notifications are subscribed only while the page is visible; OnHidePage
-            // removes the handler again so it is not attached twice.
+            // Refresh notifications are subscribed only while the page is visible. The page can be
+            // shown again without being hidden, so the handler is removed first to attach it once.
+            Utils.EventAggregator.OnDevicesRefreshed -= RefreshUSBDevices;
             Utils.EventAggregator.OnDevicesRefreshed += RefreshUSBDevices;
             base.OnShowPage();
         }
