@@ -211,7 +211,7 @@ namespace FileAssociation
                     //if does not exist create new extension key
                     if (extensionKey == null)
                     {
-                        Registry.ClassesRoot.CreateSubKey(extKey);
+                        Registry.ClassesRoot.CreateSubKey(extKey)?.Dispose();
                         return false;
                     }
                     else

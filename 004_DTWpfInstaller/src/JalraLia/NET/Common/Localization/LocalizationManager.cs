@@ -74,6 +74,7 @@ namespace JalraLia.NET.Common.Localization
 
         public void ReInit()
         {
+            Destroy();
             Initialize();
         }
 
@@ -127,7 +128,7 @@ namespace JalraLia.NET.Common.Localization
                     }
                     // The default language reuses its handle from the scan; every other language
                     // is loaded again from its file.
-                    if (loc.LCID != defaultLanguage.language.LCID)
+                    if (loc.LCID != defaultLanguage.language?.LCID)
                     {
                         this.hModule = LoadLangLib(loc.LibName);
                         activeLanguage.resInstance = this.hModule;
@@ -281,7 +282,14 @@ namespace JalraLia.NET.Common.Localization
                 }
             }
             catch (Exception)
-            { }
+            {
+                // A library that threw (string 7000 not hex) is still loaded in hModule.
+                if (this.hModule != IntPtr.Zero)
+                {
+                    CallFreeLibrary(this.hModule);
+                    this.hModule = IntPtr.Zero;
+                }
+            }
 
             if (this.USER_LANGUAGE_ID != 0 && userLang.resInstance != IntPtr.Zero && userLang.language != null)
             {

@@ -5,6 +5,7 @@ using System.Windows.Media;
 using System.Windows.Documents;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 
 namespace JalraLia.NET.Common.Utils
@@ -33,9 +34,10 @@ namespace JalraLia.NET.Common.Utils
 
         /// <summary>
         /// Keyed by the TextBlock that got the Command property. OnUrlClick looks up the
-        /// hyperlink's parent TextBlock here to find the command to run.
+        /// hyperlink's parent TextBlock here to find the command to run. The keys are held weakly,
+        /// so a closed view's TextBlocks can be collected.
         /// </summary>
-        private static Dictionary<TextBlock, ICommand> _registeredCommands = new Dictionary<TextBlock, ICommand>();
+        private static ConditionalWeakTable<TextBlock, ICommand> _registeredCommands = new ConditionalWeakTable<TextBlock, ICommand>();
 
         public static string GetText(DependencyObject d)
         {
@@ -199,9 +201,10 @@ namespace JalraLia.NET.Common.Utils
         {
             TextBlock text_block = d as TextBlock;
             var new_command = e.NewValue as ICommand;
-            // On anything other than a TextBlock the key is null, and the dictionary throws. A
+            // On anything other than a TextBlock the key is null, and the table throws. A
             // null value stores null, which OnUrlClick would then call.
-            _registeredCommands[text_block] = new_command;
+            _registeredCommands.Remove(text_block);
+            _registeredCommands.Add(text_block, new_command);
         }
 
         private static void OnUrlClick(object sender, RoutedEventArgs e)
@@ -218,9 +221,9 @@ namespace JalraLia.NET.Common.Utils
                     // A Hyperlink placed directly in TextBlock.Inlines has that TextBlock as its
                     // Parent.
                     var text_block = (sender as Hyperlink).Parent as TextBlock;
-                    if (_registeredCommands.ContainsKey(text_block))
+                    if (_registeredCommands.TryGetValue(text_block, out var command))
                     {
-                        _registeredCommands[text_block].Execute(null);
+                        command.Execute(null);
                     }
                 }
                 catch (Exception)

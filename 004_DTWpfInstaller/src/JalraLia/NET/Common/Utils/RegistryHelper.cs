@@ -73,18 +73,22 @@ namespace JalraLia.NET.Common.Utils
                 else
                     hKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
 
-                RegistryKey regkey;
-                if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.OpenSubKey(strProgramKey, false);
-                else
-                    regkey = hKey.OpenSubKey(strProgramKey + NameSpace, false);
+                using (hKey)
+                {
+                    RegistryKey regkey;
+                    if (string.IsNullOrEmpty(NameSpace))
+                        regkey = hKey.OpenSubKey(strProgramKey, false);
+                    else
+                        regkey = hKey.OpenSubKey(strProgramKey + NameSpace, false);
 
-                // A missing machine key gives the default. A stored value that is not a string
-                // throws on the cast.
-                if (regkey == null)
-                    return defValue;
+                    // A missing machine key gives the default. A stored value that is not a string
+                    // throws on the cast.
+                    if (regkey == null)
+                        return defValue;
 
-                return (string)regkey.GetValue(Name) ?? defValue;
+                    using (regkey)
+                        return (string)regkey.GetValue(Name) ?? defValue;
+                }
             }
 
             // Registry.GetValue returns null when the key is missing and defValue when only the
@@ -110,16 +114,20 @@ namespace JalraLia.NET.Common.Utils
                 else
                     hKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
 
-                RegistryKey regkey;
-                if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.CreateSubKey(strProgramKey);
-                else
-                    regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
-                // CreateSubKey opens the machine key for writing, creating it when absent, as the
-                // per-user branch below does. Writing the machine hive needs rights to it, or it
-                // throws.
-                if (regkey != null)
-                    regkey.SetValue(Name, Value);
+                using (hKey)
+                {
+                    RegistryKey regkey;
+                    if (string.IsNullOrEmpty(NameSpace))
+                        regkey = hKey.CreateSubKey(strProgramKey);
+                    else
+                        regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
+                    // CreateSubKey opens the machine key for writing, creating it when absent, as the
+                    // per-user branch below does. Writing the machine hive needs rights to it, or it
+                    // throws.
+                    if (regkey != null)
+                        using (regkey)
+                            regkey.SetValue(Name, Value);
+                }
 
                 return;
             }
@@ -144,17 +152,23 @@ namespace JalraLia.NET.Common.Utils
                 else
                     hKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
 
-                RegistryKey regkey;
-                if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.OpenSubKey(strProgramKey, false);
-                else
-                    regkey = hKey.OpenSubKey(strProgramKey + NameSpace, false);
-                if (regkey == null)
-                    return defValue;
-                object get_val = regkey.GetValue(Name);
-                if (get_val != null)
-                    return Convert.ToBoolean(get_val);
-                return defValue;
+                using (hKey)
+                {
+                    RegistryKey regkey;
+                    if (string.IsNullOrEmpty(NameSpace))
+                        regkey = hKey.OpenSubKey(strProgramKey, false);
+                    else
+                        regkey = hKey.OpenSubKey(strProgramKey + NameSpace, false);
+                    if (regkey == null)
+                        return defValue;
+                    using (regkey)
+                    {
+                        object get_val = regkey.GetValue(Name);
+                        if (get_val != null)
+                            return Convert.ToBoolean(get_val);
+                        return defValue;
+                    }
+                }
             }
             object val = Registry.GetValue(strRegKey + NameSpace, Name, defValue);
             if (val != null)
@@ -209,13 +223,17 @@ namespace JalraLia.NET.Common.Utils
                 else
                     hKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
 
-                RegistryKey regkey;
-                if (string.IsNullOrEmpty(NameSpace))
-                    regkey = hKey.CreateSubKey(strProgramKey);
-                else
-                    regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
-                if (regkey != null)
-                    regkey.SetValue(Name, Value);
+                using (hKey)
+                {
+                    RegistryKey regkey;
+                    if (string.IsNullOrEmpty(NameSpace))
+                        regkey = hKey.CreateSubKey(strProgramKey);
+                    else
+                        regkey = hKey.CreateSubKey(strProgramKey + NameSpace);
+                    if (regkey != null)
+                        using (regkey)
+                            regkey.SetValue(Name, Value);
+                }
 
                 return;
             }
@@ -263,22 +281,23 @@ namespace JalraLia.NET.Common.Utils
         public static bool KeyExists(string NameSpace, string key)
         {
             // Only checks the per-user hive, and looks one level below the namespace.
-            RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey + NameSpace + "\\" + key);
-
-            return (regkey != null);
+            using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey + NameSpace + "\\" + key))
+                return (regkey != null);
         }
 
         public static void CreateKey(string NameSpace, string key, bool volatileFlag = false)
         {
             // Nothing is created if the program's own per-user key does not exist yet.
-            RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey, true);
-            if (volatileFlag)
+            using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey, true))
             {
-                if (regkey != null)
-                    regkey.CreateSubKey(NameSpace + "\\" + key, true, RegistryOptions.Volatile);
+                if (volatileFlag)
+                {
+                    if (regkey != null)
+                        regkey.CreateSubKey(NameSpace + "\\" + key, true, RegistryOptions.Volatile)?.Dispose();
+                }
+                else
+                    regkey?.CreateSubKey(NameSpace + "\\" + key)?.Dispose();
             }
-            else
-                regkey?.CreateSubKey(NameSpace + "\\" + key);
         }
 
 
@@ -303,7 +322,8 @@ namespace JalraLia.NET.Common.Utils
             {
                 // A missing key (null) or a missing value both throw and are ignored, so deleting
                 // something absent does nothing.
-                Registry.CurrentUser.OpenSubKey(strProgramKey + NameSpace, true).DeleteValue(Name);
+                using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey + NameSpace, true))
+                    regkey.DeleteValue(Name);
             }
             catch (Exception ex)
             {
@@ -342,10 +362,11 @@ namespace JalraLia.NET.Common.Utils
 
                 // A missing key throws on the null and falls through to false. Any non-zero value
                 // counts as true.
-                return Convert.ToBoolean(hKey.OpenSubKey(
+                using (hKey)
+                using (RegistryKey regkey = hKey.OpenSubKey(
                     "SOFTWARE\\Microsoft\\Windows Defender\\Windows Defender Exploit Guard\\Controlled Folder Access",
-                    false).
-                    GetValue("EnableControlledFolderAccess", 0));
+                    false))
+                    return Convert.ToBoolean(regkey.GetValue("EnableControlledFolderAccess", 0));
             }
             catch (Exception ex)
             {

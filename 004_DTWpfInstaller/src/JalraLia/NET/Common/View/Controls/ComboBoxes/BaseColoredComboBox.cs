@@ -737,9 +737,9 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 		#region Uwp
 		private void SetUWPMode()
 		{
-			// Returns without change when the popup part is not found, for example before the
-			// template is applied. OnLoaded calls this again once it is.
-			var popup = Template.FindName("PART_Popup", this) as Popup;
+			// Returns without change when there is no template yet or the popup part is not found,
+			// for example before the template is applied. OnLoaded calls this again once it is.
+			var popup = Template?.FindName("PART_Popup", this) as Popup;
 			if (popup == null)
 			{
 				return;
