@@ -620,7 +620,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
 
                 var response = DTMessageBox.Show(Wizard.WizardWindow, msg, MessageBoxButton.YesNo, MessageBoxImage.Question);
-                return response == MessageBoxResult.Yes;
+                if (response != MessageBoxResult.Yes)
+                    return false;
             }
 
             #region Check file size vs file system
@@ -935,13 +936,20 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                                         WaitDialog.TryCloseWaitDialog();
                                         bsPassword = DevicePasswordRequest.RequestPassword();
                                     }
+                                    catch (Exception e)
+                                    {
+                                        bsPassword = null;
+                                        WaitDialog.TryCloseWaitDialog();
+                                        DTMessageBox.Show(Wizard.WizardWindow, e.Message, MessageBoxButton.OK, MessageBoxImage.Hand);
+                                    }
                                 }
                             });
                         }
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
-
+                        WaitDialog.TryCloseWaitDialog();
+                        DTMessageBox.Show(Wizard.WizardWindow, e.Message, MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                 }
             });
