@@ -35,8 +35,8 @@ namespace ObneVik.View
 			Loaded             += OnLoaded;
 			EventAggregator.OnApplicationClosing += EventAggregatorOnOnApplicationClosing;
 			// Elapsed runs on a thread-pool thread and keeps firing every 600 ms until stopped. It
-			// only raises the flag that TreeViewItem_DragOver reads. TreeViewItem_DragLeave stops
-			// the timer and clears the flag.
+			// only raises the flag that TreeViewItem_DragOver reads. TreeViewItem_DragLeave and
+			// TreeViewCatalog_Drop stop the timer and clear the flag.
 			_itemHoverTimer     =  new Timer( 600 );
 			_itemHoverTimer.Elapsed +=  ( sender, args ) =>
 									   {
@@ -556,6 +556,9 @@ namespace ObneVik.View
 		{
 			if ( !IsAllowedDnD( sender, e ) )
 				return;
+			// No DragLeave follows a drop, so the hover state ends here.
+			_itemHoverTimer.Stop();
+			_isHoverOnItemLongEnough = false;
 			bool shouldAddToFavorites = isShouldAddToFavorites(sender, e);
 			if ( e.Data is DataObject )
 			{

@@ -145,6 +145,7 @@ namespace ObneVik.ViewModel
                         };
 
             p.Start();
+            p.Dispose();
         }
         #endregion
 

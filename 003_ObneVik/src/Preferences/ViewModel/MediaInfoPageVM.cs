@@ -47,7 +47,7 @@ namespace ObneVik.Preferences.ViewModel
 			Byte[] targetArray = new Byte[(hwId.Length - 1) * 2];
 
 			// Copy all entries except the last ushort (it's 0, indicating line terminator)
-			Buffer.BlockCopy(hwId, 0, targetArray, 0, targetArray.Length - 1);
+			Buffer.BlockCopy(hwId, 0, targetArray, 0, targetArray.Length);
 
 			_hardwareId = System.Text.Encoding.Unicode.GetString(targetArray);
 		}

@@ -41,6 +41,7 @@ namespace ObneVik.View.SecondaryWindows
                 Path = dlg.SelectedPath;
                 OnPropertyChanged("Path");
             }
+            dlg.Dispose();
         }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)

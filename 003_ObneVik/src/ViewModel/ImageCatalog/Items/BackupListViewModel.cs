@@ -308,14 +308,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 baseTasks.bsTasks = serializedTasks;
 
-                // A failure here is ignored. The outcome of a successful request arrives later
-                // through OnBackupTasksRemoveFinished.
+                // A failure here is reported as a stopped service. The outcome of a successful
+                // request arrives later through OnBackupTasksRemoveFinished.
                 try
                 {
                     BaseDSServiceApp.networkDeviceManager.RemoveBackupTasks(baseTasks);
                 }
                 catch (COMException e)
                 {
+                    BaseDSServiceApp.OnServiceStopped();
                 }
             }
         }
@@ -766,14 +767,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 baseTasks.bsTasks = serializedTasks;
 
-                // A failure of the network batch is ignored, but the local removal has already
-                // happened by then.
+                // A failure of the network batch is reported as a stopped service, but the local
+                // removal has already happened by then.
                 try
                 {
                     BaseDSServiceApp.networkDeviceManager.RemoveBackupTasks(baseTasks);
                 }
                 catch (COMException e)
                 {
+                    BaseDSServiceApp.OnServiceStopped();
                 }
             }
             catch (COMException e)

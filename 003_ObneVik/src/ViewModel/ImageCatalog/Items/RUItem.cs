@@ -149,11 +149,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 if (!isFileExists)
                 {
-                    _icon = Application.Current.MainWindow.TryFindResource("OrphanedImage") as ImageSource;
-                    return _icon;
+                    return Application.Current.MainWindow.TryFindResource("OrphanedImage") as ImageSource;
                 }
 
-                // The icon is looked up once and then cached until the file goes missing.
+                // The icon is looked up once and then cached; the orphaned image is never cached,
+                // so a file that comes back shows its own icon again.
                 if (_icon == null)
                     _icon = GetImageFileIcon(ImagePath, isFileExists);
                 return _icon;
@@ -259,7 +259,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 IImageInfo iImageInfo;
                 ((RUItem)item).linkItem.GetImageInfo(out iImageInfo);
 
-                bool isFileExists = File.Exists(iImageInfo.Path);
+                // A link without image info is checked by its own file name.
+                bool isFileExists = File.Exists(iImageInfo?.Path ?? item.ImagePath);
 
                 if (!isFileExists)
                 {
@@ -284,7 +285,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             IImageInfo iImageInfo;
             linkItem.GetImageInfo(out iImageInfo);
             
-            string uiGuid = iImageInfo.Path;
+            // A link without image info is mounted by its own file name.
+            string uiGuid = iImageInfo?.Path ?? ImagePath;
             
             var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
             mainWindowVM.DevicesHost.Mount(uiGuid, advancedMount, null, true);

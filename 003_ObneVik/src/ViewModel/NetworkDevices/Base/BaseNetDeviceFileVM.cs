@@ -325,6 +325,7 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
                     OnPropertyChanged(nameof(IsVideo));
                     OnPropertyChanged(nameof(IsFileNameVisible));
                     OnPropertyChanged(nameof(PreviewImageSource));
+                    OnPropertyChanged(nameof(RotateAngle));
                 }
             }
         }
@@ -431,13 +432,19 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
 
         /// <summary>
         /// Async void, so a caller cannot wait for it. The image file is read on a worker thread,
-        /// and the result is assigned back after the await.
+        /// and the result is assigned back after the await unless LocalPath changed meanwhile.
         /// </summary>
         public async void UpdateLocalImageSource()
         {
             if (IsImage && !String.IsNullOrWhiteSpace(LocalPath))
             {
-                LocalImageSource = await GenerateImage();
+                string path = LocalPath;
+                ImageSource image = await GenerateImage(path);
+                if (path != LocalPath)
+                {
+                    return;
+                }
+                LocalImageSource = image;
                 // A null result means the file could not be turned into an image, and the user is
                 // told so with a message box.
                 if (LocalImageSource == null)
@@ -451,13 +458,19 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
             }
         }
 
-        private Task<ImageSource> GenerateImage()
+        private Task<ImageSource> GenerateImage(string path)
         {
             return Task.Run(() =>
             {
-                // LocalPath is read when the task runs, not when it is queued, so a path changed
-                // in the meantime is the one that gets loaded.
-                return ImageHelper.GetImageSourceFromFile(LocalPath);
+                // A file that cannot be read as an image gives null, which the caller reports.
+                try
+                {
+                    return ImageHelper.GetImageSourceFromFile(path);
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
             });
         }
 

@@ -115,6 +115,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items.Base
 
                 _backupProgress = value;
                 OnPropertyChanged();
+                OnPropertyChanged(nameof(CurrentStatusText));
             }
         }
 
