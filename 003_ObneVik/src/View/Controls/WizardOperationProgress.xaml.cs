@@ -23,6 +23,10 @@ namespace ObneVik.View.Controls
 
         private ProjectType _projectType;
         private DTWizardBase _wizard;
+        // Strip height added to the window's minimum on Loaded, and the part of it by which the
+        // window had to grow; RemoveOperationProgressControl takes back exactly these.
+        private double _addedHeight;
+        private double _grownHeight;
 
         #endregion
 
@@ -53,11 +57,13 @@ namespace ObneVik.View.Controls
 
                     ItemsControl progressBarsHolder = BaseApp.m_MainWnd.ProgressbarHost;
                     // Count > 1 means other strips are already in the host. The window's minimum
-                    // grows by one strip height per extra strip. RemoveOperationProgressControl
-                    // undoes this by the same amount.
-                    if (progressBarsHolder.Items.Count > 1)
+                    // grows by one strip height per extra strip, once per strip even when Loaded
+                    // fires again. RemoveOperationProgressControl undoes this by the same amount.
+                    if (progressBarsHolder.Items.Count > 1 && _addedHeight == 0)
                     {
-                        BaseApp.m_MainWnd.MinHeight += this.ActualHeight;
+                        _addedHeight = this.ActualHeight;
+                        _grownHeight = System.Math.Max(0, BaseApp.m_MainWnd.MinHeight + _addedHeight - BaseApp.m_MainWnd.ActualHeight);
+                        BaseApp.m_MainWnd.MinHeight += _addedHeight;
                     }
                 };
         }
@@ -159,16 +165,15 @@ namespace ObneVik.View.Controls
         public void RemoveOperationProgressControl()
         {
             ItemsControl progressBarsHolder = BaseApp.m_MainWnd.ProgressbarHost;
-            // Mirrors the growth done on Loaded. Height must be checked before this strip leaves
-            // the host, because the count still includes it here. When it is the only strip, the
-            // window size is left unchanged.
-            if (progressBarsHolder.Items.Count > 1)
+            // Mirrors the growth done on Loaded, once: a strip that added nothing (it came when no
+            // other strip was shown) or was removed before leaves the window size unchanged, and
+            // the window shrinks only by what the larger minimum made it grow.
+            if (_addedHeight != 0)
             {
-                BaseApp.m_MainWnd.MinHeight -= this.ActualHeight;
-                BaseApp.m_MainWnd.Height -= this.ActualHeight;
+                BaseApp.m_MainWnd.MinHeight -= _addedHeight;
+                BaseApp.m_MainWnd.Height -= _grownHeight;
+                _addedHeight = 0;
             }
-            // Removal comes last, so ActualHeight above is still the value that was added on
-            // Loaded.
             progressBarsHolder.Items.Remove(this);
         }
 

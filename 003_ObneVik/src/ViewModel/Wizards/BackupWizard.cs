@@ -295,6 +295,7 @@ namespace ObneVik.ViewModel.Wizards
 
         public override void Destroy()
         {
+            EventAggregator.OnWizardOperationFinished -= this.OnOperationFinished;
             base.Destroy();
             _backupType.Dispose();
             _backupSource.Dispose();

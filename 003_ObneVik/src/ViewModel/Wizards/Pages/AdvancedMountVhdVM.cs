@@ -52,8 +52,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
         #region Properties
 
         /// <summary>
-        /// Set to false when the image file has the read-only attribute or when the read-only write
-        /// mode is chosen; it then takes part in the read-only notice in CanMoveToNextPage.
+        /// Set to false when the image file has the read-only attribute; it then takes part in the
+        /// read-only notice in CanMoveToNextPage.
         /// </summary>
         private bool _isEnabledWriteble;
         /// <summary>
@@ -266,8 +266,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
             {
                 if (_writeModeItem == value) return;
                 _writeModeItem = value;
-                // The two cases set the flags in opposite orders. Either way, IsReadOnly and
-                // IsEnabledWriteble end up as opposites of each other.
+                // Choosing read-only sets only IsReadOnly. IsEnabledWriteble is cleared only where
+                // read-only is forced, so a writable image mounted read-only gets no forced
+                // notice.
                 switch (_writeModeItem.Value)
                 {
                     case 0:
@@ -275,7 +276,6 @@ namespace ObneVik.ViewModel.Wizards.Pages
                         IsEnabledWriteble = true;
                         break;
                     case 1:
-                        IsEnabledWriteble = false;
                         IsReadOnly = true;
                         break;
                 }

@@ -572,6 +572,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         {
             OnPropertyChanged(nameof(IsStartOnlyWhenChargingAvailable));
             OnPropertyChanged(nameof(IsNetworkDeviceTarget));
+            OnPropertyChanged(nameof(IsSendEmailVisibility));
             OnPropertyChanged(nameof(IsRemoveFromSourceVisible));
         }
 
@@ -608,11 +609,15 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// </summary>
         public BackupSettingsVM(DTWizardBase wizard) : base(wizard)
         {
-            EventAggregator.OnEmailChanged += () => { OnPropertyChanged(nameof(NextIsEnabled)); };
+            EventAggregator.OnEmailChanged += OnEmailChanged;
             EventAggregator.OnBackupSourceDeviceChanged += OnDeviceTypeChanged;
-            TranslationManager.Instance.LanguageChanged += (sender, args) => { OnPropertyChanged(nameof(DayNames)); };
-            EventAggregator.OnBackupSourceCategoryChanged += () => { OnPropertyChanged(nameof(IsRemoveFromSourceVisible)); };
+            TranslationManager.Instance.LanguageChanged += OnLanguageChanged;
+            EventAggregator.OnBackupSourceCategoryChanged += OnSourceCategoryChanged;
         }
+
+        void OnEmailChanged() => OnPropertyChanged(nameof(NextIsEnabled));
+        void OnLanguageChanged(object sender, EventArgs args) => OnPropertyChanged(nameof(DayNames));
+        void OnSourceCategoryChanged() => OnPropertyChanged(nameof(IsRemoveFromSourceVisible));
 
         // To detect redundant calls
         private bool disposed = false;
@@ -627,13 +632,17 @@ namespace ObneVik.ViewModel.Wizards.Pages
         // Protected implementation of Dispose pattern.
         protected virtual void Dispose(bool disposing)
         {
-            // Repeated calls do nothing. Only the managed path removes the callback registration;
-            // the finalizer just marks the object disposed.
+            // Repeated calls do nothing. Only the managed path removes the callback registration
+            // and the handlers on shared events; the finalizer just marks the object disposed.
             if (disposed)
                 return;
             if (disposing)
             {
                 FileTransferHelper.Instance.RemoveBackupEventHandler(this);
+                EventAggregator.OnEmailChanged -= OnEmailChanged;
+                EventAggregator.OnBackupSourceDeviceChanged -= OnDeviceTypeChanged;
+                TranslationManager.Instance.LanguageChanged -= OnLanguageChanged;
+                EventAggregator.OnBackupSourceCategoryChanged -= OnSourceCategoryChanged;
             }
             disposed = true;
         }

@@ -291,7 +291,10 @@ namespace ObneVik.ViewModel.Wizards.Pages
         }
         public override void OnHidePage()
         {
-            // Unsubscribes so device changes no longer touch this page while it is hidden.
+            // Unsubscribes so device changes no longer touch this page while it is hidden. A scan
+            // still pending is stopped too, as its tick would subscribe again; OnShowPage restarts
+            // it.
+            timer.Stop();
             BaseApp.deviceChangedEvent -= OnSourceDeviceChanged;
             base.OnHidePage();
         }

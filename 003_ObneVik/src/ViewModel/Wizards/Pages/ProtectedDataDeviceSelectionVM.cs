@@ -208,8 +208,10 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             var queriedDevices = new List<USBDevice>();
             try
             {
-                var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive WHERE InterfaceType='USB'");
-                foreach (ManagementObject drive in searcher.Get())
+                // The searcher and its results hold WMI objects; both are disposed after the loop.
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive WHERE InterfaceType='USB'"))
+                using (var drives = searcher.Get())
+                foreach (ManagementObject drive in drives)
                 {
                     var deviceName = (string)drive["DeviceID"];
                     var deviceId = (string)drive["SerialNumber"];
