@@ -14,8 +14,6 @@ using DotNetCommon.Utils;
 
 namespace DTAgent
 {
-    using System.Collections.Concurrent;
-    using ToastNotificationControl;
     using ToastNotificationControl.Utils;
     using ToastNotificationControl.ViewModels;
 
@@ -195,7 +193,7 @@ namespace DTAgent
                 string taskName = "";
                 TBackupTaskInfo task;
                 // If the backup task cannot be read over COM, the toast is still shown, with an
-                // empty task name and device name.
+                // empty device name and task name.
                 try
                 {
                     task = App.TrayBaseApp.networkDeviceManager.GetBackupTaskById(info);
@@ -207,14 +205,14 @@ namespace DTAgent
                     SerializableMap devices = new SerializableMap();
                     devices.LoadMap(task.bsConnDeviceInfo);
 
-                    devices.GetValue("name", out taskName);
-                    devName = task.bsName;
+                    devices.GetValue("name", out devName);
+                    taskName = task.bsName;
                 }
                 catch (COMException)
                 {
                 }
 
-                Toaster.DisplayBackupToast(info, GetBackupTaskId(info), taskName, devName);
+                Toaster.DisplayBackupToast(info, GetBackupTaskId(info), devName, taskName);
             }
         }
 
@@ -268,9 +266,9 @@ namespace DTAgent
                 SerializableMap devices = new SerializableMap();
                 devices.LoadMap(task.bsConnDeviceInfo);
 
-                string taskName;
-                devices.GetValue("name", out taskName);
-                Toaster.DisplayBackupTaskFinishedToast(GetBackupTaskId(info), err, taskName);
+                string devName;
+                devices.GetValue("name", out devName);
+                Toaster.DisplayBackupTaskFinishedToast(GetBackupTaskId(info), err, devName);
             }, false);
         }
 

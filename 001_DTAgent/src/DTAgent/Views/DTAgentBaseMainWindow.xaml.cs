@@ -61,7 +61,7 @@ namespace DTAgent.Views
             ExecuteCommandLineParameters(Model);
 
             if (Convert.ToBoolean(TrayBaseApp.settings.GetInt("ShowOfferNotification", "Config", 1)))
-                (DataContext as MainWindowViewModel).CheckOffer();
+                Model.CheckOffer();
         }
 
         public static void ExecuteCommandLineParameters(MainWindowViewModel model)
@@ -135,7 +135,7 @@ namespace DTAgent.Views
         {
             e.Cancel = true;
 
-            #region Attempt to close DT when it FT
+            #region Refuse to close during a file transfer
 
             if (TrayBaseApp.IsFileTransfering())
             {

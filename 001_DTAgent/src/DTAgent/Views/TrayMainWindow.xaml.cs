@@ -7,7 +7,6 @@ using DTAgent.App;
 using DTAgent.ViewModels;
 using ObneVik.ViewModel;
 using Hardcodet.Wpf.TaskbarNotification;
-using MainWindowViewModel = DTAgent.ViewModels.MainWindowViewModel;
 
 namespace DTAgent.Views
 {
@@ -44,10 +43,10 @@ namespace DTAgent.Views
             switch (args.Type)
             {
                 case OnShowBalloonEventArgs.BalloonType.Log:
-                    notifyIcon.TrayBalloonTipClicked += ((DataContext as MainWindowViewModel)).OnLogBalloonClicked;
+                    notifyIcon.TrayBalloonTipClicked += Model.OnLogBalloonClicked;
                     break;
                 case OnShowBalloonEventArgs.BalloonType.Offer:
-                    notifyIcon.TrayBalloonTipClicked += ((DataContext as MainWindowViewModel)).OnOfferExistsBalloonClicked;
+                    notifyIcon.TrayBalloonTipClicked += Model.OnOfferExistsBalloonClicked;
                     break;
             }
         }
@@ -57,10 +56,10 @@ namespace DTAgent.Views
             switch (args.Type)
             {
                 case OnShowBalloonEventArgs.BalloonType.Log:
-                    notifyIcon.TrayBalloonTipClicked -= ((DataContext as MainWindowViewModel)).OnLogBalloonClicked;
+                    notifyIcon.TrayBalloonTipClicked -= Model.OnLogBalloonClicked;
                     break;
                 case OnShowBalloonEventArgs.BalloonType.Offer:
-                    notifyIcon.TrayBalloonTipClicked -= ((DataContext as MainWindowViewModel)).OnOfferExistsBalloonClicked;
+                    notifyIcon.TrayBalloonTipClicked -= Model.OnOfferExistsBalloonClicked;
                     break;
             }
         }
