@@ -1,9 +1,8 @@
 namespace JalraLia.NET.Common.DSEnums
 {
     /// <summary>
-    /// The bus service's network device type number, named for analytics. The first commit names
-    /// no value; the numbers of the mobile types, which the backup pages test, are made up once
-    /// and kept, and any other type is reported by its number.
+    /// The bus service's network device type number, named for analytics. Only the mobile types,
+    /// which the backup pages test, have a name; any other type is reported by its number.
     /// </summary>
     public enum NetDeviceType
     {

@@ -1,10 +1,9 @@
 namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
-    /// String ids of the backup list, passed as plain ids. No file of the first commit numbers
-    /// these names: where DTEngine.StringConsts has the same text under a like name its id is
-    /// used; the others take ids from 20100 on, which no language library holds, so they show as
-    /// their number.
+    /// String ids of the backup list, passed as plain ids. Where DTEngine.StringConsts has the
+    /// same text under a like name its id is used; the others take ids from 20100 on, which no
+    /// language library holds, so they show as their number.
     /// </summary>
     public static class ELocalizableStrings
     {

@@ -1,9 +1,9 @@
 namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
-    /// String ids of the licence pages. No file of the first commit numbers these names: where
-    /// DTEngine.StringConsts has the same text under a like name its id is used; the others take
-    /// ids from 20000 on, which no language library holds, so they show as their number.
+    /// String ids of the licence pages. Where DTEngine.StringConsts has the same text under a
+    /// like name its id is used; the others take ids from 20000 on, which no language library
+    /// holds, so they show as their number.
     /// </summary>
     public enum LicResourceType
     {

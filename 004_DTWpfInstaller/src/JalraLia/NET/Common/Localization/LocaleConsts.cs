@@ -1,8 +1,8 @@
 namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
-    /// String ids of the wizard pages; the numbers are those 003's MakeDiscImageVM uses as
-    /// literals for the same texts.
+    /// String ids of the wizard pages; the numbers are those MakeDiscImageVM uses as literals for
+    /// the same texts.
     /// </summary>
     public enum LocaleConsts
     {

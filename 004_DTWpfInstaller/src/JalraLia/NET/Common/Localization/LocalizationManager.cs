@@ -255,7 +255,7 @@ namespace JalraLia.NET.Common.Localization
 
                             // The default language (0x409) always becomes the first active
                             // language. A saved or system language replaces it only after the
-                            // scan, at line 423.
+                            // scan.
                             if (lcid == LocalizationManager.DEFAULT_LANGUAGE_ID)
                             {
                                 defaultLanguage.language = newLang;

@@ -3,10 +3,9 @@ namespace JalraLia.NET.Common.Utils
     public static class TranslationContainer
     {
         /// <summary>
-        /// String ids of the mount and mail pages. No file of the first commit numbers these
-        /// names: where DTEngine.StringConsts has the same text under a like name its id is used;
-        /// the others take ids from 20200 on, which no language library holds, so they show as
-        /// their number.
+        /// String ids of the mount and mail pages. Where DTEngine.StringConsts has the same text
+        /// under a like name its id is used; the others take ids from 20200 on, which no language
+        /// library holds, so they show as their number.
         /// </summary>
         public enum DTTranslationString
         {
