@@ -470,7 +470,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 		/// Registered only for IsUWPMode. It re-applies the popup placement whenever the mode
 		/// changes.
 		/// </summary>
-		private static void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
+		private static void OnIsUWPModeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			var comboBox = d as BaseColoredComboBox;
 			if(comboBox == null)
@@ -649,7 +649,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 		public static readonly DependencyProperty WatermarkItemNotSelectedProperty = DependencyProperty.Register("WatermarkItemNotSelected", typeof(string), typeof(BaseColoredComboBox), new PropertyMetadata(null));
 		public static readonly DependencyProperty WatermarkNoItemsProperty = DependencyProperty.Register("WatermarkNoItems", typeof(string), typeof(BaseColoredComboBox), new PropertyMetadata(null));
 		public static readonly DependencyProperty BlockKeyboardEventsProperty = DependencyProperty.Register("BlockKeyboardEvents", typeof(bool), typeof(BaseColoredComboBox), new PropertyMetadata(false));
-		public static readonly DependencyProperty IsUWPModeProperty = DependencyProperty.Register("IsUWPMode", typeof(bool), typeof(BaseColoredComboBox), new PropertyMetadata(false, new PropertyChangedCallback(PropertyChangedCallback)));
+		public static readonly DependencyProperty IsUWPModeProperty = DependencyProperty.Register("IsUWPMode", typeof(bool), typeof(BaseColoredComboBox), new PropertyMetadata(false, OnIsUWPModeChanged));
 		public static readonly DependencyProperty PopupPlacementCallbackProperty = DependencyProperty.Register("PopupPlacementCallback", typeof(CustomPopupPlacementCallback), typeof(BaseColoredComboBox), new PropertyMetadata(null));
 		public static readonly DependencyProperty UWPModePopupMarginProperty = DependencyProperty.Register("UWPModePopupMargin", typeof(Thickness), typeof(BaseColoredComboBox), new PropertyMetadata(default(Thickness)));
 		public static readonly DependencyProperty PopupBackgroundProperty = DependencyProperty.Register("PopupBackground", typeof(Brush), typeof(BaseColoredComboBox), new PropertyMetadata(null));
@@ -687,7 +687,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			SetUWPMode();
 			SetWidthFromItemsIfNeeded();
 		}
-		#region фиштых
+		#region Shadow
 		/// <summary>
 		/// Extra width added to the popup's maximum width. Subclasses may override it.
 		/// </summary>
@@ -793,22 +793,22 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			// selected item sits over the box. For example, with 30-high items, index 3, a
 			// UWPModePopupMargin.Top of 4 and a coefficient of 1, this gives -(90 + 4) = -94. The
 			// DPI factor converts to the device pixels the popup works in.
-			var fix = -(selectedItem.ActualHeight * SelectedIndex * _dpiCoefficient + UWPModePopupMargin.Top * _dpiCoefficient);
+			var yOffset = -(selectedItem.ActualHeight * SelectedIndex * _dpiCoefficient + UWPModePopupMargin.Top * _dpiCoefficient);
 			// If the shift is larger than the popup itself, the selection is scrolled out of the
 			// visible list. In that case only the top margin is applied.
-			if (Math.Abs(fix) > popupSize.Height)
+			if (Math.Abs(yOffset) > popupSize.Height)
 			{
-				fix = -UWPModePopupMargin.Top * _dpiCoefficient;
+				yOffset = -UWPModePopupMargin.Top * _dpiCoefficient;
 			}
 			Point[] points = new Point[1];
-			var ypos = 0.0;
+			var xOffset = 0.0;
 			// ShadowMargin already includes the DPI factor. At 1.5 both axes move by 8 × 1.5 = 12.
 			if (IsShadowPresent)
 			{
-				ypos -= ShadowMargin.Left;
-				fix -= ShadowMargin.Top;
+				xOffset -= ShadowMargin.Left;
+				yOffset -= ShadowMargin.Top;
 			}
-			points[0] = new Point(ypos, fix);
+			points[0] = new Point(xOffset, yOffset);
 			var placement = new CustomPopupPlacement(points[0], PopupPrimaryAxis.Vertical);
 			return new CustomPopupPlacement[] { placement };
 		}
@@ -826,7 +826,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			}
 			// Fixed width added on top of the widest item. With a widest item of 120 the control
 			// becomes 139 wide. If there are no items, the width is 19.
-			double comboBoxWidth = 19;
+			double extraWidth = 19;
 			// Opens the drop-down through the automation peer, because item containers only exist
 			// once the popup has generated them.
 			var peer = new ComboBoxAutomationPeer(this);
@@ -839,19 +839,19 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			{
 				if (IsDropDownOpen && ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated)
 				{
-					double totalWidth = 0;
+					double maxItemWidth = 0;
 					foreach (var item in Items)
 					{
-						var peerContainer = ItemContainerGenerator.ContainerFromItem(item) as ComboBoxItem;
+						var itemContainer = ItemContainerGenerator.ContainerFromItem(item) as ComboBoxItem;
 						// Measures with unlimited space so each item reports its natural width,
 						// not one limited by the current popup size.
-						peerContainer.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
-						if (peerContainer.DesiredSize.Width > totalWidth)
+						itemContainer.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
+						if (itemContainer.DesiredSize.Width > maxItemWidth)
 						{
-							totalWidth = peerContainer.DesiredSize.Width;
+							maxItemWidth = itemContainer.DesiredSize.Width;
 						}
 					}
-					Width = comboBoxWidth + totalWidth;
+					Width = extraWidth + maxItemWidth;
 					ItemContainerGenerator.StatusChanged -= eventHandler;
 					DropDownOpened -= eventHandler;
 					// Closes the drop-down that was opened only for measuring.
