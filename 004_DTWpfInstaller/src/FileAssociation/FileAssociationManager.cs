@@ -100,7 +100,7 @@ namespace FileAssociation
             // Expects the extension without a dot, in any case: "ISO" maps to sftISO, but ".iso"
             // finds nothing. On a miss, TryGetValue overwrites outFileType with the enum's default
             // value.
-            return (FileExtStrToEnum.TryGetValue(imageExt.ToLower(), out outFileType));
+            return FileExtStrToEnum.TryGetValue(imageExt.ToLower(), out outFileType);
         }
 
         public static void SetInstallPath(string path)
@@ -134,8 +134,8 @@ namespace FileAssociation
             // When no flag has been saved, the image types default to enabled and the archive
             // types zip, rar, 7z, 001 and wim default to disabled. A null argument throws on
             // ToLower.
-            var defaultEnabled = (fileType != "zip" && fileType != "rar" && fileType != "7z" && fileType != "001" && fileType != "wim") ? 1 : 0;
-            return RegistryHelper.GetBool(fileType, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled == 1, true);
+            var defaultEnabled = fileType != "zip" && fileType != "rar" && fileType != "7z" && fileType != "001" && fileType != "wim";
+            return RegistryHelper.GetBool(fileType, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled, true);
         }
 
         #region registry functions

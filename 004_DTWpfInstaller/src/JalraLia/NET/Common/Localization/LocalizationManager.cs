@@ -302,7 +302,7 @@ namespace JalraLia.NET.Common.Localization
 
         private uint GetUserLocaleID()
         {
-            int val = (int)JalraLia.NET.Common.Utils.RegistryHelper.GetValue("View", "Language", 0);
+            int val = JalraLia.NET.Common.Utils.RegistryHelper.GetValue("View", "Language", 0);
 
             uint res;
 

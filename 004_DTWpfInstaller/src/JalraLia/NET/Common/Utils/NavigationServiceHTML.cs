@@ -220,7 +220,7 @@ namespace JalraLia.NET.Common.Utils
                 {
                     // A Hyperlink placed directly in TextBlock.Inlines has that TextBlock as its
                     // Parent.
-                    var text_block = (sender as Hyperlink).Parent as TextBlock;
+                    var text_block = link.Parent as TextBlock;
                     if (_registeredCommands.TryGetValue(text_block, out var command))
                     {
                         command.Execute(null);

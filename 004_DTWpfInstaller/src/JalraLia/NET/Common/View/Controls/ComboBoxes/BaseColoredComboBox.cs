@@ -800,7 +800,6 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 			{
 				yOffset = -UWPModePopupMargin.Top * _dpiCoefficient;
 			}
-			Point[] points = new Point[1];
 			var xOffset = 0.0;
 			// ShadowMargin already includes the DPI factor. At 1.5 both axes move by 8 × 1.5 = 12.
 			if (IsShadowPresent)
@@ -808,8 +807,7 @@ namespace JalraLia.NET.Common.View.Controls.ComboBoxes
 				xOffset -= ShadowMargin.Left;
 				yOffset -= ShadowMargin.Top;
 			}
-			points[0] = new Point(xOffset, yOffset);
-			var placement = new CustomPopupPlacement(points[0], PopupPrimaryAxis.Vertical);
+			var placement = new CustomPopupPlacement(new Point(xOffset, yOffset), PopupPrimaryAxis.Vertical);
 			return new CustomPopupPlacement[] { placement };
 		}
 		#endregion
