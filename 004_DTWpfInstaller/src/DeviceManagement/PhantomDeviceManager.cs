@@ -195,10 +195,10 @@ namespace DeviceManagement
             // instead.
             IntPtr uninstallDeviceFunctionAddress = GetProcAddress(hNewdev, "DiUninstallDevice");
             var propBuf = new byte[32];
-            uint regType, requiredSize;
+            uint propertyType, requiredSize;
             var deviceInfPath = string.Empty;
 
-            if (SetupDiGetDeviceProperty(deviceInfoSet, ref deviceInfoData, ref DEVPROPKEY.DEVPKEY_Device_DriverInfPath, out regType, propBuf, (uint)propBuf.Length, out requiredSize, 0) && (regType == DEVPROP_TYPE_STRING))
+            if (SetupDiGetDeviceProperty(deviceInfoSet, ref deviceInfoData, ref DEVPROPKEY.DEVPKEY_Device_DriverInfPath, out propertyType, propBuf, (uint)propBuf.Length, out requiredSize, 0) && (propertyType == DEVPROP_TYPE_STRING))
             {
                 // The property is UTF-16, and the zero-filled 32-byte buffer leaves trailing NULs.
                 // For example, a 9-character name takes 18 bytes plus a 2-byte terminator, and the

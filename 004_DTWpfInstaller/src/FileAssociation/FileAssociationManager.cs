@@ -169,12 +169,12 @@ namespace FileAssociation
                         // Vista it is read directly from the extension key.
                         extKey += "\\UserChoice";
                     }
-                    using (var exPAKey = Registry.CurrentUser.OpenSubKey(extKey))
+                    using (var choiceKey = Registry.CurrentUser.OpenSubKey(extKey))
                     {
-                        if (exPAKey != null)
+                        if (choiceKey != null)
                         {
                             //get progID like FileZilla.FTPConfig
-                            var progIdValue = exPAKey.GetValue("Progid")?.ToString();
+                            var progIdValue = choiceKey.GetValue("Progid")?.ToString();
                             if (progIdValue != null)
                             {
                                 // A Progid value that is present decides the result and replaces
@@ -184,7 +184,7 @@ namespace FileAssociation
                                     isUserChoice = (!string.IsNullOrEmpty(progIdValue) && progIdValue != FILE_ASSOCIATION_PROG_ID);
                             }
                             //else check Application - that parameter is not supported from Vista and Higher
-                            else if (!IsWindowsVistaOrLater() && !ourApplication && exPAKey.GetValue("Application") != null)
+                            else if (!IsWindowsVistaOrLater() && !ourApplication && choiceKey.GetValue("Application") != null)
                             {
                                 isUserChoice = true;
                             }

@@ -49,7 +49,7 @@ namespace JalraLia.NET.Common.Localization
 
         LanguageInfo activeLanguage = new LanguageInfo();
         LanguageInfo defaultLanguage = new LanguageInfo();
-        uint USER_LANGUAGE_ID;
+        uint userLanguageId;
         IntPtr hModule = IntPtr.Zero;
         List<Language> languages;
         #endregion
@@ -135,7 +135,7 @@ namespace JalraLia.NET.Common.Localization
                     }
 
                     activeLanguage.language = loc;
-                    USER_LANGUAGE_ID = lcid;
+                    userLanguageId = lcid;
 
                     // Saves the choice, so GetUserLocaleID picks it up on the next start.
                     JalraLia.NET.Common.Utils.RegistryHelper.SetValue("View", "Language", Int32.Parse(lcid.ToString()));
@@ -148,20 +148,20 @@ namespace JalraLia.NET.Common.Localization
 
         public string GetString(int stringId)
         {
-            StringBuilder LocalizedString = new StringBuilder(MAX_BUFFER_SIZE);
+            StringBuilder buffer = new StringBuilder(MAX_BUFFER_SIZE);
             string localizedString;
 
             // Tries the active language, then the default. If both lack the id, the id itself is
             // shown as text, for example "1234".
             if (LoadString(activeLanguage.resInstance, Convert.ToUInt32(stringId),
-                           LocalizedString, MAX_BUFFER_SIZE) != 0)
+                           buffer, MAX_BUFFER_SIZE) != 0)
             {
-                localizedString = LocalizedString.ToString();
+                localizedString = buffer.ToString();
             }
             else if (LoadString(defaultLanguage.resInstance, Convert.ToUInt32(stringId),
-                                LocalizedString, MAX_BUFFER_SIZE) != 0)
+                                buffer, MAX_BUFFER_SIZE) != 0)
             {
-                localizedString = LocalizedString.ToString();
+                localizedString = buffer.ToString();
             }
             else
             {
@@ -229,9 +229,9 @@ namespace JalraLia.NET.Common.Localization
         {
             this.languages = new System.Collections.Generic.List<Language>();
             LanguageInfo userLang = new LanguageInfo();
-            StringBuilder LocalizedString = new StringBuilder(MAX_BUFFER_SIZE);
+            StringBuilder buffer = new StringBuilder(MAX_BUFFER_SIZE);
 
-            this.USER_LANGUAGE_ID = GetUserLocaleID();
+            this.userLanguageId = GetUserLocaleID();
 
             try
             {
@@ -241,16 +241,16 @@ namespace JalraLia.NET.Common.Localization
                     // runs.
                     this.hModule = LoadLangLib(file);
 
-                    if (LoadString(hModule, 7000, LocalizedString, MAX_BUFFER_SIZE) != 0)
+                    if (LoadString(hModule, 7000, buffer, MAX_BUFFER_SIZE) != 0)
                     {
                         // A file without string 7000, or with 7000 but no 7001, is left out of the
                         // list and freed below.
-                        uint lcid = uint.Parse(LocalizedString.ToString(), System.Globalization.NumberStyles.HexNumber);
-                        if (LoadString(hModule, 7001, LocalizedString, MAX_BUFFER_SIZE) != 0) // langName
+                        uint lcid = uint.Parse(buffer.ToString(), System.Globalization.NumberStyles.HexNumber);
+                        if (LoadString(hModule, 7001, buffer, MAX_BUFFER_SIZE) != 0) // langName
                         {
-                            string langName = LocalizedString.ToString();
-                            LoadString(hModule, 7002, LocalizedString, MAX_BUFFER_SIZE); //nativeName
-                            string nativeName = LocalizedString.ToString();
+                            string langName = buffer.ToString();
+                            LoadString(hModule, 7002, buffer, MAX_BUFFER_SIZE); //nativeName
+                            string nativeName = buffer.ToString();
                             Language newLang = AddLanguageToList(lcid, langName, nativeName, file);
 
                             // The default language (0x409) always becomes the first active
@@ -265,7 +265,7 @@ namespace JalraLia.NET.Common.Localization
                                 // Clearing hModule keeps the handle out of the free below.
                                 this.hModule = IntPtr.Zero;
                             }
-                            else if (lcid == this.USER_LANGUAGE_ID)
+                            else if (lcid == this.userLanguageId)
                             {
                                 userLang.language = newLang;
                                 userLang.resInstance = hModule;
@@ -291,7 +291,7 @@ namespace JalraLia.NET.Common.Localization
                 }
             }
 
-            if (this.USER_LANGUAGE_ID != 0 && userLang.resInstance != IntPtr.Zero && userLang.language != null)
+            if (this.userLanguageId != 0 && userLang.resInstance != IntPtr.Zero && userLang.language != null)
             {
                 activeLanguage = userLang;
             }

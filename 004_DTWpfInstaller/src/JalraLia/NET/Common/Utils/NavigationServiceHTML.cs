@@ -110,13 +110,13 @@ namespace JalraLia.NET.Common.Utils
 
                     new_text = new_text.Substring(subpos + 4, new_text.Length - subpos - 4);
 
-                    Hyperlink link_ = new Hyperlink(new Run(link_name));
+                    Hyperlink hyperlink = new Hyperlink(new Run(link_name));
                     // The address must be absolute, or the Uri constructor throws. A "cmd:" scheme
                     // marks a link that runs the registered command instead of opening the
                     // address.
-                    link_.NavigateUri = new Uri(link);
-                    link_.Click += OnUrlClick;
-                    text_block.Inlines.Add(link_);
+                    hyperlink.NavigateUri = new Uri(link);
+                    hyperlink.Click += OnUrlClick;
+                    text_block.Inlines.Add(hyperlink);
                     pos = new_text.IndexOf("<a href");
                 }
 
@@ -155,7 +155,7 @@ namespace JalraLia.NET.Common.Utils
 
                     new_text = new_text.Substring(subpos + 2, new_text.Length - subpos - 2);
                     subpos = new_text.IndexOf("</font>");
-                    string _color = new_text.Substring(0, subpos);
+                    string fontText = new_text.Substring(0, subpos);
 
                     new_text = new_text.Substring(subpos + 7, new_text.Length - subpos - 7);
 
@@ -163,11 +163,11 @@ namespace JalraLia.NET.Common.Utils
                     // A colour string that ColorConverter cannot parse throws here. With useColors
                     // false the colour is never parsed, so a bad value only affects coloured mode.
                     if (useColors)
-                        color_text = new Run(_color)
+                        color_text = new Run(fontText)
                         {
                             Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color))
                         };
-                    else color_text = new Run(_color);
+                    else color_text = new Run(fontText);
                     text_block.Inlines.Add(color_text);
                     pos = new_text.IndexOf("<font color");
                 }
