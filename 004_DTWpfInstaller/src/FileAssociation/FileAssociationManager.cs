@@ -127,15 +127,15 @@ namespace FileAssociation
                 SetOldFileAssociation(fileType);
         }
 
-        public static bool IsSavedDTAssoc(string fileType)
+        public static bool IsSavedDTAssoc(string ext)
         {
-            fileType = fileType.ToLower();
+            ext = ext.ToLower();
 
             // When no flag has been saved, the image types default to enabled and the archive
             // types zip, rar, 7z, 001 and wim default to disabled. A null argument throws on
             // ToLower.
-            var defaultEnabled = fileType != "zip" && fileType != "rar" && fileType != "7z" && fileType != "001" && fileType != "wim";
-            return RegistryHelper.GetBool(fileType, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled, true);
+            var defaultEnabled = ext != "zip" && ext != "rar" && ext != "7z" && ext != "001" && ext != "wim";
+            return RegistryHelper.GetBool(ext, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled, true);
         }
 
         #region registry functions

@@ -97,7 +97,7 @@ namespace ObneVik.View.WizardPages
         /// Yields containers for the selected items. An entry is null when its container has not
         /// been generated.
         /// </summary>
-        public IEnumerable<object> ISelectedItems
+        public IEnumerable<object> SelectedItems
         {
             get
             {

@@ -7,7 +7,7 @@ namespace JalraLia.NET.Common.Interfaces
     /// </summary>
     public interface ISelectableContainer
     {
-        IEnumerable<object> ISelectedItems { get; }
+        IEnumerable<object> SelectedItems { get; }
         void SelectItem(object item, bool isSingleSelection = false);
         void DeSelectItem(object item);
         void DeSelectAll();

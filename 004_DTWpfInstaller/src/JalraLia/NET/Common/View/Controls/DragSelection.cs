@@ -39,7 +39,7 @@ namespace JalraLia.NET.Common.View.Controls
                 var point = e.GetPosition(list);
                 var underMouse = getItemsByRect(new Rect(point, new Size(1, 1)));
 
-                if (isDragNDropEnabled && underMouse.Any(item => container.ISelectedItems.Contains(item)))
+                if (isDragNDropEnabled && underMouse.Any(item => container.SelectedItems.Contains(item)))
                 {
                     container.FireDragNDropStarted();
                     return;
@@ -67,7 +67,7 @@ namespace JalraLia.NET.Common.View.Controls
                 rectangle.Visibility = Visibility.Visible;
 
                 var inRect = getItemsByRect(rect);
-                foreach (var item in container.ISelectedItems.Where(item => item != null && !inRect.Contains(item)).ToList())
+                foreach (var item in container.SelectedItems.Where(item => item != null && !inRect.Contains(item)).ToList())
                     container.DeSelectItem(item);
                 foreach (var item in inRect)
                     container.SelectItem(item);
