@@ -100,7 +100,7 @@ namespace FileAssociation
             // Expects the extension without a dot, in any case: "ISO" maps to sftISO, but ".iso"
             // finds nothing. On a miss, TryGetValue overwrites outFileType with the enum's default
             // value.
-            return (FileExtStrToEnum.TryGetValue(imageExt.ToLower(), out outFileType));
+            return FileExtStrToEnum.TryGetValue(imageExt.ToLower(), out outFileType);
         }
 
         public static void SetInstallPath(string path)
@@ -127,15 +127,15 @@ namespace FileAssociation
                 SetOldFileAssociation(fileType);
         }
 
-        public static bool IsSavedDTAssoc(string fileType)
+        public static bool IsSavedDTAssoc(string ext)
         {
-            fileType = fileType.ToLower();
+            ext = ext.ToLower();
 
             // When no flag has been saved, the image types default to enabled and the archive
             // types zip, rar, 7z, 001 and wim default to disabled. A null argument throws on
             // ToLower.
-            var defaultEnabled = (fileType != "zip" && fileType != "rar" && fileType != "7z" && fileType != "001" && fileType != "wim") ? 1 : 0;
-            return RegistryHelper.GetBool(fileType, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled == 1, true);
+            var defaultEnabled = ext != "zip" && ext != "rar" && ext != "7z" && ext != "001" && ext != "wim";
+            return RegistryHelper.GetBool(ext, FILE_ASSOCIATION_SAVING_CONFIG, defaultEnabled, true);
         }
 
         #region registry functions
@@ -169,12 +169,12 @@ namespace FileAssociation
                         // Vista it is read directly from the extension key.
                         extKey += "\\UserChoice";
                     }
-                    using (var exPAKey = Registry.CurrentUser.OpenSubKey(extKey))
+                    using (var choiceKey = Registry.CurrentUser.OpenSubKey(extKey))
                     {
-                        if (exPAKey != null)
+                        if (choiceKey != null)
                         {
                             //get progID like FileZilla.FTPConfig
-                            var progIdValue = exPAKey.GetValue("Progid")?.ToString();
+                            var progIdValue = choiceKey.GetValue("Progid")?.ToString();
                             if (progIdValue != null)
                             {
                                 // A Progid value that is present decides the result and replaces
@@ -184,7 +184,7 @@ namespace FileAssociation
                                     isUserChoice = (!string.IsNullOrEmpty(progIdValue) && progIdValue != FILE_ASSOCIATION_PROG_ID);
                             }
                             //else check Application - that parameter is not supported from Vista and Higher
-                            else if (!IsWindowsVistaOrLater() && !ourApplication && exPAKey.GetValue("Application") != null)
+                            else if (!IsWindowsVistaOrLater() && !ourApplication && choiceKey.GetValue("Application") != null)
                             {
                                 isUserChoice = true;
                             }
