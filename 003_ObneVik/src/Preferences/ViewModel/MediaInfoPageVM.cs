@@ -44,12 +44,12 @@ namespace ObneVik.Preferences.ViewModel
 			MountSpaceEnabled = Convert.ToBoolean(App.settings.GetInt("MountSpaceEnabled", "Config", 1));
 
 			ushort[] hwId = App.daemonEngine.GetInstanceInfo(0).HardwareId;
-			Byte[] targetArray = new Byte[(hwId.Length - 1) * 2];
+			Byte[] hardwareIdBytes = new Byte[(hwId.Length - 1) * 2];
 
 			// Copy all entries except the last ushort (it's 0, indicating line terminator)
-			Buffer.BlockCopy(hwId, 0, targetArray, 0, targetArray.Length);
+			Buffer.BlockCopy(hwId, 0, hardwareIdBytes, 0, hardwareIdBytes.Length);
 
-			_hardwareId = System.Text.Encoding.Unicode.GetString(targetArray);
+			_hardwareId = System.Text.Encoding.Unicode.GetString(hardwareIdBytes);
 		}
 
 		public override void Apply(bool throwErrorMessages)

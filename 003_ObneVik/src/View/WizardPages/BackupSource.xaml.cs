@@ -74,12 +74,12 @@ namespace ObneVik.View.WizardPages
 
         private void ListViewItem_MouseDblClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            BackupSourceVM VM = (BackupSourceVM)DataContext;
-            if (VM != null)
+            BackupSourceVM vm = (BackupSourceVM)DataContext;
+            if (vm != null)
             {
                 // The sender's DataContext must be a BaseNetDeviceFileVM, or the cast throws.
                 BaseNetDeviceFileVM netDevFile = (BaseNetDeviceFileVM)((ListViewItem)sender).DataContext;
-                VM.OpenFolderCommand.Execute(netDevFile);
+                vm.OpenFolderCommand.Execute(netDevFile);
             }
         }
 

@@ -446,15 +446,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private void EnableTask()
         {
-            bool remove = true;
+            bool enable = true;
             if (DotNetCommon.BaseApp.UserPreferencesManager.ConfirmEnableBackupTasks)
             {
                 if (DTMessageBox.Show(DTLiteUltraBaseApp.m_MainWnd, DTLocalization.GetString(6108), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 {
-                    remove = false;
+                    enable = false;
                 }
             }
-            if (!remove)
+            if (!enable)
             {
                 return;
             }
@@ -532,15 +532,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private void DisableTask()
         {
-            bool remove = true;
+            bool disable = true;
             if (DotNetCommon.BaseApp.UserPreferencesManager.ConfirmEnableBackupTasks)
             {
                 if (DTMessageBox.Show(DTLiteUltraBaseApp.m_MainWnd, DTLocalization.GetString(6107), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 {
-                    remove = false;
+                    disable = false;
                 }
             }
-            if (!remove)
+            if (!disable)
             {
                 return;
             }
@@ -806,15 +806,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private void EnableAllTasks()
         {
-            bool remove = true;
+            bool enable = true;
             if (DotNetCommon.BaseApp.UserPreferencesManager.ConfirmEnableBackupTasks)
             {
                 if (DTMessageBox.Show(DTLiteUltraBaseApp.m_MainWnd, DTLocalization.GetString(6108), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 {
-                    remove = false;
+                    enable = false;
                 }
             }
-            if (!remove)
+            if (!enable)
             {
                 return;
             }
@@ -851,15 +851,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         private void DisableAllTasks()
         {
-            bool remove = true;
+            bool disable = true;
             if (DotNetCommon.BaseApp.UserPreferencesManager.ConfirmEnableBackupTasks)
             {
                 if (DTMessageBox.Show(DTLiteUltraBaseApp.m_MainWnd, DTLocalization.GetString(6107), MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
                 {
-                    remove = false;
+                    disable = false;
                 }
             }
-            if (!remove)
+            if (!disable)
             {
                 return;
             }
@@ -1157,9 +1157,9 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         public void Refresh()
         {
-            var dstGUIds = GetAllBackupServiceTasks();
+            var serviceTasks = GetAllBackupServiceTasks();
 
-            ReflectionHelper.CompareAndChangeCollections(rootItem.ListChildren, dstGUIds);
+            ReflectionHelper.CompareAndChangeCollections(rootItem.ListChildren, serviceTasks);
         }
 
         public string Name
@@ -1432,13 +1432,13 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                         return;
                     }
 
-                    NetworkBackupItem destInfo = changedItem as NetworkBackupItem;
-                    if (destInfo == null)
+                    NetworkBackupItem networkItem = changedItem as NetworkBackupItem;
+                    if (networkItem == null)
                     {
                         return;
                     }
 
-                    destInfo.TaskCurrentStatus = status;
+                    networkItem.TaskCurrentStatus = status;
                 }), false);
         }
 
@@ -1511,15 +1511,15 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     return;
                 }
 
-                NetworkBackupItem destInfo = changedItem as NetworkBackupItem;
-                if (destInfo != null)
+                NetworkBackupItem networkItem = changedItem as NetworkBackupItem;
+                if (networkItem != null)
                 {
                     try
                     {
                         TBackupTaskInfo newParams = BaseDSServiceApp.networkDeviceManager.GetBackupTaskById(info);
                         if (!String.IsNullOrEmpty(newParams.baseInfo.bsSourceDevId))
                         {
-                            destInfo.UpdateParameters(newParams);
+                            networkItem.UpdateParameters(newParams);
                         }
                     }
 
@@ -1577,10 +1577,10 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     return;
                 }
 
-                NetworkBackupItem destInfo = changedItem as NetworkBackupItem;
-                if (destInfo != null)
+                NetworkBackupItem networkItem = changedItem as NetworkBackupItem;
+                if (networkItem != null)
                 {
-                    destInfo.BackupProgress = progress.percentage;
+                    networkItem.BackupProgress = progress.percentage;
                 }
             }), false);
         }

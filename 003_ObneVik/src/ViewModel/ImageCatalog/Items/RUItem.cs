@@ -51,11 +51,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 iLinks.GetItem(i, out iLink);
 
-                string rootDeviceName = "";
+                string displayName = "";
                 string iFileName = "";
                 string imageName = "";
-                string creationDate = "";
-                double dLastModifiedTime = 0;
+                string lastMountDate = "";
+                double lastMountTime = 0;
 
                 int formatDescription = 0;
 
@@ -81,11 +81,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     iTree.FindItem(iFileName, FieldType.ftFileName, true, out iItem);
                     if (iItem != null)
                     {
-                        rootDeviceName = iItem.Name;
+                        displayName = iItem.Name;
                     }
                     else
                     {
-                        rootDeviceName = Path.GetFileName(iFileName);
+                        displayName = Path.GetFileName(iFileName);
                     }
 
                     formatDescription = iImageInfo.FormatDescription;
@@ -95,8 +95,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     if (Math.Abs(iImageInfo.LastMountTime) > 1)
                     {
                         DateTime t = DateTime.FromOADate((double)iImageInfo.LastMountTime);
-                        dLastModifiedTime = iImageInfo.LastMountTime;
-                        creationDate = t.ToString();
+                        lastMountTime = iImageInfo.LastMountTime;
+                        lastMountDate = t.ToString();
                     }
 
                     if (iImageInfo.ImageValidation == IMAGE_VALIDATION.ivNO)
@@ -118,14 +118,14 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 parent.ListChildren.Add(item = new RUItem
                                                    {
                                                        Parent = parent,
-                                                       Name = rootDeviceName,
+                                                       Name = displayName,
                                                        Size = iFileSize,
                                                        nSize = iFileSizeUL,
                                                        linkItem = iLink,
                                                        itemType = ItemType.RU,
                                                        ImagePath = iFileName,
-                                                       LMT = creationDate,
-                                                       dLMT = dLastModifiedTime,
+                                                       LMT = lastMountDate,
+                                                       dLMT = lastMountTime,
                                                        IsRoot = false
                                                    });
                 item.FormatLocalizable.TranslationId = formatDescription;
@@ -286,10 +286,10 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             linkItem.GetImageInfo(out iImageInfo);
             
             // A link without image info is mounted by its own file name.
-            string uiGuid = iImageInfo?.Path ?? ImagePath;
+            string imagePath = iImageInfo?.Path ?? ImagePath;
             
             var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
-            mainWindowVM.DevicesHost.Mount(uiGuid, advancedMount, null, true);
+            mainWindowVM.DevicesHost.Mount(imagePath, advancedMount, null, true);
 
             SenderGoogleAnalytics.SendMessageEvent("Application", "MountSource", "RUI", 0);
             SenderGoogleAnalytics.SendMessageEvent("Application", "MountWay", "QuickMount", 0);

@@ -113,14 +113,14 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
             }
         }
 
-        private DateTime _lmd;
+        private DateTime _lastModDate;
 
         public DateTime LastModDate
         {
-            get => _lmd;
+            get => _lastModDate;
             set
             {
-                if (SetProperty(ref _lmd, value))
+                if (SetProperty(ref _lastModDate, value))
                 {
                     OnPropertyChanged(nameof(LastModDate));
                 }
@@ -284,8 +284,8 @@ namespace ObneVik.ViewModel.NetworkDevices.Base
             }
         }
 
-        private RelayCommand _downloadFilesToFolder;
-        public ICommand RotatePreviewCommand => _downloadFilesToFolder ?? (_downloadFilesToFolder = new RelayCommand(RotatePreview, RotatePreviewCanExecute));
+        private RelayCommand _rotatePreviewCommand;
+        public ICommand RotatePreviewCommand => _rotatePreviewCommand ?? (_rotatePreviewCommand = new RelayCommand(RotatePreview, RotatePreviewCanExecute));
 
         private void RotatePreview()
         {

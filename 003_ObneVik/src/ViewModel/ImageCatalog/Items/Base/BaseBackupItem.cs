@@ -219,8 +219,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items.Base
                 // ebcSuccessWithWarn and for the default text branch. It is null when there is no
                 // main window or no matching SolidColorBrush.
                 string warningBrush = Application.Current?.MainWindow?.TryFindResource("OrangeBrush")
-                    is SolidColorBrush brush3
-                    ? brush3.Color.ToString()
+                    is SolidColorBrush orangeBrush
+                    ? orangeBrush.Color.ToString()
                     : null;
 
                 // Only a successful finish is green and only a success with warnings is orange.
@@ -229,8 +229,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items.Base
                 {
                     case EBackupTaskChangingEvent.ebcSuccessFinish:
                         color =
-                            Application.Current?.MainWindow?.TryFindResource("AllowedGreenBrush") is SolidColorBrush brush
-                                ? brush.Color.ToString()
+                            Application.Current?.MainWindow?.TryFindResource("AllowedGreenBrush") is SolidColorBrush greenBrush
+                                ? greenBrush.Color.ToString()
                                 : null;
                         break;
 
@@ -240,8 +240,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Items.Base
 
                     default:
                         color =
-                            Application.Current?.MainWindow?.TryFindResource("BlockedRedBrush") is SolidColorBrush brush2
-                                ? brush2.Color.ToString()
+                            Application.Current?.MainWindow?.TryFindResource("BlockedRedBrush") is SolidColorBrush redBrush
+                                ? redBrush.Color.ToString()
                                 : null;
                         break;
                 }
@@ -347,17 +347,17 @@ namespace ObneVik.ViewModel.ImageCatalog.Items.Base
 
         private string ColoredStrWithDate(string str, string color)
         {
-            var dtDateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            var epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
             // LastTryBackupTime is read as milliseconds since 1970-01-01. The base DateTime has
             // Unspecified kind, so ToLocalTime treats it as UTC. For example, 86400000 gives
             // 1970-01-02 00:00 UTC, then shifted to local time. Convert.ToInt64 throws
             // OverflowException for values above long.MaxValue.
-            var dtDateTime2 = dtDateTime.AddMilliseconds(Convert.ToDouble(Convert.ToInt64(LastTryBackupTime))).ToLocalTime();
+            var lastTryTime = epoch.AddMilliseconds(Convert.ToDouble(Convert.ToInt64(LastTryBackupTime))).ToLocalTime();
             // Resource 6571 is formatted with the coloured status as {0} and the local date as
             // {1}. The date uses the current culture's default format.
             return string.Format(DTLocalization.GetString(6571),
                 $"<font color=\"{color}\">{str}</font>",
-                dtDateTime2.ToString());
+                lastTryTime.ToString());
         }
 
         private List<string> _sourceList = new List<string>();
