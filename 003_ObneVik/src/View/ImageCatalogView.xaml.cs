@@ -132,15 +132,11 @@ namespace ObneVik.View
 		
 			if ( itemModel != null )
 			{
-				ItemModel item = itemModel;
-				if ( item != null )
-					item.IsSelectedInTree = true;
+				itemModel.IsSelectedInTree = true;
 			}
 			else if ( listViewModel != null )
 			{
-				ListViewModel item = listViewModel;
-				if ( item != null )
-					item.IsSelectedInTree = true;
+				listViewModel.IsSelectedInTree = true;
 			}
 		}
 
@@ -376,7 +372,7 @@ namespace ObneVik.View
 
 					if ( e.Data.GetDataPresent( "DragAndDropInTreeView" ) )
 					{
-						LofDropped.Add((ItemModel)( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem ));
+						LofDropped.Add( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem );
 						if ( LofDropped.Count == 0 )
 							return;
 

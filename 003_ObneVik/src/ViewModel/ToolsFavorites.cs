@@ -33,8 +33,7 @@ namespace ObneVik.ViewModel
 
         public bool Add(int id)
         {
-            var _item = new FavoriteItem(id);
-            this.ToolsList.Add(_item);
+            this.ToolsList.Add(new FavoriteItem(id));
             this.SendFavoritesAnalytics();
             return this.Save();
         }

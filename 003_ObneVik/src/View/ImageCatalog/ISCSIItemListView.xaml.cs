@@ -205,20 +205,19 @@ namespace ObneVik.View.ImageCatalog
         /// Recursively clears IsSelectedInList through ListChildren; entries that are not ISCSIItem
         /// are skipped along with their children.
         /// </summary>
-        private void TreeViewDeselectAll(System.Collections.IEnumerable myTreeViewItems)
+        private void TreeViewDeselectAll(System.Collections.IEnumerable items)
         {
-            if (myTreeViewItems != null)
+            if (items != null)
             {
-                foreach (object entry in myTreeViewItems)
+                foreach (object entry in items)
                 {
-                    ISCSIItem treeViewItem = entry as ISCSIItem;
-                    if (treeViewItem != null)
+                    ISCSIItem item = entry as ISCSIItem;
+                    if (item != null)
                     {
-                        ISCSIItem tvi = treeViewItem;
-                        tvi.IsSelectedInList = false;
-                        if (tvi.ListChildren.Count > 0)
+                        item.IsSelectedInList = false;
+                        if (item.ListChildren.Count > 0)
                         {
-                            TreeViewDeselectAll(tvi.ListChildren);
+                            TreeViewDeselectAll(item.ListChildren);
                         }
                     }
                 }

@@ -53,7 +53,6 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 string displayName = "";
                 string iFileName = "";
-                string imageName = "";
                 string lastMountDate = "";
                 double lastMountTime = 0;
 
@@ -94,7 +93,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     // example 0.5 is skipped, while 43000 becomes a date.
                     if (Math.Abs(iImageInfo.LastMountTime) > 1)
                     {
-                        DateTime t = DateTime.FromOADate((double)iImageInfo.LastMountTime);
+                        DateTime t = DateTime.FromOADate(iImageInfo.LastMountTime);
                         lastMountTime = iImageInfo.LastMountTime;
                         lastMountDate = t.ToString();
                     }
