@@ -1,7 +1,6 @@
 using JalraLia.NET.Common.Localization;
 using FileTransfer;
 using System;
-using ecFileTransfer = FileTransfer.eAccessLevel;
 
 
 namespace ObneVik.Preferences.ViewModel
@@ -28,13 +27,13 @@ namespace ObneVik.Preferences.ViewModel
         /// Gets or sets the browse access level.
         /// </summary>
         /// <value>The browse access level and identifier for the access level given</value>
-        public ecFileTransfer BrowseAccessLevel { get; set; }
+        public eAccessLevel BrowseAccessLevel { get; set; }
 
         /// <summary>
         /// Gets or sets the transfer access level.
         /// </summary>
         /// <value>The transfer access level AND The identifier for the access level given</value>
-        public ecFileTransfer TransferAccessLevel { get; set; }
+        public eAccessLevel TransferAccessLevel { get; set; }
         /// <summary>
         /// transfer status label
         /// </summary>
@@ -49,15 +48,15 @@ namespace ObneVik.Preferences.ViewModel
                 // status uses the same mapping.
                 switch (TransferAccessLevel)
                 {
-                    case ecFileTransfer.eAccessNone:
+                    case eAccessLevel.eAccessNone:
                         // No access granted yet and access denied map to different texts, so the
                         // user can tell an undecided device from one that was refused.
                         return new Localizable(6503);
 
-                    case ecFileTransfer.eAccessDenied:
+                    case eAccessLevel.eAccessDenied:
                         return new Localizable(6252);
 
-                    case ecFileTransfer.eAccessAllowed:
+                    case eAccessLevel.eAccessAllowed:
                         return new Localizable(6502);
 
                     default:
@@ -82,13 +81,13 @@ namespace ObneVik.Preferences.ViewModel
                 // columns show the same wording for the same level.
                 switch (BrowseAccessLevel)
                 {
-                    case ecFileTransfer.eAccessNone:
+                    case eAccessLevel.eAccessNone:
                         return new Localizable(6503);
 
-                    case ecFileTransfer.eAccessDenied:
+                    case eAccessLevel.eAccessDenied:
                         return new Localizable(6252);
 
-                    case ecFileTransfer.eAccessAllowed:
+                    case eAccessLevel.eAccessAllowed:
                         return new Localizable(6502);
 
                     default:
