@@ -23,7 +23,7 @@ namespace ObneVik.View
 	{
 		private ItemModel targetItem;
 		Point prevPoint;
-		ItemModel prev_Selected;
+		ItemModel prevSelected;
 		private Timer _itemHoverTimer;
 		private bool _isHoverOnItemLongEnough;
 		private DragDropEffects _currentDragDropEffects = DragDropEffects.None;
@@ -33,7 +33,7 @@ namespace ObneVik.View
 		{
 			InitializeComponent();
 			Loaded             += OnLoaded;
-			EventAggregator.OnApplicationClosing += EventAggregatorOnOnApplicationClosing;
+			EventAggregator.OnApplicationClosing += OnApplicationClosing;
 			// Elapsed runs on a thread-pool thread and keeps firing every 600 ms until stopped. It
 			// only raises the flag that TreeViewItem_DragOver reads. TreeViewItem_DragLeave and
 			// TreeViewCatalog_Drop stop the timer and clear the flag.
@@ -52,7 +52,7 @@ namespace ObneVik.View
 			ImageCatalogGrid.ColumnDefinitions[0].Width = new GridLength(treeWidth1, GridUnitType.Pixel);
 		}
 
-		private void EventAggregatorOnOnApplicationClosing()
+		private void OnApplicationClosing()
 		{
 			// The int cast truncates fractional widths, for example 200.6 becomes 200.
 			RegistryHelper.SetValue("GuiNamespace", TreeViewCatalog.Name + "Width1", (int)ImageCatalogGrid.ColumnDefinitions[0].Width.Value);
@@ -368,15 +368,15 @@ namespace ObneVik.View
 				// Only groups can receive a drop. Any other target leaves the effect at None.
 				if ( targetItem != null && targetItem.itemType == ItemType.Group )
 				{
-					List<ItemModel> LofDropped = new List<ItemModel>();
+					List<ItemModel> droppedItems = new List<ItemModel>();
 
 					if ( e.Data.GetDataPresent( "DragAndDropInTreeView" ) )
 					{
-						LofDropped.Add( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem );
-						if ( LofDropped.Count == 0 )
+						droppedItems.Add( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem );
+						if ( droppedItems.Count == 0 )
 							return;
 
-						if ( DropIsAllowed( targetItem, LofDropped[ 0 ] ) == true )
+						if ( DropIsAllowed( targetItem, droppedItems[ 0 ] ) == true )
 						{
 							_currentDragDropEffects = DragDropEffects.Copy;
 						}
@@ -386,12 +386,12 @@ namespace ObneVik.View
 						// The presence check uses the "DragAndDropInListView" marker, but the
 						// dragged items are read from the "ItemModel" format. One rejected item
 						// blocks the whole set.
-						LofDropped = ( List<ItemModel> )e.Data.GetData( "ItemModel" );
-						if ( LofDropped.Count == 0 )
+						droppedItems = ( List<ItemModel> )e.Data.GetData( "ItemModel" );
+						if ( droppedItems.Count == 0 )
 							return;
 
 						bool possible = true;
-						foreach (var item in LofDropped)
+						foreach (var item in droppedItems)
 						{
 							if ( DropIsAllowed( targetItem, item ) == false )
 							{
@@ -442,7 +442,7 @@ namespace ObneVik.View
 			return true;
 		}
 
-		public static bool isShouldAddToFavorites( object sender, DragEventArgs e )
+		public static bool ShouldAddToFavorites( object sender, DragEventArgs e )
 		{
 			bool ret = default( bool );
 
@@ -521,15 +521,15 @@ namespace ObneVik.View
 							targetItem = CatalogListViewModel.Instance.imageCatalogVM.ItemsModel;
 						}
 					}
-					if ( prev_Selected != targetItem )
+					if ( prevSelected != targetItem )
 					{
-						if ( prev_Selected != null )
+						if ( prevSelected != null )
 						{
-							prev_Selected.IsSelectedInTree = false;
+							prevSelected.IsSelectedInTree = false;
 						}
 						targetItem.IsSelectedInTree = true;
 					}
-					prev_Selected = targetItem;
+					prevSelected = targetItem;
 				}
 
 				// Auto-expand applies only to groups that are not being renamed.
@@ -555,7 +555,7 @@ namespace ObneVik.View
 			// No DragLeave follows a drop, so the hover state ends here.
 			_itemHoverTimer.Stop();
 			_isHoverOnItemLongEnough = false;
-			bool shouldAddToFavorites = isShouldAddToFavorites(sender, e);
+			bool shouldAddToFavorites = ShouldAddToFavorites(sender, e);
 			if ( e.Data is DataObject )
 			{
 				// Files dragged from "DraggingFromRUListView" are added to the group found during

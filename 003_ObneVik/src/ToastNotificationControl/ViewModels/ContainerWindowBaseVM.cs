@@ -42,7 +42,7 @@ namespace ToastNotificationControl.ViewModels
 
         protected abstract UserControl CreateProgressPage();
 
-        protected abstract UserControl CreatePrepearingPage();
+        protected abstract UserControl CreatePreparingPage();
 
         protected abstract UserControl CreateFinishPage(bool repeat);
 
@@ -57,7 +57,7 @@ namespace ToastNotificationControl.ViewModels
             switch (_task.State)
             {
                 case TaskVM.TaskState.Preparing:
-                    Page = CreatePrepearingPage();
+                    Page = CreatePreparingPage();
                     break;
                 case TaskVM.TaskState.Progress:
                     Page = CreateProgressPage();

@@ -30,7 +30,7 @@ namespace ToastNotificationControl.ViewModels
             return new ProgressPageLogs();
         }
 
-        protected override UserControl CreatePrepearingPage()
+        protected override UserControl CreatePreparingPage()
         {
             return new PreparingPageLogs();
         }

@@ -13,13 +13,13 @@ namespace ObneVik.View.WizardControls
 			/// Registered under the name "MaxLength" with a default of 32. Bindings and the wrapper
 			/// property use that name.
 			/// </summary>
-			public static readonly DependencyProperty MaxLegthProperty =
+			public static readonly DependencyProperty MaxLengthProperty =
 				DependencyProperty.Register("MaxLength", typeof(int), typeof(PasswordSetControl), new PropertyMetadata(32));
 
 			public int MaxLength
 			{
-				get { return (int)GetValue(MaxLegthProperty); }
-				set { SetValue(MaxLegthProperty, value); }
+				get { return (int)GetValue(MaxLengthProperty); }
+				set { SetValue(MaxLengthProperty, value); }
 			}
 
 			/// <summary>
