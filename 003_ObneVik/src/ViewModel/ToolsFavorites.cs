@@ -42,7 +42,7 @@ namespace ObneVik.ViewModel
         {
             // Only the first match is removed. If the id is absent, Remove gets null and the list
             // stays unchanged, but it is still saved.
-            this.ToolsList.Remove(this.ToolsList.FirstOrDefault(_item => _item.Id == id));
+            this.ToolsList.Remove(this.ToolsList.FirstOrDefault(item => item.Id == id));
             this.SendFavoritesAnalytics();
             return this.Save();
         }
@@ -60,7 +60,7 @@ namespace ObneVik.ViewModel
 
         public bool IsFavorite(int id)
         {
-            return this.ToolsList.FirstOrDefault(_item => _item.Id == id) != null;
+            return this.ToolsList.FirstOrDefault(item => item.Id == id) != null;
         }
 
         public bool IsEmpty()
@@ -83,12 +83,12 @@ namespace ObneVik.ViewModel
             // than an exception.
             try
             {
-                DataContractJsonSerializer _dataJsonSerializer;
-                string _savedFiles = File.ReadAllText(GetFavoritesPath());
-                using (var _streamReader = new MemoryStream(Encoding.UTF8.GetBytes(_savedFiles)))
+                DataContractJsonSerializer serializer;
+                string json = File.ReadAllText(GetFavoritesPath());
+                using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(json)))
                 {
-                    _dataJsonSerializer = new DataContractJsonSerializer(typeof(List<FavoriteItem>));
-                    return (List<FavoriteItem>)_dataJsonSerializer.ReadObject(_streamReader);
+                    serializer = new DataContractJsonSerializer(typeof(List<FavoriteItem>));
+                    return (List<FavoriteItem>)serializer.ReadObject(stream);
                 }
             }
             catch (Exception ex)
@@ -107,13 +107,13 @@ namespace ObneVik.ViewModel
         {
             try
             {
-                DataContractJsonSerializer _dataJsonSerializer;
-                using (MemoryStream _streamWriter = new MemoryStream())
+                DataContractJsonSerializer serializer;
+                using (MemoryStream stream = new MemoryStream())
                 {
-                    _dataJsonSerializer = new DataContractJsonSerializer(typeof(List<FavoriteItem>));
-                    _dataJsonSerializer.WriteObject(_streamWriter, this._favoritesList);
-                    byte[] _data = _streamWriter.ToArray();
-                    File.WriteAllText(GetFavoritesPath(), Encoding.UTF8.GetString(_data, 0, _data.Length));
+                    serializer = new DataContractJsonSerializer(typeof(List<FavoriteItem>));
+                    serializer.WriteObject(stream, this._favoritesList);
+                    byte[] data = stream.ToArray();
+                    File.WriteAllText(GetFavoritesPath(), Encoding.UTF8.GetString(data, 0, data.Length));
                     return true;
                 }
             }
