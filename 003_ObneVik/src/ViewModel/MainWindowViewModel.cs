@@ -470,8 +470,7 @@ namespace ObneVik.ViewModel
 
         /// <summary>
         /// With resetWizard true, the wizard may refuse through CanClose, and then nothing happens
-        /// at all. The wizard type is used as an index into Wizards, so the enum values have to
-        /// match the list positions.
+        /// at all; Wizards must then hold a wizard of that type.
         /// </summary>
         public void RequestHideWizard(ProjectType wizardType, bool resetWizard = false)
         {
