@@ -58,14 +58,14 @@ namespace ObneVik
 
             // The UI runs on a separate thread rather than the entry thread, whose apartment state
             // is not set here.
-            Thread thr = new Thread(() =>
+            Thread uiThread = new Thread(() =>
             {
                 BaseMain(args);
             });
 
             // WPF requires an STA thread, and the apartment must be set before Start.
-            thr.SetApartmentState(ApartmentState.STA);
-            thr.Start();
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
         }
 
         /// <summary>

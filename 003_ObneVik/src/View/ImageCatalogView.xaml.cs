@@ -64,8 +64,8 @@ namespace ObneVik.View
 		{
 			if ((sender as TreeView).SelectedItem is ItemModel)
 			{
-				ItemModel list = (ItemModel)(sender as TreeView).SelectedItem;
-				(this.DataContext as CatalogListViewModel).UpdateListView(list);
+				ItemModel item = (ItemModel)(sender as TreeView).SelectedItem;
+				(this.DataContext as CatalogListViewModel).UpdateListView(item);
 			}
 			else if (( sender as TreeView ).SelectedItem is ListViewModel )
 			{

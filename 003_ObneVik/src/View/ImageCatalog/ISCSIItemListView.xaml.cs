@@ -253,11 +253,11 @@ namespace ObneVik.View.ImageCatalog
                 return;
             }
 
-            foreach (ItemModel itm in ((ISCSIListViewModel)this.DataContext).ListChildren)
+            foreach (ItemModel item in ((ISCSIListViewModel)this.DataContext).ListChildren)
             {
-                if (itm is ISCSIItem)
+                if (item is ISCSIItem)
                 {
-                    ((ISCSIItem)itm).TreeColumnWidth = header.Column.Width - 25;
+                    ((ISCSIItem)item).TreeColumnWidth = header.Column.Width - 25;
                 }
             }
         }

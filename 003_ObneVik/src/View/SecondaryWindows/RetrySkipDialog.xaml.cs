@@ -76,7 +76,7 @@ namespace ObneVik.View.SecondaryWindows
             InformationIcon.Source = Application.Current.TryFindResource("IcoWarning") as ImageSource;
         }
 
-        public static RetrySkipResult Show(Window owner, string title, string itemDescription)
+        public static RetrySkipResult Show(Window owner, string text, string itemDescription)
         {
             RetrySkipResult result = RetrySkipResult.NotDefined;
 
@@ -84,7 +84,7 @@ namespace ObneVik.View.SecondaryWindows
             // has not run by then, Show returns NotDefined.
             ThreadHelper.ExecuteInMainDispatcher(() =>
             {
-                var window = new RetrySkipDialog(owner, title, itemDescription);
+                var window = new RetrySkipDialog(owner, text, itemDescription);
                 // ShowDialog blocks until the window closes, so Result is final when read.
                 window.ShowDialog();
                 result = window.Result;

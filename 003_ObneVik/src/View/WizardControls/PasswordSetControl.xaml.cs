@@ -26,7 +26,7 @@ namespace ObneVik.View.WizardControls
 			/// Null when DataContext is not an IPasswordSetModel; the handlers then leave the model
 			/// untouched.
 			/// </summary>
-			private IPasswordSetModel _dataContext
+			private IPasswordSetModel Model
 			{
 				get
 				{
@@ -55,17 +55,17 @@ namespace ObneVik.View.WizardControls
 
 			void tbPassword_PasswordChanged(object sender, RoutedEventArgs e)
 			{
-				if (_dataContext != null)
+				if (Model != null)
 				{
-					_dataContext.Password = tbPassword.Password;
+					Model.Password = tbPassword.Password;
 				}
 			}
 
 			void tbPassword_PasswordConfirmationChanged(object sender, RoutedEventArgs e)
 			{
-				if (_dataContext != null)
+				if (Model != null)
 				{
-					_dataContext.PasswordConfirm = tbPasswordConfirm.Password;
+					Model.PasswordConfirm = tbPasswordConfirm.Password;
 				}
 			}
 

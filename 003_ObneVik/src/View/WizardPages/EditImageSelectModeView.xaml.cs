@@ -21,7 +21,7 @@ namespace ObneVik.View.WizardPages
         ///     Gets the model.
         /// </summary>
         /// <value>The model.</value>
-        private EditImageAdvancedOptionsVM _dataContext
+        private EditImageAdvancedOptionsVM Model
         {
             get
             {
@@ -45,14 +45,14 @@ namespace ObneVik.View.WizardPages
         private void browseButton_Click(object sender, RoutedEventArgs e)
         {
             // The image to edit must exist; the file an image is saved to is chosen as a new one.
-            FileDialog dlg = _dataContext.IsImageToEdit ? new OpenFileDialog() : (FileDialog)new SaveFileDialog();
+            FileDialog dlg = Model.IsImageToEdit ? new OpenFileDialog() : (FileDialog)new SaveFileDialog();
             dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.AllDiscImages);
-            dlg.CheckFileExists = _dataContext.IsImageToEdit;
+            dlg.CheckFileExists = Model.IsImageToEdit;
             // FileInfo throws on an empty, null or malformed ImagePath. In that case the dialog
             // simply opens in its default folder.
             try
             {
-                FileInfo fileInfo = new FileInfo(_dataContext.ImagePath);
+                FileInfo fileInfo = new FileInfo(Model.ImagePath);
                 if (fileInfo.Directory != null && fileInfo.Directory.Exists)
                     dlg.InitialDirectory = fileInfo.Directory.FullName;
             }
@@ -62,7 +62,7 @@ namespace ObneVik.View.WizardPages
             // changes only on an explicit OK.
             if (dlg.ShowDialog() ?? false)
             {
-                _dataContext.ImagePath = dlg.FileName;
+                Model.ImagePath = dlg.FileName;
             }
         }
 

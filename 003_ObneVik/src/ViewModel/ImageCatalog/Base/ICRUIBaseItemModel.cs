@@ -30,8 +30,8 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
             // The engine's own icon takes priority; the shell icon is the fallback.
             if (iImageInfo != null && iImageInfo.Icon != IntPtr.Zero)
             {
-                System.Drawing.Bitmap b = System.Drawing.Icon.FromHandle(iImageInfo.Icon).ToBitmap();
-                icon = Imaging.CreateBitmapSourceFromHBitmap(b.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                System.Drawing.Bitmap bitmap = System.Drawing.Icon.FromHandle(iImageInfo.Icon).ToBitmap();
+                icon = Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
                 if (icon != null)
                 {
                     return icon;
