@@ -52,18 +52,18 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 iLinks.GetItem(i, out iLink);
 
                 string displayName = "";
-                string iFileName = "";
+                string fileName = "";
                 string lastMountDate = "";
                 double lastMountTime = 0;
 
                 int formatDescription = 0;
 
 
-                long iFileSizeUL = 0;
-                string iFileSize = "";
+                long fileSize = 0;
+                string fileSizeText = "";
 
 
-                iLink.get_FileName(out iFileName);
+                iLink.get_FileName(out fileName);
 
                 IImageInfo iImageInfo = null;
                 iLink.GetImageInfo(out iImageInfo);
@@ -77,14 +77,14 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     ITreeItem iItem;
                     // The name shown is taken from the catalog tree when the file is catalogued
                     // there, otherwise the bare file name of the path.
-                    iTree.FindItem(iFileName, FieldType.ftFileName, true, out iItem);
+                    iTree.FindItem(fileName, FieldType.ftFileName, true, out iItem);
                     if (iItem != null)
                     {
                         displayName = iItem.Name;
                     }
                     else
                     {
-                        displayName = Path.GetFileName(iFileName);
+                        displayName = Path.GetFileName(fileName);
                     }
 
                     formatDescription = iImageInfo.FormatDescription;
@@ -105,11 +105,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                         iImageInfo.Validate();
                     }
 
-                    iFileSize = EngineHelper.GetFileSizeString(iImageInfo.FileSize);
+                    fileSizeText = EngineHelper.GetFileSizeString(iImageInfo.FileSize);
 
                     
 
-                    iFileSizeUL = iImageInfo.FileSize;
+                    fileSize = iImageInfo.FileSize;
                 }
                 
 
@@ -118,11 +118,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                                                    {
                                                        Parent = parent,
                                                        Name = displayName,
-                                                       Size = iFileSize,
-                                                       nSize = iFileSizeUL,
+                                                       Size = fileSizeText,
+                                                       nSize = fileSize,
                                                        linkItem = iLink,
                                                        itemType = ItemType.RU,
-                                                       ImagePath = iFileName,
+                                                       ImagePath = fileName,
                                                        LMT = lastMountDate,
                                                        dLMT = lastMountTime,
                                                        IsRoot = false
