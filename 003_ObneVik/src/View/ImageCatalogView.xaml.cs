@@ -281,28 +281,28 @@ namespace ObneVik.View
 		/// involving an ISCSIItem. It recurses into the dragged subtree, so a target inside the
 		/// subtree, or an ISCSIItem anywhere in it, also blocks the drop.
 		/// </summary>
-		private bool DropIsAllowed( ItemModel _target, ItemModel _dragged)
+		private bool DropIsAllowed( ItemModel target, ItemModel dragged)
 		{
-			if ( _target == _dragged  ||  _target == null )
+			if ( target == dragged  ||  target == null )
 			{
 				return false;
 			}
-			if ( _dragged != null && _dragged.Parent == _target )
+			if ( dragged != null && dragged.Parent == target )
 			{
 				return false;
 			}
-			if ( _target is ISCSIItem || _dragged is ISCSIItem)
+			if ( target is ISCSIItem || dragged is ISCSIItem)
 			{
 				return false;
 			}
 
-			for ( int i = 0; i < _dragged.Children.Count; i++ )
+			for ( int i = 0; i < dragged.Children.Count; i++ )
 			{
-				if ( _target == _dragged.Children[ i ] )
+				if ( target == dragged.Children[ i ] )
 				{
 					return false;
 				}
-				if ( DropIsAllowed( _target, _dragged.Children[ i ] ) == false )
+				if ( DropIsAllowed( target, dragged.Children[ i ] ) == false )
 				{
 					return false;
 				}
