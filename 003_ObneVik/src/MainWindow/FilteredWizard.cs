@@ -97,8 +97,8 @@ namespace ObneVik.MainWindow
                 }
 
                 _wizardHost.ActivateExistingWizard(_projectType);
-                // CurrentPage is read only after ActivateWizard, so the page shown is the one for
-                // this project type.
+                // CurrentPage is read only after ActivateExistingWizard, so the page shown is the
+                // one for this project type.
                 _wizardHost.CurrentWizard.CurrentPage.Model.OnShowPage();
             }));
 

@@ -132,7 +132,7 @@ namespace ObneVik.View.ImageCatalog
         private void RUItemsListViewCatalog_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             // Right-click with exactly one item selected clears it. With several selected, the
-            // selection is kept, presumably for a context action on all of them.
+            // selection is kept.
             if (this.RUItemsListViewCatalog.SelectedItems.Count == 1)
             {
                 this.RUItemsListViewCatalog.UnselectAll();
