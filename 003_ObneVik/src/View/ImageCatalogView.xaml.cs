@@ -23,7 +23,7 @@ namespace ObneVik.View
 	{
 		private ItemModel targetItem;
 		Point prevPoint;
-		ItemModel prev_Selected;
+		ItemModel prevSelected;
 		private Timer _itemHoverTimer;
 		private bool _isHoverOnItemLongEnough;
 		private DragDropEffects _currentDragDropEffects = DragDropEffects.None;
@@ -33,7 +33,7 @@ namespace ObneVik.View
 		{
 			InitializeComponent();
 			Loaded             += OnLoaded;
-			EventAggregator.OnApplicationClosing += EventAggregatorOnOnApplicationClosing;
+			EventAggregator.OnApplicationClosing += OnApplicationClosing;
 			// Elapsed runs on a thread-pool thread and keeps firing every 600 ms until stopped. It
 			// only raises the flag that TreeViewItem_DragOver reads. TreeViewItem_DragLeave and
 			// TreeViewCatalog_Drop stop the timer and clear the flag.
@@ -52,7 +52,7 @@ namespace ObneVik.View
 			ImageCatalogGrid.ColumnDefinitions[0].Width = new GridLength(treeWidth1, GridUnitType.Pixel);
 		}
 
-		private void EventAggregatorOnOnApplicationClosing()
+		private void OnApplicationClosing()
 		{
 			// The int cast truncates fractional widths, for example 200.6 becomes 200.
 			RegistryHelper.SetValue("GuiNamespace", TreeViewCatalog.Name + "Width1", (int)ImageCatalogGrid.ColumnDefinitions[0].Width.Value);
@@ -64,8 +64,8 @@ namespace ObneVik.View
 		{
 			if ((sender as TreeView).SelectedItem is ItemModel)
 			{
-				ItemModel list = (ItemModel)(sender as TreeView).SelectedItem;
-				(this.DataContext as CatalogListViewModel).UpdateListView(list);
+				ItemModel item = (ItemModel)(sender as TreeView).SelectedItem;
+				(this.DataContext as CatalogListViewModel).UpdateListView(item);
 			}
 			else if (( sender as TreeView ).SelectedItem is ListViewModel )
 			{
@@ -132,15 +132,11 @@ namespace ObneVik.View
 		
 			if ( itemModel != null )
 			{
-				ItemModel item = itemModel;
-				if ( item != null )
-					item.IsSelectedInTree = true;
+				itemModel.IsSelectedInTree = true;
 			}
 			else if ( listViewModel != null )
 			{
-				ListViewModel item = listViewModel;
-				if ( item != null )
-					item.IsSelectedInTree = true;
+				listViewModel.IsSelectedInTree = true;
 			}
 		}
 
@@ -285,28 +281,28 @@ namespace ObneVik.View
 		/// involving an ISCSIItem. It recurses into the dragged subtree, so a target inside the
 		/// subtree, or an ISCSIItem anywhere in it, also blocks the drop.
 		/// </summary>
-		private bool DropIsAllowed( ItemModel _target, ItemModel _dragged)
+		private bool DropIsAllowed( ItemModel target, ItemModel dragged)
 		{
-			if ( _target == _dragged  ||  _target == null )
+			if ( target == dragged  ||  target == null )
 			{
 				return false;
 			}
-			if ( _dragged != null && _dragged.Parent == _target )
+			if ( dragged != null && dragged.Parent == target )
 			{
 				return false;
 			}
-			if ( _target is ISCSIItem || _dragged is ISCSIItem)
+			if ( target is ISCSIItem || dragged is ISCSIItem)
 			{
 				return false;
 			}
 
-			for ( int i = 0; i < _dragged.Children.Count; i++ )
+			for ( int i = 0; i < dragged.Children.Count; i++ )
 			{
-				if ( _target == _dragged.Children[ i ] )
+				if ( target == dragged.Children[ i ] )
 				{
 					return false;
 				}
-				if ( DropIsAllowed( _target, _dragged.Children[ i ] ) == false )
+				if ( DropIsAllowed( target, dragged.Children[ i ] ) == false )
 				{
 					return false;
 				}
@@ -372,15 +368,15 @@ namespace ObneVik.View
 				// Only groups can receive a drop. Any other target leaves the effect at None.
 				if ( targetItem != null && targetItem.itemType == ItemType.Group )
 				{
-					List<ItemModel> LofDropped = new List<ItemModel>();
+					List<ItemModel> droppedItems = new List<ItemModel>();
 
 					if ( e.Data.GetDataPresent( "DragAndDropInTreeView" ) )
 					{
-						LofDropped.Add((ItemModel)( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem ));
-						if ( LofDropped.Count == 0 )
+						droppedItems.Add( e.Data.GetData( "DragAndDropInTreeView" ) as ICBaseItem );
+						if ( droppedItems.Count == 0 )
 							return;
 
-						if ( DropIsAllowed( targetItem, LofDropped[ 0 ] ) == true )
+						if ( DropIsAllowed( targetItem, droppedItems[ 0 ] ) == true )
 						{
 							_currentDragDropEffects = DragDropEffects.Copy;
 						}
@@ -390,12 +386,12 @@ namespace ObneVik.View
 						// The presence check uses the "DragAndDropInListView" marker, but the
 						// dragged items are read from the "ItemModel" format. One rejected item
 						// blocks the whole set.
-						LofDropped = ( List<ItemModel> )e.Data.GetData( "ItemModel" );
-						if ( LofDropped.Count == 0 )
+						droppedItems = ( List<ItemModel> )e.Data.GetData( "ItemModel" );
+						if ( droppedItems.Count == 0 )
 							return;
 
 						bool possible = true;
-						foreach (var item in LofDropped)
+						foreach (var item in droppedItems)
 						{
 							if ( DropIsAllowed( targetItem, item ) == false )
 							{
@@ -446,7 +442,7 @@ namespace ObneVik.View
 			return true;
 		}
 
-		public static bool isShouldAddToFavorites( object sender, DragEventArgs e )
+		public static bool ShouldAddToFavorites( object sender, DragEventArgs e )
 		{
 			bool ret = default( bool );
 
@@ -525,15 +521,15 @@ namespace ObneVik.View
 							targetItem = CatalogListViewModel.Instance.imageCatalogVM.ItemsModel;
 						}
 					}
-					if ( prev_Selected != targetItem )
+					if ( prevSelected != targetItem )
 					{
-						if ( prev_Selected != null )
+						if ( prevSelected != null )
 						{
-							prev_Selected.IsSelectedInTree = false;
+							prevSelected.IsSelectedInTree = false;
 						}
 						targetItem.IsSelectedInTree = true;
 					}
-					prev_Selected = targetItem;
+					prevSelected = targetItem;
 				}
 
 				// Auto-expand applies only to groups that are not being renamed.
@@ -559,7 +555,7 @@ namespace ObneVik.View
 			// No DragLeave follows a drop, so the hover state ends here.
 			_itemHoverTimer.Stop();
 			_isHoverOnItemLongEnough = false;
-			bool shouldAddToFavorites = isShouldAddToFavorites(sender, e);
+			bool shouldAddToFavorites = ShouldAddToFavorites(sender, e);
 			if ( e.Data is DataObject )
 			{
 				// Files dragged from "DraggingFromRUListView" are added to the group found during

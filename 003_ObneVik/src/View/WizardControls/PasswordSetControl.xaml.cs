@@ -13,20 +13,20 @@ namespace ObneVik.View.WizardControls
 			/// Registered under the name "MaxLength" with a default of 32. Bindings and the wrapper
 			/// property use that name.
 			/// </summary>
-			public static readonly DependencyProperty MaxLegthProperty =
+			public static readonly DependencyProperty MaxLengthProperty =
 				DependencyProperty.Register("MaxLength", typeof(int), typeof(PasswordSetControl), new PropertyMetadata(32));
 
 			public int MaxLength
 			{
-				get { return (int)GetValue(MaxLegthProperty); }
-				set { SetValue(MaxLegthProperty, value); }
+				get { return (int)GetValue(MaxLengthProperty); }
+				set { SetValue(MaxLengthProperty, value); }
 			}
 
 			/// <summary>
 			/// Null when DataContext is not an IPasswordSetModel; the handlers then leave the model
 			/// untouched.
 			/// </summary>
-			private IPasswordSetModel _dataContext
+			private IPasswordSetModel Model
 			{
 				get
 				{
@@ -55,17 +55,17 @@ namespace ObneVik.View.WizardControls
 
 			void tbPassword_PasswordChanged(object sender, RoutedEventArgs e)
 			{
-				if (_dataContext != null)
+				if (Model != null)
 				{
-					_dataContext.Password = tbPassword.Password;
+					Model.Password = tbPassword.Password;
 				}
 			}
 
 			void tbPassword_PasswordConfirmationChanged(object sender, RoutedEventArgs e)
 			{
-				if (_dataContext != null)
+				if (Model != null)
 				{
-					_dataContext.PasswordConfirm = tbPasswordConfirm.Password;
+					Model.PasswordConfirm = tbPasswordConfirm.Password;
 				}
 			}
 

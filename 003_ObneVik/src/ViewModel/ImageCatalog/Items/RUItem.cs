@@ -51,20 +51,19 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
                 iLinks.GetItem(i, out iLink);
 
-                string rootDeviceName = "";
-                string iFileName = "";
-                string imageName = "";
-                string creationDate = "";
-                double dLastModifiedTime = 0;
+                string displayName = "";
+                string fileName = "";
+                string lastMountDate = "";
+                double lastMountTime = 0;
 
                 int formatDescription = 0;
 
 
-                long iFileSizeUL = 0;
-                string iFileSize = "";
+                long fileSize = 0;
+                string fileSizeText = "";
 
 
-                iLink.get_FileName(out iFileName);
+                iLink.get_FileName(out fileName);
 
                 IImageInfo iImageInfo = null;
                 iLink.GetImageInfo(out iImageInfo);
@@ -78,14 +77,14 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     ITreeItem iItem;
                     // The name shown is taken from the catalog tree when the file is catalogued
                     // there, otherwise the bare file name of the path.
-                    iTree.FindItem(iFileName, FieldType.ftFileName, true, out iItem);
+                    iTree.FindItem(fileName, FieldType.ftFileName, true, out iItem);
                     if (iItem != null)
                     {
-                        rootDeviceName = iItem.Name;
+                        displayName = iItem.Name;
                     }
                     else
                     {
-                        rootDeviceName = Path.GetFileName(iFileName);
+                        displayName = Path.GetFileName(fileName);
                     }
 
                     formatDescription = iImageInfo.FormatDescription;
@@ -94,9 +93,9 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     // example 0.5 is skipped, while 43000 becomes a date.
                     if (Math.Abs(iImageInfo.LastMountTime) > 1)
                     {
-                        DateTime t = DateTime.FromOADate((double)iImageInfo.LastMountTime);
-                        dLastModifiedTime = iImageInfo.LastMountTime;
-                        creationDate = t.ToString();
+                        DateTime t = DateTime.FromOADate(iImageInfo.LastMountTime);
+                        lastMountTime = iImageInfo.LastMountTime;
+                        lastMountDate = t.ToString();
                     }
 
                     if (iImageInfo.ImageValidation == IMAGE_VALIDATION.ivNO)
@@ -106,11 +105,11 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                         iImageInfo.Validate();
                     }
 
-                    iFileSize = EngineHelper.GetFileSizeString(iImageInfo.FileSize);
+                    fileSizeText = EngineHelper.GetFileSizeString(iImageInfo.FileSize);
 
                     
 
-                    iFileSizeUL = iImageInfo.FileSize;
+                    fileSize = iImageInfo.FileSize;
                 }
                 
 
@@ -118,14 +117,14 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                 parent.ListChildren.Add(item = new RUItem
                                                    {
                                                        Parent = parent,
-                                                       Name = rootDeviceName,
-                                                       Size = iFileSize,
-                                                       nSize = iFileSizeUL,
+                                                       Name = displayName,
+                                                       Size = fileSizeText,
+                                                       nSize = fileSize,
                                                        linkItem = iLink,
                                                        itemType = ItemType.RU,
-                                                       ImagePath = iFileName,
-                                                       LMT = creationDate,
-                                                       dLMT = dLastModifiedTime,
+                                                       ImagePath = fileName,
+                                                       LMT = lastMountDate,
+                                                       dLMT = lastMountTime,
                                                        IsRoot = false
                                                    });
                 item.FormatLocalizable.TranslationId = formatDescription;
@@ -286,10 +285,10 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             linkItem.GetImageInfo(out iImageInfo);
             
             // A link without image info is mounted by its own file name.
-            string uiGuid = iImageInfo?.Path ?? ImagePath;
+            string imagePath = iImageInfo?.Path ?? ImagePath;
             
             var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
-            mainWindowVM.DevicesHost.Mount(uiGuid, advancedMount, null, true);
+            mainWindowVM.DevicesHost.Mount(imagePath, advancedMount, null, true);
 
             SenderGoogleAnalytics.SendMessageEvent("Application", "MountSource", "RUI", 0);
             SenderGoogleAnalytics.SendMessageEvent("Application", "MountWay", "QuickMount", 0);
