@@ -13,8 +13,8 @@ namespace DotNetCommon.Utils
     public static class Validators
     {
         /// <summary>
-        /// Ids of error texts that no file of the first commit numbers; they are kept here once,
-        /// from 20401 on, apart from the ids of the other text lists.
+        /// Ids of error texts of these checks, from 20401 on, apart from the ids of the other text
+        /// lists.
         /// </summary>
         public const int ImageNotFound = 20401;
         public const int FolderNotFound = 20402;

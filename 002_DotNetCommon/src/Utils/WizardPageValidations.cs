@@ -15,8 +15,8 @@ namespace DotNetCommon.Utils
     public static class WizardPageValidations
     {
         /// <summary>
-        /// Ids of error texts that no file of the first commit numbers; they are kept here once,
-        /// from 20301 on, apart from the ids of TranslationContainer and the other text lists.
+        /// Ids of error texts of these checks, from 20301 on, apart from the ids of
+        /// TranslationContainer and the other text lists.
         /// </summary>
         public const int PasswordEmpty = 20301;
         public const int PasswordsDiffer = 20302;
