@@ -1038,12 +1038,10 @@ namespace DotNetCommon.Utils.FileTransfer
                 // The sender and the receiver get different text for a full disk. The receiver's
                 // text id 6306 is also used for permission errors.
                 case DTError.FSERR_FREESPACE:
-                    int fserrFreespaceLocId = isSenderError ? 6236 : 6306;
-                    return DTLocalization.GetString(fserrFreespaceLocId);
+                    return DTLocalization.GetString(isSenderError ? 6236 : 6306);
                 case DTError.FSERR_PERMISSIONS:
                 case DTError.FSERR_NO_ACCESS_TO_STORAGE:
-                    int fserrPermissionLocId = isSenderError ? 6262 : 6306;
-                    return DTLocalization.GetString(fserrPermissionLocId);
+                    return DTLocalization.GetString(isSenderError ? 6262 : 6306);
                 case DTError.FSERR_NOT_SUPPORTED_FILE_SIZE:
                     return DTLocalization.GetString(6305);
                 case DTError.FSERR_PATH_LENGTH_TOO_LARGE:

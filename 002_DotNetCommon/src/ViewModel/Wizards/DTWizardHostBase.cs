@@ -125,8 +125,7 @@ namespace DotNetCommon.ViewModel.Wizards
             IsEraseInProgress = true;
             eraseProgressPageVM.PropertyChanged += (s, e) => { if (e.PropertyName == "Result") IsEraseInProgress = false; };
 
-            var daemonEngine = EngineHelper.DaemonEngine;
-            IMediaManager mediaManager = daemonEngine.GetMediaManager();
+            IMediaManager mediaManager = EngineHelper.DaemonEngine.GetMediaManager();
             IEraseParameters eraseParam;
             mediaManager.CreateEraseParameters(out eraseParam);
             eraseParam.SetDevice(deviceDisk.CurrentPhysicalDevice.Value);
@@ -361,8 +360,7 @@ namespace DotNetCommon.ViewModel.Wizards
             else
             {
                 IImageInfo imageInfo;
-                var de = EngineHelper.DaemonEngine;
-                de.GetImageInfo(correctedPath, out imageInfo);
+                EngineHelper.DaemonEngine.GetImageInfo(correctedPath, out imageInfo);
                 // Any image the engine does not report as audio opens in the data editor.
                 isRegularImage = !imageInfo.IsAudio;
             }

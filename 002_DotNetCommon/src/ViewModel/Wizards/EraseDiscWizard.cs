@@ -40,8 +40,7 @@ namespace DotNetCommon.ViewModel.Wizards
                 // Field states are saved before the erase starts, so the chosen settings are kept.
                 SaveFieldStates();
 
-                var de = EngineHelper.DaemonEngine;
-                IMediaManager mediaManager = de.GetMediaManager();
+                IMediaManager mediaManager = EngineHelper.DaemonEngine.GetMediaManager();
                 IEraseParameters eraseParam;
                 mediaManager.CreateEraseParameters(out eraseParam);
                 eraseParam.SetDevice(_eraseDiscVM.CurrentPhysicalDevice.Value);

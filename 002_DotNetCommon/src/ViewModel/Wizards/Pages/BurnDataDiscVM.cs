@@ -484,8 +484,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         {
             get
             {
-                var tmprLabel = fsTree.Root[0].FileName;
-                return ProjectIsChanged() || tmprLabel != _prevLabel;
+                return ProjectIsChanged() || fsTree.Root[0].FileName != _prevLabel;
             }
         }
 
@@ -786,9 +785,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// <returns></returns>
         public bool ClearAllDisabled()
         {
-            var tmprLabel = fsTree.Root[0].FileName;
             // Mirrors CanClearAll.
-            if (ProjectIsChanged() || tmprLabel != _prevLabel) return false;
+            if (ProjectIsChanged() || fsTree.Root[0].FileName != _prevLabel) return false;
             return true;
         }
 
@@ -1513,7 +1511,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 // Planned plus used space is shown as a percentage of the maximum, capped at 100.
                 // For example, planned 3 GB plus used 2 GB on a 4 GB maximum gives 125, which is
                 // shown as 100.
-                double percent = ((PlannedSpace + UsedSpace) * 100.0 / MaxSpace);
+                double percent = (PlannedSpace + UsedSpace) * 100.0 / MaxSpace;
                 if ((int)percent > 100) percent = 100;
                 return percent;
             }
