@@ -255,11 +255,11 @@ namespace DotNetCommon.ViewModel.Wizards
 
         public void CreateScanThisPCWizard()
         {
-            var sThisPCWizard = Wizards[ProjectType.ScanThisPC];
+            var newWizard = Wizards[ProjectType.ScanThisPC];
 
-            if (sThisPCWizard.CanClose())
+            if (newWizard.CanClose())
             {
-                CurrentWizard = sThisPCWizard;
+                CurrentWizard = newWizard;
                 CurrentWizard.CurrentPage = CurrentWizard.FirstPage;
 
                 EventAggregator.FireShowWizardPanel();

@@ -280,11 +280,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
         private void AddFiles()
         {
-            var list = EngineHelper.ShowOpenDialog(BaseApp.langManager.GetString(4042) + "(*.*)|*.*||", BaseApp.langManager.GetString(8367));
+            var files = EngineHelper.ShowOpenDialog(BaseApp.langManager.GetString(4042) + "(*.*)|*.*||", BaseApp.langManager.GetString(8367));
 
-            if (list != null)
+            if (files != null)
             {
-                AddFiles(list);
+                AddFiles(files);
             }
             // Re-enabled even when the dialog was cancelled.
             AllowDrop = true;
@@ -345,7 +345,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                     OnCanExecuteButtonsChanged();
                     return;
                 }
-                var tmpProjectSize = fsTree.ProjectSize;
+                var projectSizeBefore = fsTree.ProjectSize;
                 // Last throws when no item in the tree is selected or marked. This relies on a
                 // non-empty SelectedItems meaning at least one item carries one of those flags.
                 var nextSelectedItem = fsTree.GetAllItems().Last(x => x.bSelected || x.IsMarked);
@@ -415,7 +415,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 }
                 // The freed size is the drop in ProjectSize across the removal. For example, 700
                 // before and 500 after gives 200 subtracted from the planned space.
-                var removedProjectSize = tmpProjectSize - fsTree.ProjectSize;
+                var removedProjectSize = projectSizeBefore - fsTree.ProjectSize;
                 ChangeProgress(false, removedProjectSize);
                 OnCanExecuteButtonsChanged();
             }
@@ -634,13 +634,13 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 return false;
             }
 
-            int msg1 = 0;
+            int confirmTextId = 0;
             if (AdvancedPage.CurrentFileSystem.Value != DiskFileSystemType.fsUDF && maxFileSize > SIZE_2GB)
-                msg1 = 8158;
+                confirmTextId = 8158;
 
-            if (msg1 != 0)
+            if (confirmTextId != 0)
             {
-                var response = DTMessageBox.Show(Wizard.WizardWindow, Localization.GetString(msg1), MessageBoxButton.YesNo, MessageBoxImage.Question);
+                var response = DTMessageBox.Show(Wizard.WizardWindow, Localization.GetString(confirmTextId), MessageBoxButton.YesNo, MessageBoxImage.Question);
                 if (response != MessageBoxResult.Yes)
                 {
                     return false;
@@ -794,9 +794,9 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         {
             if (ProjectIsChanged())
             {
-                var isExit = Localization.GetString(4056);
+                var exitQuestion = Localization.GetString(4056);
                 // A silent close skips the question but still clears the project.
-                if (!silent && DTMessageBox.Show(Wizard.WizardWindow, isExit, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
+                if (!silent && DTMessageBox.Show(Wizard.WizardWindow, exitQuestion, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
                     return false;
                 }
@@ -1062,14 +1062,14 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             // Baseline for the size delta reported when the worker finishes.
             m_PrevProjectSize = fsTree.ProjectSize;
 
-            var cancel_text = Localization.GetString(523);
-            var cancel_detail = Localization.GetString(5005);
+            var cancelText = Localization.GetString(523);
+            var cancelDetail = Localization.GetString(5005);
             // The file system is applied before adding, so the tree model can check names and
             // sizes against the current setting.
             fsTree.SetFileSystem(AdvancedPage.CurrentFileSystem.Value);
             // Cancel only raises CancelationPending. The worker is expected to observe it and
             // stop.
-            WaitDialog.ShowDialogStatic(cancelText: cancel_text, cancelDetail: cancel_detail, buttonCancelClickDelegate: buttonCancel_Click);
+            WaitDialog.ShowDialogStatic(cancelText: cancelText, cancelDetail: cancelDetail, buttonCancelClickDelegate: buttonCancel_Click);
             
             var importWorker = new System.Threading.Thread(() =>
             {
@@ -1318,11 +1318,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             {
                 // Without an anchor, the range starts at the second item in the tree, or at the
                 // only item when there is just one.
-                var tmp = fsTree.GetAllItems().ToList();
-                if (tmp.Count > 1)
-                    PreviousNode = tmp[1];
+                var allItems = fsTree.GetAllItems().ToList();
+                if (allItems.Count > 1)
+                    PreviousNode = allItems[1];
                 else
-                    PreviousNode = tmp[0];
+                    PreviousNode = allItems[0];
             }
 
             var inRange = false;
@@ -1331,24 +1331,24 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             // Marks every item from whichever endpoint appears first in tree order through the
             // other endpoint, inclusive. The loop returns as soon as the second endpoint is
             // marked.
-            foreach (var item1 in fsTree.GetAllItems())
+            foreach (var treeItem in fsTree.GetAllItems())
             {
-                if (inRange == false && (item1 == item || item1 == PreviousNode))
+                if (inRange == false && (treeItem == item || treeItem == PreviousNode))
                 {
                     inRange = true;
-                    item1.IsMarked = true;
+                    treeItem.IsMarked = true;
 
-                    if (!SelectedItems.Contains(item1))
-                        SelectedItems.Add(item1);
+                    if (!SelectedItems.Contains(treeItem))
+                        SelectedItems.Add(treeItem);
                     continue;
                 }
                 if (inRange)
                 {
                     {
-                        item1.IsMarked = true;
-                        if (!SelectedItems.Contains(item1))
-                            SelectedItems.Add(item1);
-                        if (item1 == item || item1 == PreviousNode) return;
+                        treeItem.IsMarked = true;
+                        if (!SelectedItems.Contains(treeItem))
+                            SelectedItems.Add(treeItem);
+                        if (treeItem == item || treeItem == PreviousNode) return;
                     }
                 }
             }
@@ -1362,16 +1362,16 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
         /// <summary>
         /// An external handler, when set, takes the whole update and the local space figures are
-        /// not touched. owerwrite sets an absolute value; otherwise size is added or subtracted.
+        /// not touched. overwrite sets an absolute value; otherwise size is added or subtracted.
         /// </summary>
-        private void ChangeProgress(bool add, long size, bool owerwrite = false)
+        private void ChangeProgress(bool add, long size, bool overwrite = false)
         {
             if (OnProgressChanged != null)
             {
-                OnProgressChanged(add, size, owerwrite);
+                OnProgressChanged(add, size, overwrite);
                 return;
             }
-            if (owerwrite)
+            if (overwrite)
             {
                 PlannedSpace = size;
             }
@@ -1392,7 +1392,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             OnPropertyChanged("CurrentExceededSpaceStr");
         }
 
-        private void OnDeviceChanged(string deviceId, bool IsVirtual)
+        private void OnDeviceChanged(string deviceId, bool isVirtual)
         {
             // Device events may arrive off the UI thread, so they are handled synchronously on the
             // dispatcher.

@@ -6,9 +6,9 @@ namespace DotNetCommon.ViewModel.Wizards.Pages {
         public string logText { get; set; }
         public string time { get; set; }
 
-        public LogTextItem(string _logText, string _time) {
-            this.logText = _logText;
-            this.time = _time;
+        public LogTextItem(string logText, string time) {
+            this.logText = logText;
+            this.time = time;
         }
     }
 }

@@ -161,10 +161,10 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 
                 if (EngineHelper.IsAudioCD(CurrentPhysicalDevice.Value.GetDeviceInfo(0)))
                 {
-                    var message1 = DTLocalization.GetString(4762);
+                    var offerApe = DTLocalization.GetString(4762);
 
                     if (
-                        DTMessageBox.Show(Wizard.WizardWindow, message + message1, MessageBoxButton.YesNo, MessageBoxImage.Question
+                        DTMessageBox.Show(Wizard.WizardWindow, message + offerApe, MessageBoxButton.YesNo, MessageBoxImage.Question
                             ) != MessageBoxResult.Yes) return false;
 
                     // Audio discs switch to APE, which is present at index 3 for audio discs.
@@ -172,10 +172,10 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 }
                 else
                 {
-                    var message2 = DTLocalization.GetString(4761);
+                    var offerMdx = DTLocalization.GetString(4761);
 
                     if (
-                        DTMessageBox.Show(Wizard.WizardWindow, message + message2, MessageBoxButton.YesNo, MessageBoxImage.Question
+                        DTMessageBox.Show(Wizard.WizardWindow, message + offerMdx, MessageBoxButton.YesNo, MessageBoxImage.Question
                             ) != MessageBoxResult.Yes) return false;
                     CurrentImageType = AvailableImageTypes.ElementAt(0);
                 }

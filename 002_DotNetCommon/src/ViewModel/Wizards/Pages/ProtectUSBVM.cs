@@ -16,7 +16,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages {
         /// File system captured by SaveFieldStates and put back by LoadFieldStates, so it survives
         /// leaving and returning to the page.
         /// </summary>
-        private HDDFS saved_FileSystem;
+        private HDDFS _savedFileSystem;
 
         public bool IsSetPasswordOptional {
             get { return false; }
@@ -143,8 +143,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages {
         /// Overwrite replaces the planned total; otherwise size is added or subtracted, e.g. 300
         /// plus 50 gives 350.
         /// </summary>
-        public void ChangeProgress(bool add, long size, bool owerwrite = false) {
-            if (owerwrite) {
+        public void ChangeProgress(bool add, long size, bool overwrite = false) {
+            if (overwrite) {
                 PlannedSpace = size;
             } else if (add) {
                 PlannedSpace = PlannedSpace + size;
@@ -160,14 +160,14 @@ namespace DotNetCommon.ViewModel.Wizards.Pages {
         #region Protected Methods
         protected override void LoadFieldStates() {
             base.LoadFieldStates();
-            FileSystem = saved_FileSystem;
+            FileSystem = _savedFileSystem;
             //sets empty pass
             Password = PasswordConfirm = "";
         }
 
         public override void SaveFieldStates() {
             base.SaveFieldStates();
-            saved_FileSystem = FileSystem;
+            _savedFileSystem = FileSystem;
         }
 
         #endregion
