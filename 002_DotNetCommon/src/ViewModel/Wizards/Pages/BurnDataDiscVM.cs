@@ -1113,9 +1113,9 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             INodeList nodes;
             // A target without an engine node is the root, whose children live in the project
             // tree's root list.
-            if (target.fsItem != null)
+            if (target.Node != null)
             {
-                target.fsItem.GetNodeList(out nodes);
+                target.Node.GetNodeList(out nodes);
             }
             else
             {
@@ -1127,12 +1127,12 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                 foreach (var source in sources)
                 {
                     INode found;
-                    nodes.FindNode(source.fsItem.Name, out found);
+                    nodes.FindNode(source.Node.Name, out found);
                     if (found != null)
                     {
                         // A folder name clash is resolved by renaming the moved folder to a unique
                         // name, without asking the user.
-                        if (source.fsItem.Type == VEDiscTreeItemType.VE_DTITFolder)
+                        if (source.Node.Type == VEDiscTreeItemType.VE_DTITFolder)
                         {
                             source.FileName = EngineHelper.GetUniqueFolderName(nodes, source.FileName);
                         }
@@ -1158,7 +1158,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                             // so that view and engine stay in step.
                             foreach (FSItem fsItemModel in target.Children)
                             {
-                                if (fsItemModel.fsItem == found)
+                                if (fsItemModel.Node == found)
                                 {
                                     target.Children.Remove(fsItemModel);
                                     break;
@@ -1169,7 +1169,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                     }
                     // Engine tree and view model are moved together. Moving only one would leave
                     // them out of step.
-                    ProjectTree.MoveNode(source.fsItem, nodes);
+                    ProjectTree.MoveNode(source.Node, nodes);
                     fsTree.MoveNode(source, target);
                 }
 

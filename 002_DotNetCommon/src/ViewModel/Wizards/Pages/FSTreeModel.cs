@@ -87,7 +87,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             if (!isRoot) return;
             INode bootNode;
             _tree.GetBootImage(out bootNode);
-            foreach (var item in GetAllItems(false).Where(item => item.fsItem == bootNode))
+            foreach (var item in GetAllItems(false).Where(item => item.Node == bootNode))
                 item.IsMarkedAsBoot = true;
         }
 
@@ -105,10 +105,10 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         private INodeList NodeListOf(FSItem folder)
         {
             INodeList nodeList;
-            if (folder.fsItem == null)
+            if (folder.Node == null)
                 _tree.GetRootNodeList(out nodeList);
             else
-                folder.fsItem.GetNodeList(out nodeList);
+                folder.Node.GetNodeList(out nodeList);
             return nodeList;
         }
 
@@ -150,7 +150,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                         break;
                     if (result == AddReplaceResult.Leave || result == AddReplaceResult.LeaveAll)
                         continue;
-                    var existing = target.Children.FirstOrDefault(item => item.fsItem == found);
+                    var existing = target.Children.FirstOrDefault(item => item.Node == found);
                     ThreadHelper.ExecuteInMainDispatcher(() => target.Children.Remove(existing));
                     _tree.DeleteNode(found);
                 }
@@ -162,7 +162,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
         public void Remove(FSItem item)
         {
-            _tree.DeleteNode(item.fsItem);
+            _tree.DeleteNode(item.Node);
             item.Parent.Children.Remove(item);
         }
 
@@ -186,7 +186,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             foreach (var other in GetAllItems(false))
                 other.IsMarkedAsBoot = false;
             item.IsMarkedAsBoot = mark;
-            _tree.SetBootImage(mark ? item.fsItem : null);
+            _tree.SetBootImage(mark ? item.Node : null);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         public IEnumerable<FSItem> GetAllItems(bool includeRoot = true)
         {
             var all = Root.SelectMany(Descendants);
-            return includeRoot ? all : all.Where(item => item.fsItem != null);
+            return includeRoot ? all : all.Where(item => item.Node != null);
         }
 
         private static IEnumerable<FSItem> Descendants(FSItem item)
@@ -220,7 +220,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
     }
 
     /// <summary>
-    /// A file or folder of a data project (fsItem is its engine node), or the disc itself.
+    /// A file or folder of a data project (Node is its engine node), or the disc itself.
     /// </summary>
     public class FSItem : JalraLia.NET.Common.Utils.Clases.NotifyPropertyChangedObject
     {
@@ -235,13 +235,13 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         public FSItem(ITree tree, INode node, string fileName, bool isFolder)
         {
             _tree = tree;
-            fsItem = node;
+            Node = node;
             _fileName = fileName;
             this.isFolder = isFolder;
             Children = new ObservableCollection<FSItem>();
         }
 
-        public INode fsItem { get; private set; }
+        public INode Node { get; private set; }
 
         public bool isFolder { get; private set; }
 
@@ -258,8 +258,8 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             set
             {
                 if (_fileName == value) return;
-                if (fsItem != null)
-                    _tree.RenameNode(fsItem, value);
+                if (Node != null)
+                    _tree.RenameNode(Node, value);
                 _fileName = value;
                 OnPropertyChanged("FileName");
             }
@@ -274,16 +274,16 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
             {
                 long plannedSpace, size;
                 uint dirsCount, filesCount;
-                if (fsItem != null && !isFolder)
+                if (Node != null && !isFolder)
                 {
-                    fsItem.GetSize(out plannedSpace, out size);
+                    Node.GetSize(out plannedSpace, out size);
                     return size;
                 }
                 INodeList nodeList;
-                if (fsItem == null)
+                if (Node == null)
                     _tree.GetRootNodeList(out nodeList);
                 else
-                    fsItem.GetNodeList(out nodeList);
+                    Node.GetNodeList(out nodeList);
                 nodeList.GetFullSize(out size, out plannedSpace, out dirsCount, out filesCount);
                 return size;
             }
