@@ -10,7 +10,7 @@ namespace DotNetCommon.ViewModel.Wizards
     /// </summary>
     public class CreateAudioImageWizard : DTWizardBase
     {
-        public AudioProjectVM _audioProjectVM;
+        public AudioProjectVM AudioProjectVM;
         private EditImageAdvancedOptionsVM _editImageAdvancedOptionsVM;
         private ProgressPageVM _progressPageVM;
 
@@ -27,11 +27,11 @@ namespace DotNetCommon.ViewModel.Wizards
                 pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(),
                     new EditImageAdvancedOptionsVM(this, "mds") { IsImageToEdit = true, ImagePath = "" }));
 
-            _audioProjectVM = new AudioProjectVM(this, false);
-            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateAudioProjectPage(), _audioProjectVM));
+            AudioProjectVM = new AudioProjectVM(this, false);
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateAudioProjectPage(), AudioProjectVM));
 
             _editImageAdvancedOptionsVM = new EditImageAdvancedOptionsVM(this, "mds");
-            _audioProjectVM.LinkedViewModelVM = _editImageAdvancedOptionsVM;
+            AudioProjectVM.LinkedViewModelVM = _editImageAdvancedOptionsVM;
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
 
             _progressPageVM = new ProgressPageVM(this);
@@ -40,7 +40,7 @@ namespace DotNetCommon.ViewModel.Wizards
 
         public override void ClearProject()
         {
-            _audioProjectVM.Clear();
+            AudioProjectVM.Clear();
             base.ClearProject();
         }
 
@@ -49,7 +49,7 @@ namespace DotNetCommon.ViewModel.Wizards
             if (_progressPageVM == pageViewAndModelPair.Model && BaseApp.NextPressed)
             {
                 var mediaManager = BaseApp.daemonEngine.GetMediaManager();
-                mediaManager.CreateAudioImage(_audioProjectVM.m_AudioList, _editImageAdvancedOptionsVM.ImagePath, 1, _progressPageVM);
+                mediaManager.CreateAudioImage(AudioProjectVM.m_AudioList, _editImageAdvancedOptionsVM.ImagePath, 1, _progressPageVM);
             }
             base.OnShowPage(pageViewAndModelPair);
         }

@@ -400,8 +400,8 @@ namespace DotNetCommon.ViewModel.Wizards
                             }
                             if (desiredWizard is CreateAudioImageWizard)
                             {
-                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = "";
-                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = correctedPath;
+                                (desiredWizard as CreateAudioImageWizard).AudioProjectVM.ImagePath = "";
+                                (desiredWizard as CreateAudioImageWizard).AudioProjectVM.ImagePath = correctedPath;
                             }
                         }, true);
                     });
