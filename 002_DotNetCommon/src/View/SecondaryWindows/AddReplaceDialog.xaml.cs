@@ -16,7 +16,7 @@ namespace DotNetCommon.View.SecondaryWindows
 		/// <summary>
 		/// Stays None when the window is closed by Cancel, Escape or the title bar.
 		/// </summary>
-		private AddReplaceResult Result = AddReplaceResult.None;
+		private AddReplaceResult _result = AddReplaceResult.None;
 		private bool _applyToAllActions;
 
 		AddReplaceDialog ( Window owner, string text, bool bFolder )
@@ -78,14 +78,14 @@ namespace DotNetCommon.View.SecondaryWindows
 		public static AddReplaceResult Show ( Window owner, string text, bool bFolder = false )
 		{
 			// Returns NotDefined unless the delegate has finished before the return.
-			AddReplaceResult Result = AddReplaceResult.NotDefined;
+			AddReplaceResult result = AddReplaceResult.NotDefined;
 			ThreadHelper.ExecuteInMainDispatcher (	delegate
 													{
 														var dlg = new AddReplaceDialog(owner, text, bFolder);
 														dlg.ShowDialog();
-														Result = dlg.Result;
+														result = dlg._result;
 													}, true );
-			return Result;
+			return result;
 		}
 
 
@@ -107,11 +107,11 @@ namespace DotNetCommon.View.SecondaryWindows
 			// With the box checked, the choice turns into its All variant.
 			if (ApplyToAllActions)
 			{
-				Result = AddReplaceResult.ReplaceAll;
+				_result = AddReplaceResult.ReplaceAll;
 			}
 			else
 			{
-				Result = AddReplaceResult.Replace;
+				_result = AddReplaceResult.Replace;
 			}
 			Close();
 		}
@@ -120,11 +120,11 @@ namespace DotNetCommon.View.SecondaryWindows
 		{
 			if (ApplyToAllActions)
 			{
-				Result = AddReplaceResult.LeaveAll;
+				_result = AddReplaceResult.LeaveAll;
 			}
 			else
 			{
-				Result = AddReplaceResult.Leave;
+				_result = AddReplaceResult.Leave;
 			}
 			Close();
 		}
@@ -142,7 +142,7 @@ namespace DotNetCommon.View.SecondaryWindows
 			switch (e.Key)
 			{
 				case Key.Escape:
-					// Escape closes only when allowed, and Result stays None as with Cancel.
+					// Escape closes only when allowed, and the result stays None as with Cancel.
 					if (IsEscCloseEnabled)
 					{
 						Close();
