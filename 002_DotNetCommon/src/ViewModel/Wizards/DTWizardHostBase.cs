@@ -125,8 +125,7 @@ namespace DotNetCommon.ViewModel.Wizards
             IsEraseInProgress = true;
             eraseProgressPageVM.PropertyChanged += (s, e) => { if (e.PropertyName == "Result") IsEraseInProgress = false; };
 
-            var daemonEngine = EngineHelper.DaemonEngine;
-            IMediaManager mediaManager = daemonEngine.GetMediaManager();
+            IMediaManager mediaManager = EngineHelper.DaemonEngine.GetMediaManager();
             IEraseParameters eraseParam;
             mediaManager.CreateEraseParameters(out eraseParam);
             eraseParam.SetDevice(deviceDisk.CurrentPhysicalDevice.Value);
@@ -256,11 +255,11 @@ namespace DotNetCommon.ViewModel.Wizards
 
         public void CreateScanThisPCWizard()
         {
-            var sThisPCWizard = Wizards[ProjectType.ScanThisPC];
+            var newWizard = Wizards[ProjectType.ScanThisPC];
 
-            if (sThisPCWizard.CanClose())
+            if (newWizard.CanClose())
             {
-                CurrentWizard = sThisPCWizard;
+                CurrentWizard = newWizard;
                 CurrentWizard.CurrentPage = CurrentWizard.FirstPage;
 
                 EventAggregator.FireShowWizardPanel();
@@ -361,8 +360,7 @@ namespace DotNetCommon.ViewModel.Wizards
             else
             {
                 IImageInfo imageInfo;
-                var de = EngineHelper.DaemonEngine;
-                de.GetImageInfo(correctedPath, out imageInfo);
+                EngineHelper.DaemonEngine.GetImageInfo(correctedPath, out imageInfo);
                 // Any image the engine does not report as audio opens in the data editor.
                 isRegularImage = !imageInfo.IsAudio;
             }
@@ -402,8 +400,8 @@ namespace DotNetCommon.ViewModel.Wizards
                             }
                             if (desiredWizard is CreateAudioImageWizard)
                             {
-                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = "";
-                                (desiredWizard as CreateAudioImageWizard)._audioProjectVM.ImagePath = correctedPath;
+                                (desiredWizard as CreateAudioImageWizard).AudioProjectVM.ImagePath = "";
+                                (desiredWizard as CreateAudioImageWizard).AudioProjectVM.ImagePath = correctedPath;
                             }
                         }, true);
                     });
