@@ -220,13 +220,13 @@ namespace ObneVik.ViewModel.Wizards
                                new AdvancedMountWizard(this),
                                new CreateRAMDiscWizard(this),
                                new WriteBootImageToUSBWizard(this),
-                                new CreateTrueCryptImageWizard(this),
-                                new WritebleROMWizard(this),
+                               new CreateTrueCryptImageWizard(this),
+                               new WritebleROMWizard(this),
                                new CreateDataImageWizard(this, false),
                                new CreateAudioImageWizard(this, false),
                                new CreateDataImageWizard(this, true),
                                new CreateAudioImageWizard(this, true),
-                                new ScanThisPCWizard(this)
+                               new ScanThisPCWizard(this)
                            }.ToDictionary(wizard => wizard.WizardType);
         }
         #endregion

@@ -946,7 +946,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 // Same as the network-device branch: the unit is looked up by Value, and the saved
                 // count replaces what SetSchedule derived.
                 CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(item => item.Value == saved_CurrentScheduleOnTimeUnit?.Value);
-                    ScheduleTimeUnitValue = saved_ScheduleTimeUnitValue;
+                ScheduleTimeUnitValue = saved_ScheduleTimeUnitValue;
 
                 if (saved_IsOnEvent)
                     IsOnEvent = true;
@@ -1294,8 +1294,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                         // and Cancel leaves the wizard open.
                         if (res == MessageBoxResult.Yes)
                             Wizard.MoveToNextPage(false);
-                        else
-                            if (res == MessageBoxResult.No)
+                        else if (res == MessageBoxResult.No)
                         {
                             OnHidePage();
                             EventAggregator.FireWizardClosed(Wizard.WizardType.ToString());

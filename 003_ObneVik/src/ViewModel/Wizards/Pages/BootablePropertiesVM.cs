@@ -24,14 +24,14 @@ namespace ObneVik.ViewModel.Wizards.Pages {
         //
         private string _loadSegment;
         public string LoadSegment {
-            get { return _loadSegment;
-} set {
-                                         if (_loadSegment == value)
-                                             return;
+            get { return _loadSegment; }
+            set {
+                if (_loadSegment == value)
+                    return;
 
-                                         _loadSegment = value;
-                                         OnPropertyChanged("LoadSegment");
-                                     }
+                _loadSegment = value;
+                OnPropertyChanged("LoadSegment");
+            }
         }
 
         private string _sectorsCount;

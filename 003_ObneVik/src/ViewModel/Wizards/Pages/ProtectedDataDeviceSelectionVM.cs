@@ -25,14 +25,14 @@ namespace ObneVik.ViewModel.Wizards.Pages {
         private bool _isWmiAvailiable;
 
         public bool IsWmiAvailiable {
-            get { return _isWmiAvailiable;
-} set {
-                                          if (_isWmiAvailiable == value)
-                                              return;
+            get { return _isWmiAvailiable; }
+            set {
+                if (_isWmiAvailiable == value)
+                    return;
 
-                                          _isWmiAvailiable = value;
-                                          OnPropertyChanged("IsWmiAvailiable");
-                                      }
+                _isWmiAvailiable = value;
+                OnPropertyChanged("IsWmiAvailiable");
+            }
         }
 
         public override ViewModelItemIPhysicalDevice CurrentPhysicalDevice
