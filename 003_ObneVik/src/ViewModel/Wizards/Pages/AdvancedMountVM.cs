@@ -37,21 +37,21 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
         private ViewModelItem<string> _currentDrive;
 
-        private string _sourcePath;
+        private string _imagePath;
 
         public string ImagePath
         {
-            get { return _sourcePath; }
+            get { return _imagePath; }
 
             set
             {
-                if (_sourcePath == value) return;
+                if (_imagePath == value) return;
 
-                _sourcePath = value;
+                _imagePath = value;
 
                 // GetExtension throws ArgumentException on invalid path characters. Empty or null
                 // input gives an empty or null extension, which leaves both flags false.
-                string extenstion = Path.GetExtension(_sourcePath);
+                string extenstion = Path.GetExtension(_imagePath);
 
 
                 IsImage = false;

@@ -355,7 +355,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     {
                         // Reads the property only to query the mail service; the value is
                         // discarded, and the real check is in CanMoveToNextPage.
-                        _ = _isMailAgentEnabledInPreferences;
+                        _ = IsMailAgentEnabledInPreferences;
                     }
                 }
             }
@@ -516,20 +516,20 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// Whether the mail agent is enabled in the service settings. It starts from a structure
         /// with bMailAgentEnabled set to 0, so a COMException leaves the answer false.
         /// </summary>
-        private bool _isMailAgentEnabledInPreferences
+        private bool IsMailAgentEnabledInPreferences
         {
             get
             {
-                ElriNex.TMailParameters mail_parameters = new ElriNex.TMailParameters { bMailAgentEnabled = 0 };
+                ElriNex.TMailParameters mailParameters = new ElriNex.TMailParameters { bMailAgentEnabled = 0 };
                 try
                 {
-                    DotNetCommon.App.BaseDSServiceApp.dsBusService.MailManager.GetMailParameters(out mail_parameters);
+                    DotNetCommon.App.BaseDSServiceApp.dsBusService.MailManager.GetMailParameters(out mailParameters);
                 }
                 catch (COMException)
                 {
                     //  If E_FAIL: Mail Agent is not running. We can ignore this exception
                 }
-                return Convert.ToBoolean(mail_parameters.bMailAgentEnabled);
+                return Convert.ToBoolean(mailParameters.bMailAgentEnabled);
             }
         }
 
@@ -723,7 +723,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if (IsSetEmailNotifications)
             {
                 // Each read asks the mail service; a failed service call counts as disabled.
-                if (!_isMailAgentEnabledInPreferences)
+                if (!IsMailAgentEnabledInPreferences)
                 {
                     ErrorText.TranslationId = 6096;
                     ErrorMessageImage = MessageBoxImage.Error;

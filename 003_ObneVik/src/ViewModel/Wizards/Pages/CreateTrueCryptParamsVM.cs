@@ -30,7 +30,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
         #region ISizeSelectionControls implementation
 
-        private HDDFS _FileSystem;
+        private HDDFS _fileSystem;
         #endregion
         private string _imagePath;
 
@@ -137,15 +137,15 @@ namespace ObneVik.ViewModel.Wizards.Pages
         {
             get
             {
-                return _FileSystem;
+                return _fileSystem;
             }
 
             set
             {
-                if (_FileSystem == value)
+                if (_fileSystem == value)
                     return;
 
-                _FileSystem = value;
+                _fileSystem = value;
                 OnPropertyChanged("FileSystem");
                 OnPropertyChanged("NextIsEnabled");
             }
