@@ -254,12 +254,12 @@ namespace ObneVik.ViewModel.Wizards
             // Local time minus UTC, i.e. the local offset. dailyAt is read as milliseconds past
             // midnight UTC and shifted to local time: 3,600,000 (01:00) at +02:00 shows as 03:00.
             // An offset that crosses midnight moves the value onto the next day.
-            var timeSpanNow = DateTime.Now.Subtract(DateTime.UtcNow);
+            var localOffset = DateTime.Now.Subtract(DateTime.UtcNow);
             // Daily means neither selected days nor an interval is stored.
             _backupSettings.IsDaily = backupItem.BackupTaskParameters.days == 0 &&
                                       backupItem.BackupTaskParameters.every == default;
             _backupSettings.StartTimeDaily = DateTime.Today.AddMilliseconds(backupItem.BackupTaskParameters.dailyAt)
-                .Add(timeSpanNow);
+                .Add(localOffset);
             return true;
         }
 
@@ -649,9 +649,9 @@ namespace ObneVik.ViewModel.Wizards
             destinationSerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSettings.DestinationPath));
             destinationSerializableMap.AddPair("path", _backupSettings.DestinationPath);
 
-            destinationSerializableMap.SaveMap(out var serializedMap2);
+            destinationSerializableMap.SaveMap(out var serializedDestination);
 
-            task.bsDestination = serializedMap2;
+            task.bsDestination = serializedDestination;
 
             //1. Source
             if (!String.IsNullOrEmpty(_backupSource.TmpNetworkEditSourcePath))
@@ -710,8 +710,8 @@ namespace ObneVik.ViewModel.Wizards
                 }
                 
 
-                individualSerializableMap.SaveMap(out var serializedMap1);
-                task.bsSource = serializedMap1;
+                individualSerializableMap.SaveMap(out var serializedSource);
+                task.bsSource = serializedSource;
             }
 
             // Editing a network task keeps its id and both device ids. A new task gets empty ids

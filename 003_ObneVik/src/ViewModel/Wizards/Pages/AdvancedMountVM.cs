@@ -51,21 +51,21 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                 // GetExtension throws ArgumentException on invalid path characters. Empty or null
                 // input gives an empty or null extension, which leaves both flags false.
-                string extenstion = Path.GetExtension(_imagePath);
+                string extension = Path.GetExtension(_imagePath);
 
 
                 IsImage = false;
                 IsVHD = false;
 
-                if (!string.IsNullOrEmpty(extenstion))
+                if (!string.IsNullOrEmpty(extension))
                 {
                     // Example: "disk.VMDK" gives IsVHD true. "backup.iso" gives IsImage true. A
                     // name with no extension gives both false.
-                    if (extenstion.ToLower() == ".vhd" || extenstion.ToLower() == ".tc" || extenstion.ToLower() == ".hc" || extenstion.ToLower() == ".vmdk" || extenstion.ToLower() == ".vdi")
+                    if (extension.ToLower() == ".vhd" || extension.ToLower() == ".tc" || extension.ToLower() == ".hc" || extension.ToLower() == ".vmdk" || extension.ToLower() == ".vdi")
                         IsVHD = true;
                 }
 
-                if (!string.IsNullOrEmpty(extenstion) && !IsVHD)
+                if (!string.IsNullOrEmpty(extension) && !IsVHD)
                     IsImage = true;
 
                 OnPropertyChanged("ImagePath");
@@ -89,14 +89,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
             else
                 dlg.Filter = EngineHelper.GetReadImageMask(ImagesType.VhdImages, null);
 
-            FileInfo fInfo;
+            FileInfo imageFile;
             // ImagePath may be empty or invalid, in which case FileInfo throws. Any failure just
             // leaves the dialog on its default folder.
             try
             {
-                fInfo = new FileInfo(ImagePath);
-                if (fInfo.Directory != null && fInfo.Directory.Exists)
-                    dlg.InitialDirectory = fInfo.Directory.FullName;
+                imageFile = new FileInfo(ImagePath);
+                if (imageFile.Directory != null && imageFile.Directory.Exists)
+                    dlg.InitialDirectory = imageFile.Directory.FullName;
             }
             catch (Exception) { }
 

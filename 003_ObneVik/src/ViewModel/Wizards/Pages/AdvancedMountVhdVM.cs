@@ -475,11 +475,11 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 try
                 {
                     //проверяем образ на readonly флаг
-                    FileInfo fi = new FileInfo(((AdvancedMountVM)LinkedViewModelVM).ImagePath);
+                    FileInfo imageFile = new FileInfo(((AdvancedMountVM)LinkedViewModelVM).ImagePath);
 
                     // A file with the read-only attribute forces read-only mode and disables
                     // writing, whatever write mode was restored above.
-                    if (fi.IsReadOnly)
+                    if (imageFile.IsReadOnly)
                     {
                         IsReadOnly = true;
                         IsEnabledWriteble = false;

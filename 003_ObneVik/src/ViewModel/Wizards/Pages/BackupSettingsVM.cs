@@ -685,12 +685,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 if (!WizardPageValidations.IsDirectoryPathParamsValidAndExists(this, false, DestinationPath))
                     return false;
 
-                if (Wizard is BackupWizard bwVM)
+                if (Wizard is BackupWizard backupWizard)
                 {
                     if (!BackupTypeVM.IsNetworkDeviceTarget)
                     {
                         // недопустимо выбирать родительскую папку для папки-источника
-                        if (DestinationPath.IsSubPathOf(bwVM.SourcePath) || bwVM.SourcePath == DestinationPath)
+                        if (DestinationPath.IsSubPathOf(backupWizard.SourcePath) || backupWizard.SourcePath == DestinationPath)
                         {
                             ErrorText.TranslationId = 6101;
                             ErrorMessageImage = MessageBoxImage.Error;
@@ -769,28 +769,28 @@ namespace ObneVik.ViewModel.Wizards.Pages
         {
             if (IsDaily || IsWeekly)
             {
-                if (Wizard is BackupWizard bwVM)
+                if (Wizard is BackupWizard backupWizard)
                 {
                     TimeSpan thisStartDate = (IsDaily) ? StartTimeDaily.TimeOfDay : StartTimeWeekly.TimeOfDay;
 
-                    var taskUUID = bwVM.TaskGUID();
+                    var taskUUID = backupWizard.TaskGUID();
 
-                    var backupTasksList = bwVM.BackupTasks();
+                    var backupTasksList = backupWizard.BackupTasks();
                     if (backupTasksList == null)
                         return false;
 
                     foreach (var task in backupTasksList)
                         if (task is BackupItem)
                         {
-                            var tp = ((BackupItem)task).BackupTaskParameters;
+                            var taskParameters = ((BackupItem)task).BackupTaskParameters;
 
                             if (taskUUID != null && task.GUID.CompareTo(taskUUID) == 0)
                                 continue;
 
-                            TimeSpan storedStartDate = tp.startDate.TimeOfDay;
-                            var sub =  Math.Abs(storedStartDate.TotalMinutes - thisStartDate.TotalMinutes);
+                            TimeSpan storedStartDate = taskParameters.startDate.TimeOfDay;
+                            var minutesApart =  Math.Abs(storedStartDate.TotalMinutes - thisStartDate.TotalMinutes);
 
-                            if (sub <= 30)
+                            if (minutesApart <= 30)
                             {
                                 return true;
                             }
@@ -1278,7 +1278,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     // всегда спрашиваем сделать бэкап заново или нет в случае disconnected на Mirrors сканировании 
                     if (error == FileTransfer.DTError.EC_TIMEOUT)
                     {
-                        var res =
+                        var answer =
                                 DTMessageBox.Show(
                                     Application.Current.MainWindow,
                                     errText, warningTitle,
@@ -1292,9 +1292,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                         // Yes calls MoveToNextPage again, No hides the page and closes the wizard,
                         // and Cancel leaves the wizard open.
-                        if (res == MessageBoxResult.Yes)
+                        if (answer == MessageBoxResult.Yes)
                             Wizard.MoveToNextPage(false);
-                        else if (res == MessageBoxResult.No)
+                        else if (answer == MessageBoxResult.No)
                         {
                             OnHidePage();
                             EventAggregator.FireWizardClosed(Wizard.WizardType.ToString());

@@ -191,13 +191,13 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             }
             else
             {
-                TEmulationType emul;
-                ushort loadSeg;
+                TEmulationType emulationType;
+                ushort loadSegment;
                 ushort sectorsCount;
-                _dataProjectPage.ProjectTree.GetBootParameters(out emul, out loadSeg, out sectorsCount);
+                _dataProjectPage.ProjectTree.GetBootParameters(out emulationType, out loadSegment, out sectorsCount);
                 // The collection indices must match the order in which
                 // CreateEmulationTypesCollection adds the entries.
-                switch (emul)
+                switch (emulationType)
                 {
                     case TEmulationType.etNoEmulation:
                         CurrentEmulationType = EmulationTypesCollection[0];
@@ -219,7 +219,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                 }
 
                 // Written as uppercase hex with no prefix, which is the form ValidateHex checks.
-                LoadSegment = loadSeg.ToString("X");
+                LoadSegment = loadSegment.ToString("X");
                 SectorsCount = sectorsCount.ToString(CultureInfo.InvariantCulture);
                 base.OnShowPage();
             }

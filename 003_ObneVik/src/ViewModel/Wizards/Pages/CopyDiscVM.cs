@@ -199,15 +199,15 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// </summary>
         private void Browse()
         {
-            var fbd = new FolderBrowserDialog();
-            var result = fbd.ShowDialog();
+            var folderDialog = new FolderBrowserDialog();
+            var result = folderDialog.ShowDialog();
             if (result == DialogResult.OK)
             {
                 var imageFileName = Path.GetFileName(ImagePath);
-                if (fbd.SelectedPath.Substring(fbd.SelectedPath.Length - 1) == "\\")
-                    ImagePath = fbd.SelectedPath + imageFileName;
+                if (folderDialog.SelectedPath.Substring(folderDialog.SelectedPath.Length - 1) == "\\")
+                    ImagePath = folderDialog.SelectedPath + imageFileName;
                 else
-                    ImagePath = fbd.SelectedPath + "\\" + imageFileName;
+                    ImagePath = folderDialog.SelectedPath + "\\" + imageFileName;
             }
         }
 
@@ -373,12 +373,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 // If the media info cannot be read, the size stays 0, so the size checks do
                 // nothing.
                 long discSize = 0;
-                var ldi = CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0);
-                if (ldi != null)
+                var sourceDeviceInfo = CurrentSourcePhysicalDevice.Value.GetDeviceInfo(0);
+                if (sourceDeviceInfo != null)
                 {
-                    var lmi = ldi.GetMediaInfo();
-                    if (lmi != null)
-                        discSize = lmi.GetSize();
+                    var mediaInfo = sourceDeviceInfo.GetMediaInfo();
+                    if (mediaInfo != null)
+                        discSize = mediaInfo.GetSize();
                 }
 
                 //check for image file max size
@@ -399,9 +399,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     return false;
                 }
 
-                var strFolder = Path.GetDirectoryName(ImagePath);
-                if (!string.IsNullOrEmpty(strFolder))
-                    if (!Directory.Exists(strFolder))
+                var folder = Path.GetDirectoryName(ImagePath);
+                if (!string.IsNullOrEmpty(folder))
+                    if (!Directory.Exists(folder))
                     {
                         ErrorText.TranslationId = 8797;
                         return false;
@@ -560,22 +560,22 @@ namespace ObneVik.ViewModel.Wizards.Pages
             
             string curDeviceId = CurrentSourcePhysicalDevice.Value.GetId();
 
-            var pdc = BaseApp.daemonEngine.GetDeviceManager().GetPhysicalDevices();
-            var cnt = pdc.GetCount();
+            var devices = BaseApp.daemonEngine.GetDeviceManager().GetPhysicalDevices();
+            var count = devices.GetCount();
 
             SourcePhysicalDevicesCollection.Clear();
 
             ViewModelItemIPhysicalDevice viewModelCurrentSourceDevice = null;
 
-            for (var i = 0; i < cnt; i++)
+            for (var i = 0; i < count; i++)
             {
-                var pd = pdc.GetItem(i);
-                EngineLib.IDeviceInfo info = pd.GetDeviceInfo(0);
+                var device = devices.GetItem(i);
+                EngineLib.IDeviceInfo info = device.GetDeviceInfo(0);
                 
                 // Entries whose model is empty are skipped.
                 if (info.GetModel() != "")
                 {
-                    var vm = new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(pd), pd);
+                    var vm = new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(device), device);
                     SourcePhysicalDevicesCollection.Add(vm);
 
                     if (vm.Value.GetId() == curDeviceId)
@@ -613,16 +613,16 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if (bForceRefresh)
                 deviceManager.RefreshDevices(1);
 
-            var pDevCollection = deviceManager.GetPhysicalDevices();
-            var devicesCount = pDevCollection.GetCount();
+            var devices = deviceManager.GetPhysicalDevices();
+            var devicesCount = devices.GetCount();
             for (var i = 0; i < devicesCount; i++)
             {
-                var pDev = pDevCollection.GetItem(i);
-                EngineLib.IDeviceInfo info = pDev.GetDeviceInfo(0);
+                var device = devices.GetItem(i);
+                EngineLib.IDeviceInfo info = device.GetDeviceInfo(0);
                 // The write formats are queried here and the result is not used.
                 info.GetDeviceWriteFormats();
                 if (info.GetModel() != "")
-                    SourcePhysicalDevicesCollection.Add(new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(pDev), pDev));
+                    SourcePhysicalDevicesCollection.Add(new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(device), device));
             }
             // The collection is replaced by a sorted copy, so the announcement after this call is
             // what updates the bound list.

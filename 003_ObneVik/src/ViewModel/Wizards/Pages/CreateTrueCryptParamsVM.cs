@@ -386,12 +386,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
             // to a default file name.
             try
             {
-                var tmpImageFile = new System.IO.FileInfo(ImagePath);
+                var imageFile = new System.IO.FileInfo(ImagePath);
 
-                if (tmpImageFile.Directory != null && tmpImageFile.Directory.Exists)
-                    saveFileDialog.InitialDirectory = tmpImageFile.Directory.FullName;
+                if (imageFile.Directory != null && imageFile.Directory.Exists)
+                    saveFileDialog.InitialDirectory = imageFile.Directory.FullName;
 
-                saveFileDialog.FileName = tmpImageFile.Name;
+                saveFileDialog.FileName = imageFile.Name;
             }
             catch (System.Exception)
             {
@@ -544,9 +544,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
             DeSelectAll();
             _selectedItems = new List<string>();
 
-            foreach (var el in selectedItems)
+            foreach (var item in selectedItems)
             {
-                _selectedItems.Add(el as string);
+                _selectedItems.Add(item as string);
             }
         }
 
@@ -597,12 +597,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             // The selection is copied before removing so the loop does not depend on the selection
             // list staying unchanged.
-            var tmp = new List<string>();
+            var selectedKeyFiles = new List<string>();
 
-            tmp.AddRange(_selectedItems);
+            selectedKeyFiles.AddRange(_selectedItems);
 
-            foreach (string el in tmp)
-                KeyFilesItemsCollection.Remove(el);
+            foreach (string keyFile in selectedKeyFiles)
+                KeyFilesItemsCollection.Remove(keyFile);
         }
 
         public bool CanRemoveItem

@@ -63,12 +63,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
       try
       {
-        var tmpImageFile = new System.IO.FileInfo(ImagePath);
+        var imageFile = new System.IO.FileInfo(ImagePath);
 
-        if (tmpImageFile.Directory != null && tmpImageFile.Directory.Exists)
-          saveFileDialog.InitialDirectory = tmpImageFile.Directory.FullName;
+        if (imageFile.Directory != null && imageFile.Directory.Exists)
+          saveFileDialog.InitialDirectory = imageFile.Directory.FullName;
 
-        saveFileDialog.FileName = tmpImageFile.Name;
+        saveFileDialog.FileName = imageFile.Name;
       }
       catch (System.Exception)
       {

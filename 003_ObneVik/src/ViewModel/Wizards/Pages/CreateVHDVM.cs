@@ -161,10 +161,10 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             try
             {
-                var tmpImageFile = new System.IO.FileInfo(ImagePath);
-                if (tmpImageFile.Directory != null && tmpImageFile.Directory.Exists)
-                    saveFileDialog.InitialDirectory = tmpImageFile.Directory.FullName;
-                saveFileDialog.FileName = tmpImageFile.Name;
+                var imageFile = new System.IO.FileInfo(ImagePath);
+                if (imageFile.Directory != null && imageFile.Directory.Exists)
+                    saveFileDialog.InitialDirectory = imageFile.Directory.FullName;
+                saveFileDialog.FileName = imageFile.Name;
             }
             catch (System.Exception)
             {

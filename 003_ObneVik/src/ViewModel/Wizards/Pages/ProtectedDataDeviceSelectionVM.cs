@@ -220,12 +220,12 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                     // Workaround: WMI returns "<Name> USB Device" for @Model so remove 'USB Device' part
                     // http://social.msdn.microsoft.com/Forums/en-AU/vbgeneral/thread/3a8a01b6-636f-4a50-8c03-6e646d65e2fc
                     // Get the position in the string where the ending is found
-                    int found = friendlyName.LastIndexOf("USB Device",
+                    int suffixIndex = friendlyName.LastIndexOf("USB Device",
                         StringComparison.InvariantCultureIgnoreCase);
 
                     // For example "SanDisk Cruzer USB Device" becomes "SanDisk Cruzer".
-                    if (found != -1) // If found remove ending; else do nothing;
-                        friendlyName = friendlyName.Remove(found).TrimEnd();
+                    if (suffixIndex != -1) // If found remove ending; else do nothing;
+                        friendlyName = friendlyName.Remove(suffixIndex).TrimEnd();
 
                     //
                     // iterate all volumes of a physical device
