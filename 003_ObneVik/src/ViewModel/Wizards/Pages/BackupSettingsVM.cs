@@ -1073,16 +1073,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 var startTime = StartTimeDaily;
                 startTime = startTime.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((startTime - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((startTime - zeroTime).TotalMilliseconds);
             }
             else if (IsEachSelectedDay)
             {
                 DateTime nowDate = DateTime.Now.Date;
                 nowDate = nowDate.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
             else if (IsEverySomething)
             {
@@ -1090,16 +1088,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 nowDate = nowDate.ToUniversalTime();
                 nowDate = nowDate.AddMinutes(GetPeriodInMinutes());
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
             else
             {
                 var nowDate = DateTime.Now;
                 nowDate = nowDate.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
         }
 
@@ -1145,8 +1141,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             diffStartTimeAndZero = diffStartTimeAndZero - diffLocalUTC;
 
-            var mill = System.Convert.ToInt64(diffStartTimeAndZero.TotalMilliseconds);
-            return mill;
+            return Convert.ToInt64(diffStartTimeAndZero.TotalMilliseconds);
         }
 
         // используется при установках из retrieved Backup Task для задачи типа Persistent
