@@ -869,8 +869,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             DestinationPath = null; 
 
-            // Runs last; 1440 minutes is one day, so the daily option is selected.
-            SetSchedule(1440);
+            // Runs last; a period of one day selects the daily option.
+            SetSchedule(TaskScheduleConstants.MINUTES_IN_DAY);
         }
 
 
