@@ -28,7 +28,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         private SizeMeasurement _sizeMeasurement;
         #endregion
 
-        #region ISizeSelectionControls implementation
+        #region IDriveFormatting implementation
 
         private HDDFS _fileSystem;
         #endregion
@@ -87,7 +87,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             }
         }
         #endregion
-        #region IFileSystemSelectionControls
+        #region ISizeSelectionControls
         private uint _size;
 
         public uint Size
