@@ -22,16 +22,16 @@ namespace ObneVik.ViewModel.Wizards.Pages {
     /// visibility overrides below hide the controls this page does not use.
     /// </summary>
     internal class ProtectedDataDeviceSelectionVM : DeviceInfo {
-        private bool _isWmiAvailiable;
+        private bool _isWmiAvailable;
 
-        public bool IsWmiAvailiable {
-            get { return _isWmiAvailiable; }
+        public bool IsWmiAvailable {
+            get { return _isWmiAvailable; }
             set {
-                if (_isWmiAvailiable == value)
+                if (_isWmiAvailable == value)
                     return;
 
-                _isWmiAvailiable = value;
-                OnPropertyChanged("IsWmiAvailiable");
+                _isWmiAvailable = value;
+                OnPropertyChanged("IsWmiAvailable");
             }
         }
 
@@ -201,7 +201,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             //
             var newDevices = new ObservableCollection<ViewModelItemIPhysicalDevice>();
             // http://social.msdn.microsoft.com/forums/en-US/vbgeneral/thread/7255f457-70c5-4191-822f-a53091c89b54
-            IsWmiAvailiable = true;
+            IsWmiAvailable = true;
 
             // Results are collected in a separate list first, so a failure partway through the
             // query adds none of them.
@@ -250,11 +250,11 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             } catch (Exception)
             {
                 BaseApp.TraceWrite("Catched an exception when trying to query devices via WMI");
-                IsWmiAvailiable = false;
+                IsWmiAvailable = false;
             }
 
 
-            if (IsWmiAvailiable) {
+            if (IsWmiAvailable) {
                 //
                 // decide whether physical device (using its volume) is already burned/clean
                 //
