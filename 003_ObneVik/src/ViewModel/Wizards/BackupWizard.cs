@@ -472,7 +472,7 @@ namespace ObneVik.ViewModel.Wizards
 
                         try
                         {
-                            //STEP0 - create backup engine and backup task
+                            // The service's backup manager and the parameters of the task
                             backupManager = DotNetCommon.App.BaseDSServiceApp.dsBusService.BackupManager;
 
                             TSetBackupTaskParameters taskParams = new TSetBackupTaskParameters();
@@ -542,7 +542,7 @@ namespace ObneVik.ViewModel.Wizards
                                 taskParams.bsMailAgentGuid = "";
                             }
 
-                            //STEP2 - create or edit task
+                            // A new task is created, an edited one changed
 
                             if (String.IsNullOrWhiteSpace(_backupSource.TaskGUID))
                             {
@@ -643,7 +643,7 @@ namespace ObneVik.ViewModel.Wizards
         {
             TBackupTaskInfo task = new TBackupTaskInfo();
 
-            //0
+            // Destination
             SerializableMap destinationSerializableMap = new SerializableMap();
 
             destinationSerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSettings.DestinationPath));
@@ -653,7 +653,7 @@ namespace ObneVik.ViewModel.Wizards
 
             task.bsDestination = serializedDestination;
 
-            //1. Source
+            // Source
             if (!String.IsNullOrEmpty(_backupSource.TmpNetworkEditSourcePath))
             {
                 task.bsSource = _backupSource.TmpNetworkEditSourcePath;
@@ -733,13 +733,13 @@ namespace ObneVik.ViewModel.Wizards
                 task.baseInfo.bsSourceDevId = _backupType.SelectedNetworkDevice.Device.Id;
             }
 
-            //2. Name
+            // Name
             task.bsName = _backupType.TaskName;
             // DateTime.MinValue plus 1969 years is 1970-01-01, so this is Unix time in
             // milliseconds, UTC.
             task.creationTime = (ulong)DateTime.UtcNow.Subtract(DateTime.MinValue.AddYears(1969)).TotalMilliseconds;
 
-            //3. Configure trigger
+            // Trigger
             task.every = (ulong)(_backupSettings.IsEverySomething
                 ? _backupSettings.GetPeriodInMinutes() * 60 * 1000
                 : 0);
@@ -753,7 +753,7 @@ namespace ObneVik.ViewModel.Wizards
                 ? (int) _backupSettings.SelectedDays
                 : 0;
 
-            //6. Advanced configuration
+            // Advanced configuration
             task.ifCharging = _backupSettings.IsStartOnlyWhenCharging == true ? 1 : 0;
             // Delete-after-transfer is forced off unless the option is visible, so a hidden, stale
             // choice is never sent.
@@ -770,7 +770,6 @@ namespace ObneVik.ViewModel.Wizards
             task.lastStatus = EBackupTaskChangingEvent.ebcNeverFinished;
             task.currStatus = EBackupTaskStatus.ebtsWaiting;
 
-            //7. End
             //destination device
             task.devType = _backupType.SelectedNetworkDevice?.Device.Type ?? 0;
 
@@ -875,7 +874,7 @@ namespace ObneVik.ViewModel.Wizards
         {
             if (_backupType.IsNetworkDeviceTarget && CurrentPage.Model is BackupSettingsVM)
             {
-                //create task if connecte to network device
+                //create task if connected to network device
                 this.CommitNetworkBackupTask();
                 this.SaveFieldStates();
 

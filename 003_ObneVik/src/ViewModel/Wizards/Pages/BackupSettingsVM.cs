@@ -55,7 +55,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         private bool _doNotResendIfRemovedFromDestination;
         private bool _removeFromSourceAfterTransfer;
         private bool _doNotShowNotificationsOnPC;
-        private BitMask _selectedDays = BitMask.Monday; // BitMask.Monday
+        private BitMask _selectedDays = BitMask.Monday;
         private DateTime _startDate;
         private DateTime _startTimeDaily;
         private DateTime _startTimeWeekly;
