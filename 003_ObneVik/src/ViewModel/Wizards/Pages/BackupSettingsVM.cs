@@ -771,7 +771,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             {
                 if (Wizard is BackupWizard backupWizard)
                 {
-                    TimeSpan thisStartDate = (IsDaily) ? StartTimeDaily.TimeOfDay : StartTimeWeekly.TimeOfDay;
+                    TimeSpan thisStartTime = IsDaily ? StartTimeDaily.TimeOfDay : StartTimeWeekly.TimeOfDay;
 
                     var taskUUID = backupWizard.TaskGUID();
 
@@ -787,8 +787,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
                             if (taskUUID != null && task.GUID.CompareTo(taskUUID) == 0)
                                 continue;
 
-                            TimeSpan storedStartDate = taskParameters.startDate.TimeOfDay;
-                            var minutesApart =  Math.Abs(storedStartDate.TotalMinutes - thisStartDate.TotalMinutes);
+                            TimeSpan storedStartTime = taskParameters.startDate.TimeOfDay;
+                            var minutesApart = Math.Abs(storedStartTime.TotalMinutes - thisStartTime.TotalMinutes);
 
                             if (minutesApart <= 30)
                             {
