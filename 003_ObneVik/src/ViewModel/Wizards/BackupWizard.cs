@@ -254,12 +254,12 @@ namespace ObneVik.ViewModel.Wizards
             // Local time minus UTC, i.e. the local offset. dailyAt is read as milliseconds past
             // midnight UTC and shifted to local time: 3,600,000 (01:00) at +02:00 shows as 03:00.
             // An offset that crosses midnight moves the value onto the next day.
-            var timeSpanNow = DateTime.Now.Subtract(DateTime.UtcNow);
+            var localOffset = DateTime.Now.Subtract(DateTime.UtcNow);
             // Daily means neither selected days nor an interval is stored.
             _backupSettings.IsDaily = backupItem.BackupTaskParameters.days == 0 &&
                                       backupItem.BackupTaskParameters.every == default;
             _backupSettings.StartTimeDaily = DateTime.Today.AddMilliseconds(backupItem.BackupTaskParameters.dailyAt)
-                .Add(timeSpanNow);
+                .Add(localOffset);
             return true;
         }
 
@@ -472,7 +472,7 @@ namespace ObneVik.ViewModel.Wizards
 
                         try
                         {
-                            //STEP0 - create backup engine and backup task
+                            // The service's backup manager and the parameters of the task
                             backupManager = DotNetCommon.App.BaseDSServiceApp.dsBusService.BackupManager;
 
                             TSetBackupTaskParameters taskParams = new TSetBackupTaskParameters();
@@ -542,7 +542,7 @@ namespace ObneVik.ViewModel.Wizards
                                 taskParams.bsMailAgentGuid = "";
                             }
 
-                            //STEP2 - create or edit task
+                            // A new task is created, an edited one changed
 
                             if (String.IsNullOrWhiteSpace(_backupSource.TaskGUID))
                             {
@@ -643,17 +643,17 @@ namespace ObneVik.ViewModel.Wizards
         {
             TBackupTaskInfo task = new TBackupTaskInfo();
 
-            //0
+            // Destination
             SerializableMap destinationSerializableMap = new SerializableMap();
 
             destinationSerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSettings.DestinationPath));
             destinationSerializableMap.AddPair("path", _backupSettings.DestinationPath);
 
-            destinationSerializableMap.SaveMap(out var serializedMap2);
+            destinationSerializableMap.SaveMap(out var serializedDestination);
 
-            task.bsDestination = serializedMap2;
+            task.bsDestination = serializedDestination;
 
-            //1. Source
+            // Source
             if (!String.IsNullOrEmpty(_backupSource.TmpNetworkEditSourcePath))
             {
                 task.bsSource = _backupSource.TmpNetworkEditSourcePath;
@@ -710,8 +710,8 @@ namespace ObneVik.ViewModel.Wizards
                 }
                 
 
-                individualSerializableMap.SaveMap(out var serializedMap1);
-                task.bsSource = serializedMap1;
+                individualSerializableMap.SaveMap(out var serializedSource);
+                task.bsSource = serializedSource;
             }
 
             // Editing a network task keeps its id and both device ids. A new task gets empty ids
@@ -733,13 +733,13 @@ namespace ObneVik.ViewModel.Wizards
                 task.baseInfo.bsSourceDevId = _backupType.SelectedNetworkDevice.Device.Id;
             }
 
-            //2. Name
+            // Name
             task.bsName = _backupType.TaskName;
             // DateTime.MinValue plus 1969 years is 1970-01-01, so this is Unix time in
             // milliseconds, UTC.
             task.creationTime = (ulong)DateTime.UtcNow.Subtract(DateTime.MinValue.AddYears(1969)).TotalMilliseconds;
 
-            //3. Configure trigger
+            // Trigger
             task.every = (ulong)(_backupSettings.IsEverySomething
                 ? _backupSettings.GetPeriodInMinutes() * 60 * 1000
                 : 0);
@@ -753,7 +753,7 @@ namespace ObneVik.ViewModel.Wizards
                 ? (int) _backupSettings.SelectedDays
                 : 0;
 
-            //6. Advanced configuration
+            // Advanced configuration
             task.ifCharging = _backupSettings.IsStartOnlyWhenCharging == true ? 1 : 0;
             // Delete-after-transfer is forced off unless the option is visible, so a hidden, stale
             // choice is never sent.
@@ -770,7 +770,6 @@ namespace ObneVik.ViewModel.Wizards
             task.lastStatus = EBackupTaskChangingEvent.ebcNeverFinished;
             task.currStatus = EBackupTaskStatus.ebtsWaiting;
 
-            //7. End
             //destination device
             task.devType = _backupType.SelectedNetworkDevice?.Device.Type ?? 0;
 
@@ -875,7 +874,7 @@ namespace ObneVik.ViewModel.Wizards
         {
             if (_backupType.IsNetworkDeviceTarget && CurrentPage.Model is BackupSettingsVM)
             {
-                //create task if connecte to network device
+                //create task if connected to network device
                 this.CommitNetworkBackupTask();
                 this.SaveFieldStates();
 

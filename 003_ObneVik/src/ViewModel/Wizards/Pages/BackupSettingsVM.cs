@@ -55,7 +55,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         private bool _doNotResendIfRemovedFromDestination;
         private bool _removeFromSourceAfterTransfer;
         private bool _doNotShowNotificationsOnPC;
-        private BitMask _selectedDays = BitMask.Monday; // BitMask.Monday
+        private BitMask _selectedDays = BitMask.Monday;
         private DateTime _startDate;
         private DateTime _startTimeDaily;
         private DateTime _startTimeWeekly;
@@ -355,7 +355,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     {
                         // Reads the property only to query the mail service; the value is
                         // discarded, and the real check is in CanMoveToNextPage.
-                        _ = _isMailAgentEnabledInPreferences;
+                        _ = IsMailAgentEnabledInPreferences;
                     }
                 }
             }
@@ -516,20 +516,20 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// Whether the mail agent is enabled in the service settings. It starts from a structure
         /// with bMailAgentEnabled set to 0, so a COMException leaves the answer false.
         /// </summary>
-        private bool _isMailAgentEnabledInPreferences
+        private bool IsMailAgentEnabledInPreferences
         {
             get
             {
-                ElriNex.TMailParameters mail_parameters = new ElriNex.TMailParameters { bMailAgentEnabled = 0 };
+                ElriNex.TMailParameters mailParameters = new ElriNex.TMailParameters { bMailAgentEnabled = 0 };
                 try
                 {
-                    DotNetCommon.App.BaseDSServiceApp.dsBusService.MailManager.GetMailParameters(out mail_parameters);
+                    DotNetCommon.App.BaseDSServiceApp.dsBusService.MailManager.GetMailParameters(out mailParameters);
                 }
                 catch (COMException)
                 {
                     //  If E_FAIL: Mail Agent is not running. We can ignore this exception
                 }
-                return Convert.ToBoolean(mail_parameters.bMailAgentEnabled);
+                return Convert.ToBoolean(mailParameters.bMailAgentEnabled);
             }
         }
 
@@ -685,12 +685,12 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 if (!WizardPageValidations.IsDirectoryPathParamsValidAndExists(this, false, DestinationPath))
                     return false;
 
-                if (Wizard is BackupWizard bwVM)
+                if (Wizard is BackupWizard backupWizard)
                 {
                     if (!BackupTypeVM.IsNetworkDeviceTarget)
                     {
                         // недопустимо выбирать родительскую папку для папки-источника
-                        if (DestinationPath.IsSubPathOf(bwVM.SourcePath) || bwVM.SourcePath == DestinationPath)
+                        if (DestinationPath.IsSubPathOf(backupWizard.SourcePath) || backupWizard.SourcePath == DestinationPath)
                         {
                             ErrorText.TranslationId = 6101;
                             ErrorMessageImage = MessageBoxImage.Error;
@@ -723,7 +723,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             if (IsSetEmailNotifications)
             {
                 // Each read asks the mail service; a failed service call counts as disabled.
-                if (!_isMailAgentEnabledInPreferences)
+                if (!IsMailAgentEnabledInPreferences)
                 {
                     ErrorText.TranslationId = 6096;
                     ErrorMessageImage = MessageBoxImage.Error;
@@ -769,28 +769,28 @@ namespace ObneVik.ViewModel.Wizards.Pages
         {
             if (IsDaily || IsWeekly)
             {
-                if (Wizard is BackupWizard bwVM)
+                if (Wizard is BackupWizard backupWizard)
                 {
-                    TimeSpan thisStartDate = (IsDaily) ? StartTimeDaily.TimeOfDay : StartTimeWeekly.TimeOfDay;
+                    TimeSpan thisStartTime = IsDaily ? StartTimeDaily.TimeOfDay : StartTimeWeekly.TimeOfDay;
 
-                    var taskUUID = bwVM.TaskGUID();
+                    var taskUUID = backupWizard.TaskGUID();
 
-                    var backupTasksList = bwVM.BackupTasks();
+                    var backupTasksList = backupWizard.BackupTasks();
                     if (backupTasksList == null)
                         return false;
 
                     foreach (var task in backupTasksList)
                         if (task is BackupItem)
                         {
-                            var tp = ((BackupItem)task).BackupTaskParameters;
+                            var taskParameters = ((BackupItem)task).BackupTaskParameters;
 
                             if (taskUUID != null && task.GUID.CompareTo(taskUUID) == 0)
                                 continue;
 
-                            TimeSpan storedStartDate = tp.startDate.TimeOfDay;
-                            var sub =  Math.Abs(storedStartDate.TotalMinutes - thisStartDate.TotalMinutes);
+                            TimeSpan storedStartTime = taskParameters.startDate.TimeOfDay;
+                            var minutesApart = Math.Abs(storedStartTime.TotalMinutes - thisStartTime.TotalMinutes);
 
-                            if (sub <= 30)
+                            if (minutesApart <= 30)
                             {
                                 return true;
                             }
@@ -869,8 +869,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             DestinationPath = null; 
 
-            // Runs last; 1440 minutes is one day, so the daily option is selected.
-            SetSchedule(1440);
+            // Runs last; a period of one day selects the daily option.
+            SetSchedule(TaskScheduleConstants.MINUTES_IN_DAY);
         }
 
 
@@ -946,7 +946,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 // Same as the network-device branch: the unit is looked up by Value, and the saved
                 // count replaces what SetSchedule derived.
                 CurrentScheduleOnTimeUnit = ScheduleTimeUnitsCollection.FirstOrDefault(item => item.Value == saved_CurrentScheduleOnTimeUnit?.Value);
-                    ScheduleTimeUnitValue = saved_ScheduleTimeUnitValue;
+                ScheduleTimeUnitValue = saved_ScheduleTimeUnitValue;
 
                 if (saved_IsOnEvent)
                     IsOnEvent = true;
@@ -1073,16 +1073,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 var startTime = StartTimeDaily;
                 startTime = startTime.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((startTime - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((startTime - zeroTime).TotalMilliseconds);
             }
             else if (IsEachSelectedDay)
             {
                 DateTime nowDate = DateTime.Now.Date;
                 nowDate = nowDate.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
             else if (IsEverySomething)
             {
@@ -1090,16 +1088,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 nowDate = nowDate.ToUniversalTime();
                 nowDate = nowDate.AddMinutes(GetPeriodInMinutes());
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
             else
             {
                 var nowDate = DateTime.Now;
                 nowDate = nowDate.ToUniversalTime();
 
-                var mill = System.Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
-                return mill;
+                return Convert.ToInt64((nowDate - zeroTime).TotalMilliseconds);
             }
         }
 
@@ -1145,8 +1141,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             diffStartTimeAndZero = diffStartTimeAndZero - diffLocalUTC;
 
-            var mill = System.Convert.ToInt64(diffStartTimeAndZero.TotalMilliseconds);
-            return mill;
+            return Convert.ToInt64(diffStartTimeAndZero.TotalMilliseconds);
         }
 
         // используется при установках из retrieved Backup Task для задачи типа Persistent
@@ -1278,7 +1273,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     // всегда спрашиваем сделать бэкап заново или нет в случае disconnected на Mirrors сканировании 
                     if (error == FileTransfer.DTError.EC_TIMEOUT)
                     {
-                        var res =
+                        var answer =
                                 DTMessageBox.Show(
                                     Application.Current.MainWindow,
                                     errText, warningTitle,
@@ -1292,10 +1287,9 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
                         // Yes calls MoveToNextPage again, No hides the page and closes the wizard,
                         // and Cancel leaves the wizard open.
-                        if (res == MessageBoxResult.Yes)
+                        if (answer == MessageBoxResult.Yes)
                             Wizard.MoveToNextPage(false);
-                        else
-                            if (res == MessageBoxResult.No)
+                        else if (answer == MessageBoxResult.No)
                         {
                             OnHidePage();
                             EventAggregator.FireWizardClosed(Wizard.WizardType.ToString());

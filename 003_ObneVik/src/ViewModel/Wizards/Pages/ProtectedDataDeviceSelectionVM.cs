@@ -22,17 +22,17 @@ namespace ObneVik.ViewModel.Wizards.Pages {
     /// visibility overrides below hide the controls this page does not use.
     /// </summary>
     internal class ProtectedDataDeviceSelectionVM : DeviceInfo {
-        private bool _isWmiAvailiable;
+        private bool _isWmiAvailable;
 
-        public bool IsWmiAvailiable {
-            get { return _isWmiAvailiable;
-} set {
-                                          if (_isWmiAvailiable == value)
-                                              return;
+        public bool IsWmiAvailable {
+            get { return _isWmiAvailable; }
+            set {
+                if (_isWmiAvailable == value)
+                    return;
 
-                                          _isWmiAvailiable = value;
-                                          OnPropertyChanged("IsWmiAvailiable");
-                                      }
+                _isWmiAvailable = value;
+                OnPropertyChanged("IsWmiAvailable");
+            }
         }
 
         public override ViewModelItemIPhysicalDevice CurrentPhysicalDevice
@@ -201,7 +201,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             //
             var newDevices = new ObservableCollection<ViewModelItemIPhysicalDevice>();
             // http://social.msdn.microsoft.com/forums/en-US/vbgeneral/thread/7255f457-70c5-4191-822f-a53091c89b54
-            IsWmiAvailiable = true;
+            IsWmiAvailable = true;
 
             // Results are collected in a separate list first, so a failure partway through the
             // query adds none of them.
@@ -220,12 +220,12 @@ namespace ObneVik.ViewModel.Wizards.Pages {
                     // Workaround: WMI returns "<Name> USB Device" for @Model so remove 'USB Device' part
                     // http://social.msdn.microsoft.com/Forums/en-AU/vbgeneral/thread/3a8a01b6-636f-4a50-8c03-6e646d65e2fc
                     // Get the position in the string where the ending is found
-                    int found = friendlyName.LastIndexOf("USB Device",
+                    int suffixIndex = friendlyName.LastIndexOf("USB Device",
                         StringComparison.InvariantCultureIgnoreCase);
 
                     // For example "SanDisk Cruzer USB Device" becomes "SanDisk Cruzer".
-                    if (found != -1) // If found remove ending; else do nothing;
-                        friendlyName = friendlyName.Remove(found).TrimEnd();
+                    if (suffixIndex != -1) // If found remove ending; else do nothing;
+                        friendlyName = friendlyName.Remove(suffixIndex).TrimEnd();
 
                     //
                     // iterate all volumes of a physical device
@@ -250,11 +250,11 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             } catch (Exception)
             {
                 BaseApp.TraceWrite("Catched an exception when trying to query devices via WMI");
-                IsWmiAvailiable = false;
+                IsWmiAvailable = false;
             }
 
 
-            if (IsWmiAvailiable) {
+            if (IsWmiAvailable) {
                 //
                 // decide whether physical device (using its volume) is already burned/clean
                 //
