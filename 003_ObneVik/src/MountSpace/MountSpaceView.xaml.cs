@@ -82,7 +82,7 @@ namespace ObneVik.MountSpace
             }
         }
 
-        #region shit
+        #region Show and hide
 
         public void RefreshState()
         {
