@@ -49,12 +49,12 @@ namespace ObneVik.Tests
             _handler.OnSendingTaskStarted(id, "Phone", 2);
             _handler.OnFileSendingFinished(id, 0, 0, new TFSItem { Path = "a.txt" }, new TFSItem());
             _handler.OnFileSendingFinished(id, (int)DTError.FSERR_FREESPACE, 0, new TFSItem { Path = "b.txt" }, new TFSItem());
-            Assert.True(_handler.IsTransfering);
+            Assert.True(_handler.IsTransferring);
 
             _handler.OnSendingTaskFinished(id, 0, true, true);
 
             var toast = Assert.Single(_toasts);
-            Assert.False(_handler.IsTransfering);
+            Assert.False(_handler.IsTransferring);
             Assert.Equal(TaskVM.TaskState.Finished, toast.State);
             Assert.Equal(2, toast.FileCount);
             Assert.Equal(new[] { "a.txt", "b.txt" }, toast.Logs.Select(l => l.Path));

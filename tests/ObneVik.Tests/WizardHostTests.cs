@@ -38,9 +38,9 @@ namespace ObneVik.Tests
         public void EveryToolWithANameHasADescription()
         {
             var tools = Enum.GetValues(typeof(ProjectType)).Cast<ProjectType>()
-                .Where(type => type != ProjectType.Backup && EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(type) != 0);
+                .Where(type => type != ProjectType.Backup && EngineHelper.GetWizardPageSmallNameStringConstByWizardType(type) != 0);
 
-            Assert.All(tools, type => Assert.NotEqual(0, EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(type)));
+            Assert.All(tools, type => Assert.NotEqual(0, EngineHelper.GetWizardPageDescriptionStringConstByWizardType(type)));
         }
     }
 }

@@ -27,7 +27,7 @@ namespace DTAgent
         /// <summary>
         /// True while a sending or receiving task is tracked, from its start to its finish.
         /// </summary>
-        public bool IsTransfering
+        public bool IsTransferring
         {
             get { return !m_SendingTasksDict.IsEmpty || !m_ReceivingTasksDict.IsEmpty; }
         }

@@ -17,10 +17,7 @@ namespace DotNetCommon.Interfaces
 
 		#endregion
 
-		/// <summary>
-		/// The name is spelled "Crate", and implementers must match that spelling exactly.
-		/// </summary>
-		UserControl CrateEditImageAdvancedOptionsPage();
+		UserControl CreateEditImageAdvancedOptionsPage();
 
 		#region Other Pages
 

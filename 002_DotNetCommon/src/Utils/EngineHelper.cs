@@ -232,7 +232,7 @@ namespace DotNetCommon.Utils
             catalog.CommitChanges();
         }
 
-        public static int GetWizardPageSmallNameStrigConstByWizardType(ProjectType type)
+        public static int GetWizardPageSmallNameStringConstByWizardType(ProjectType type)
         {
             switch (type)
             {
@@ -260,7 +260,7 @@ namespace DotNetCommon.Utils
             }
         }
 
-        public static int GetWizardPageDescriptionStrigConstByWizardType(ProjectType type)
+        public static int GetWizardPageDescriptionStringConstByWizardType(ProjectType type)
         {
             switch (type)
             {

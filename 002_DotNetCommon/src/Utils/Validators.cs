@@ -99,7 +99,7 @@ namespace DotNetCommon.Utils
         /// <summary>
         /// The volume of the path has room for size bytes.
         /// </summary>
-        public static int ValidateDestinationPartitionAvailiableSpace(string path, long size)
+        public static int ValidateDestinationPartitionAvailableSpace(string path, long size)
         {
             var drive = GetDrive(path);
             if (drive != null && drive.IsReady && drive.AvailableFreeSpace < size)

@@ -76,12 +76,12 @@ namespace DotNetCommon.Utils
         /// <summary>
         /// The image of the given size can be saved at the page's ImagePath.
         /// </summary>
-        public static bool IsFileSaveAlowedSpaceValidation(DTWizardPageBaseVM model, long size)
+        public static bool IsFileSaveAllowedSpaceValidation(DTWizardPageBaseVM model, long size)
         {
             var path = model.GetType().GetProperty("ImagePath")?.GetValue(model) as string;
             var error = Validators.ValidateFat32DestinationImageSize(path, size);
             if (error == 0)
-                error = Validators.ValidateDestinationPartitionAvailiableSpace(path, size);
+                error = Validators.ValidateDestinationPartitionAvailableSpace(path, size);
             if (error == 0)
                 return true;
             model.ErrorDescription.TranslationId = 8730;

@@ -36,8 +36,8 @@ namespace ObneVik.MainWindow
             _wizardHost = wizardHost;
             // Name and description come from the project type, so this constructor leaves
             // CustomAction null and launching activates the wizard.
-            WizardName = new Localizable(EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(projectType));
-            WizardDescription = new Localizable(EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(projectType));
+            WizardName = new Localizable(EngineHelper.GetWizardPageSmallNameStringConstByWizardType(projectType));
+            WizardDescription = new Localizable(EngineHelper.GetWizardPageDescriptionStringConstByWizardType(projectType));
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace ObneVik.ViewFactories
 
         public UserControl CreateBootablePropertiesPage() { return new BootablePropertiesPageView(); }
 
-        public UserControl CrateEditImageAdvancedOptionsPage() { return new EditImageSelectModeView(); }
+        public UserControl CreateEditImageAdvancedOptionsPage() { return new EditImageSelectModeView(); }
 
         public UserControl CreateEraseDiscPage() { return new EraseDiscView(); }
 

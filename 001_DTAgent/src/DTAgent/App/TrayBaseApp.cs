@@ -61,9 +61,9 @@ namespace DTAgent.App
             Current.Shutdown();
         }
 
-        public static bool IsFileTransfering()
+        public static bool IsFileTransferring()
         {
-            return fileTransferHandler != null && fileTransferHandler.IsTransfering;
+            return fileTransferHandler != null && fileTransferHandler.IsTransferring;
         }
 
         protected override void OnStartup(StartupEventArgs e)

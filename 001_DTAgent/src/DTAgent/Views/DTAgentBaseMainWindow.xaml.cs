@@ -137,7 +137,7 @@ namespace DTAgent.Views
 
             #region Refuse to close during a file transfer
 
-            if (TrayBaseApp.IsFileTransfering())
+            if (TrayBaseApp.IsFileTransferring())
             {
                 // The tray is locked while the message box is open, so tray clicks cannot stack
                 // more menus or dialogs.

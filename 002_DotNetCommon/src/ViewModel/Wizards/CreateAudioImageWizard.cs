@@ -24,7 +24,7 @@ namespace DotNetCommon.ViewModel.Wizards
             base.CreatePages();
 
             if (WizardType == ProjectType.EditAudioImage)
-                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(),
+                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateEditImageAdvancedOptionsPage(),
                     new EditImageAdvancedOptionsVM(this, "mds") { IsImageToEdit = true, ImagePath = "" }));
 
             AudioProjectVM = new AudioProjectVM(this, false);
@@ -32,7 +32,7 @@ namespace DotNetCommon.ViewModel.Wizards
 
             _editImageAdvancedOptionsVM = new EditImageAdvancedOptionsVM(this, "mds");
             AudioProjectVM.LinkedViewModelVM = _editImageAdvancedOptionsVM;
-            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
 
             _progressPageVM = new ProgressPageVM(this);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));

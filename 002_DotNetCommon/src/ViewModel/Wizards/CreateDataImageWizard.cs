@@ -25,14 +25,14 @@ namespace DotNetCommon.ViewModel.Wizards
             base.CreatePages();
 
             if (WizardType == ProjectType.EditDataImage)
-                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(),
+                pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateEditImageAdvancedOptionsPage(),
                     new EditImageAdvancedOptionsVM(this, "iso") { IsImageToEdit = true, ImagePath = "" }));
 
             WriteDataProjectVM = new WriteDataProjectVM(this, false);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateDataProjectPage(), WriteDataProjectVM));
 
             _editImageAdvancedOptionsVM = new EditImageAdvancedOptionsVM(this, "iso");
-            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CrateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
+            pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateEditImageAdvancedOptionsPage(), _editImageAdvancedOptionsVM));
 
             _progressPageVM = new ProgressPageVM(this);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));

@@ -77,9 +77,9 @@ namespace ObneVik.ViewModel.Wizards
                 burnParameters.SetAsynchronous(1);
                 burnParameters.SetLogHandler(_progressPageVM);
 
-                // TAO is used for a DTWirtable device, or when DAO is not chosen. DAO is used only
-                // when it is chosen and the device is not DTWirtable.
-                if (_audioProjectVM.IsCurrentDeviceDTWirtable || !_audioProjectVM.IsDAO)
+                // TAO is used for a DTWritable device, or when DAO is not chosen. DAO is used only
+                // when it is chosen and the device is not DTWritable.
+                if (_audioProjectVM.IsCurrentDeviceDTWritable || !_audioProjectVM.IsDAO)
                     burnParameters.SetBurnType(EngineLib.BurnType.btTAO);
                 else
                     burnParameters.SetBurnType(EngineLib.BurnType.btDAO);

@@ -165,8 +165,8 @@ namespace ObneVik.ViewModel.Wizards
         /// One tile per tool; built on first read, when the application resources are there.
         /// </summary>
         public List<MainCatalogItem> MainCatalogItems => _mainCatalogItems ?? (_mainCatalogItems = Tools.Select(tool =>
-            new MainCatalogItem(EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(tool.Type),
-                EngineHelper.GetWizardPageDescriptionStrigConstByWizardType(tool.Type), ActivateWizardCommand, tool.Type, tool.Image)).ToList());
+            new MainCatalogItem(EngineHelper.GetWizardPageSmallNameStringConstByWizardType(tool.Type),
+                EngineHelper.GetWizardPageDescriptionStringConstByWizardType(tool.Type), ActivateWizardCommand, tool.Type, tool.Image)).ToList());
 
         private RelayCommand<WizardFilter> _setFilterCommand;
         public ICommand SetFilterCommand => _setFilterCommand ?? (_setFilterCommand = new RelayCommand<WizardFilter>(filter =>

@@ -27,7 +27,7 @@ namespace DotNetCommon.ViewModel.Wizards.Base
         {
             WizardModel = wizardModel;
             WizardType = wizardType;
-            _wizardNameLocalizable = new Localizable(EngineHelper.GetWizardPageSmallNameStrigConstByWizardType(wizardType));
+            _wizardNameLocalizable = new Localizable(EngineHelper.GetWizardPageSmallNameStringConstByWizardType(wizardType));
             CreatePages();
         }
 

@@ -63,7 +63,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
         /// <summary>
         /// The chosen device is the engine's writable virtual drive, which burns track at once.
         /// </summary>
-        public bool IsCurrentDeviceDTWirtable
+        public bool IsCurrentDeviceDTWritable
         {
             get { return CurrentPhysicalDevice != null && CurrentPhysicalDevice.Value != null && CurrentPhysicalDevice.Value.GetType() == TDeviceTypes.dtVirtualWritable; }
         }

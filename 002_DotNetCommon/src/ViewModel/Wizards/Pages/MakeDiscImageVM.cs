@@ -68,7 +68,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
 
                 // Runs after the path check because the free-space test depends on the target path
                 // being valid.
-                if (!WizardPageValidations.IsFileSaveAlowedSpaceValidation(this, UsedSpace)) return false;
+                if (!WizardPageValidations.IsFileSaveAllowedSpaceValidation(this, UsedSpace)) return false;
             }
 
             return base.CanMoveToNextPage(resetErrorState, notifyLinkedModel);

@@ -55,19 +55,19 @@ namespace ObneVik.ViewModel.Wizards.Pages
         /// Set to false when the image file has the read-only attribute; it then takes part in the
         /// read-only notice in CanMoveToNextPage.
         /// </summary>
-        private bool _isEnabledWriteble;
+        private bool _isEnabledWritable;
         /// <summary>
         /// Тумблер на доступность включения записи
         /// (организован запрет "записи" на образы readonly)
         /// </summary>
-        public bool IsEnabledWriteble
+        public bool IsEnabledWritable
         {
-            get { return _isEnabledWriteble; }
+            get { return _isEnabledWritable; }
             set
             {
-                if (_isEnabledWriteble == value) return;
-                _isEnabledWriteble = value;
-                OnPropertyChanged("IsEnabledWriteble");
+                if (_isEnabledWritable == value) return;
+                _isEnabledWritable = value;
+                OnPropertyChanged("IsEnabledWritable");
             }
         }
 
@@ -266,14 +266,14 @@ namespace ObneVik.ViewModel.Wizards.Pages
             {
                 if (_writeModeItem == value) return;
                 _writeModeItem = value;
-                // Choosing read-only sets only IsReadOnly. IsEnabledWriteble is cleared only where
+                // Choosing read-only sets only IsReadOnly. IsEnabledWritable is cleared only where
                 // read-only is forced, so a writable image mounted read-only gets no forced
                 // notice.
                 switch (_writeModeItem.Value)
                 {
                     case 0:
                         IsReadOnly = false;
-                        IsEnabledWriteble = true;
+                        IsEnabledWritable = true;
                         break;
                     case 1:
                         IsReadOnly = true;
@@ -350,7 +350,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
             // This notice applies only when read-only is forced, that is, when writing has also
             // been disabled, not when the user simply picked read-only.
-            if (IsReadOnly && !IsEnabledWriteble)
+            if (IsReadOnly && !IsEnabledWritable)
             {
                 ErrorText.TranslationId = 8710;
                 ErrorDescription.TranslationId = (int)TranslationContainer.DTTranslationString.MariaDialog_WriteMode_MountingDifferencingAsReadOnly_Description;
@@ -411,7 +411,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             MountAsItem = _mountAsCollection[0];
             WriteModeItem = _writeModeCollection[0];
 
-            _isEnabledWriteble = true;
+            _isEnabledWritable = true;
             _isEnabledMountAsRemovable = true;
             _isReadOnly = false;
             _mountAsHDD = false;
@@ -428,7 +428,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
 
         private static ViewModelItem<int> saved_mountAsItem = null;
         private static ViewModelItem<int> saved_writeModeItem = null;
-        private static bool saved_isEnabledWriteble;
+        private static bool saved_isEnabledWritable;
         private static bool saved_isEnabledMountAsRemovable;
         private static bool saved_isReadOnly;
         private static bool saved_mountAsHDD;
@@ -446,7 +446,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             base.SaveFieldStates();
             saved_mountAsItem = MountAsItem;
             saved_writeModeItem = WriteModeItem;
-            saved_isEnabledWriteble = IsEnabledWriteble;
+            saved_isEnabledWritable = IsEnabledWritable;
             saved_isEnabledMountAsRemovable = IsEnabledMountAsRemovable;
             saved_isReadOnly = IsReadOnly;
             saved_mountAsHDD = MountAsHDD;
@@ -482,7 +482,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     if (imageFile.IsReadOnly)
                     {
                         IsReadOnly = true;
-                        IsEnabledWriteble = false;
+                        IsEnabledWritable = false;
                     }
                 }
                 catch (IOException)
@@ -506,7 +506,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 MountAsItem = MountAsCollection.FirstOrDefault(item => item.Value == saved_mountAsItem.Value);
 
                 IsReadOnly = saved_isReadOnly;
-                IsEnabledWriteble = saved_isEnabledWriteble;
+                IsEnabledWritable = saved_isEnabledWritable;
                 IsEnabledMountAsRemovable = saved_isEnabledMountAsRemovable;
                 VisibilityFileOpenMode = saved_visibilityFileOpenMode;
             }

@@ -391,7 +391,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 }
 
                 //Check image file size WRT available space at possible destination drive
-                if (Validators.ValidateDestinationPartitionAvailiableSpace(ImagePath, discSize) != 0)
+                if (Validators.ValidateDestinationPartitionAvailableSpace(ImagePath, discSize) != 0)
                 {
                     ErrorText.TranslationId = 8687;
                     ErrorDescription.TranslationId = 8730;

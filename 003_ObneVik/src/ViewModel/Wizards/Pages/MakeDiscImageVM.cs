@@ -66,7 +66,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     return false;
                 }
 
-                if (!WizardPageValidations.IsFileSaveAlowedSpaceValidation(this, UsedSpace))
+                if (!WizardPageValidations.IsFileSaveAllowedSpaceValidation(this, UsedSpace))
                     return false;
             }
 
