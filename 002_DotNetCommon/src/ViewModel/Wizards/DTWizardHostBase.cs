@@ -18,7 +18,7 @@ namespace DotNetCommon.ViewModel.Wizards
     /// Base for the object that owns one wizard per ProjectType and decides which one is shown.
     /// Subclasses fill _wizards in CreateWizards.
     /// </summary>
-    public abstract class DTWizardHostBase : JalraLia.NET.Common.Utils.Clases.NotifyPropertyChangedObject
+    public abstract class DTWizardHostBase : NotifyPropertyChangedObject
     {
         protected Dictionary<ProjectType, DTWizardBase> _wizards;
         private DTWizardBase _currentWizard;
@@ -84,14 +84,14 @@ namespace DotNetCommon.ViewModel.Wizards
             }
         }
 
-        private JalraLia.NET.Common.Utils.Clases.RelayCommand _erase;
+        private RelayCommand _erase;
         public System.Windows.Input.ICommand EraseCommand
         {
             get
             {
                 if (_erase == null)
                 {
-                    _erase = new JalraLia.NET.Common.Utils.Clases.RelayCommand(Erase, EraseCanExecute);
+                    _erase = new RelayCommand(Erase, EraseCanExecute);
                 }
 
                 return _erase;
