@@ -105,8 +105,8 @@ namespace DotNetCommon.ViewModel.Wizards
         /// </summary>
         private void Erase()
         {
-            var deviceDisk = (DeviceInfo)CurrentWizard.CurrentPage.Model;
-            if(!EngineHelper.IsRWDisc(deviceDisk.CurrentDiskType))
+            var devicePage = (DeviceInfo)CurrentWizard.CurrentPage.Model;
+            if(!EngineHelper.IsRWDisc(devicePage.CurrentDiskType))
             {
                 DTMessageBox.Show(DTLocalization.GetString(8731), MessageBoxButton.OK);
                 return;
@@ -128,7 +128,7 @@ namespace DotNetCommon.ViewModel.Wizards
             IMediaManager mediaManager = EngineHelper.DaemonEngine.GetMediaManager();
             IEraseParameters eraseParam;
             mediaManager.CreateEraseParameters(out eraseParam);
-            eraseParam.SetDevice(deviceDisk.CurrentPhysicalDevice.Value);
+            eraseParam.SetDevice(devicePage.CurrentPhysicalDevice.Value);
             // Asynchronous, so Erase returns at once and progress arrives through the log handler.
             eraseParam.SetAsynchronous(1);
             eraseParam.SetEraseType(EraseDiskType.edQuick);

@@ -966,7 +966,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                         case MediaType.dtMediaTypeCDROM:
                         case MediaType.dtMediaTypeCD_R:
                         case MediaType.dtMediaTypeCD_RW:
-                            AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.CD);
+                            AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(item => item.Value == DiscType.CD);
                             break;
                         case MediaType.dtMediaTypeDVD_ROM:
                         case MediaType.dtMediaTypeDVD_RAM:
@@ -985,9 +985,9 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                             // DVD-class media whose project exceeds 4699123712 bytes get the
                             // dual-layer type. Anything up to that size gets plain DVD.
                             if (projectSize > SIZE_DVD)
-                                AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.DVD_DL);
+                                AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(item => item.Value == DiscType.DVD_DL);
                             else
-                                AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.DVD);
+                                AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(item => item.Value == DiscType.DVD);
                             break;
                         case MediaType.dtMediaTypeBDROM:
                         case MediaType.dtMediaTypeBD_R:
@@ -996,7 +996,7 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                         case MediaType.dtMediaTypeHD_DVD_RAM:
                         case MediaType.dtMediaTypeHD_DVD_R:
                         case MediaType.dtMediaTypeHD_DVD_RW:
-                            AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(itdt => itdt.Value == DiscType.BD);
+                            AdvancedPage.ImageTargetDiscType = AdvancedPage.AvailableTargetDiscTypes.FirstOrDefault(item => item.Value == DiscType.BD);
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
@@ -1156,11 +1156,11 @@ namespace DotNetCommon.ViewModel.Wizards.Pages
                             }
                             // The existing view item is removed before its engine node is deleted,
                             // so that view and engine stay in step.
-                            foreach (FSItem fsItemModel in target.Children)
+                            foreach (FSItem child in target.Children)
                             {
-                                if (fsItemModel.Node == found)
+                                if (child.Node == found)
                                 {
-                                    target.Children.Remove(fsItemModel);
+                                    target.Children.Remove(child);
                                     break;
                                 }
                             }
