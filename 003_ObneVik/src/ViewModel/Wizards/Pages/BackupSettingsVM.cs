@@ -1266,7 +1266,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 }
                 else
                 {
-                    var warningTitle = new Localizable(5015).Value;
+                    var warningTitle = new Localizable((int)TranslationContainer.DTTranslationString.Error).Value;
                     var errText = FileTransferHelper.GetErrorText(error,
                                    BackupTypeVM.SelectedNetworkDevice?.Device.Name);
 
