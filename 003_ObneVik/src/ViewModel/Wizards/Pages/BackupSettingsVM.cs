@@ -1216,8 +1216,8 @@ namespace ObneVik.ViewModel.Wizards.Pages
         }
 
         /// <summary>
-        /// These empty handlers satisfy IFileTransferBackupCreationEvents; this page does not react
-        /// to them.
+        /// These empty handlers satisfy IFileTransferBackupTaskCreationEvents; this page does not
+        /// react to them.
         /// </summary>
         public void OnBackupCategoriesGot(string devId, ElriNex.TFTCategoriesList catList, int err)
         {
