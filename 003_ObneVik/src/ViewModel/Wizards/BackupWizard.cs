@@ -662,13 +662,13 @@ namespace ObneVik.ViewModel.Wizards
             {
                 // Layout: "count" plus one entry per item keyed "0" to "count-1", each holding a
                 // serialized name/path map. Two files give count "2" and keys "0" and "1".
-                SerializableMap individualSerializableMap = new SerializableMap();
+                SerializableMap sourceSerializableMap = new SerializableMap();
 
                 if (_backupSource.EditableBackupItem == null)
                 {
                     if (_backupSource.IsAllFiles)
                     {
-                        individualSerializableMap.AddPair("count", "1");
+                        sourceSerializableMap.AddPair("count", "1");
 
                         SerializableMap categorySerializableMap = new SerializableMap();
                         categorySerializableMap.AddPair("name", _backupSource.SelectedCategory.Value.Name.ToString());
@@ -676,41 +676,41 @@ namespace ObneVik.ViewModel.Wizards
 
                         categorySerializableMap.SaveMap(out var serializedMap);
 
-                        individualSerializableMap.AddPair("0", serializedMap);
+                        sourceSerializableMap.AddPair("0", serializedMap);
                     }
                     else
                     {
                         var files = _backupSource.SelectedCategory.Value.SelectedFiles;
 
-                        individualSerializableMap.AddPair("count", files.Count.ToString());
+                        sourceSerializableMap.AddPair("count", files.Count.ToString());
 
                         for (int i = 0; i < files.Count; i++)
                         {
-                            SerializableMap categorySerializableMap = new SerializableMap();
-                            categorySerializableMap.AddPair("name", files[i].FileName);
-                            categorySerializableMap.AddPair("path", files[i].Path);
+                            SerializableMap fileSerializableMap = new SerializableMap();
+                            fileSerializableMap.AddPair("name", files[i].FileName);
+                            fileSerializableMap.AddPair("path", files[i].Path);
 
-                            categorySerializableMap.SaveMap(out var serializedMap);
+                            fileSerializableMap.SaveMap(out var serializedMap);
 
-                            individualSerializableMap.AddPair(i.ToString(), serializedMap);
+                            sourceSerializableMap.AddPair(i.ToString(), serializedMap);
                         }
                     }
                 }
                 else
                 {
-                    individualSerializableMap.AddPair("count", "1");
+                    sourceSerializableMap.AddPair("count", "1");
 
-                    SerializableMap categorySerializableMap = new SerializableMap();
-                    categorySerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSource.SourcePath));
-                    categorySerializableMap.AddPair("path", _backupSource.SourcePath);
+                    SerializableMap folderSerializableMap = new SerializableMap();
+                    folderSerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSource.SourcePath));
+                    folderSerializableMap.AddPair("path", _backupSource.SourcePath);
 
-                    categorySerializableMap.SaveMap(out var serializedMap);
+                    folderSerializableMap.SaveMap(out var serializedMap);
 
-                    individualSerializableMap.AddPair("0", serializedMap);
+                    sourceSerializableMap.AddPair("0", serializedMap);
                 }
                 
 
-                individualSerializableMap.SaveMap(out var serializedSource);
+                sourceSerializableMap.SaveMap(out var serializedSource);
                 task.bsSource = serializedSource;
             }
 
