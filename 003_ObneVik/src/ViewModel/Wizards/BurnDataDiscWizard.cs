@@ -19,7 +19,7 @@ namespace ObneVik.ViewModel.Wizards
         private WizardPageViewAndModel _protectedPropertiesViewModelPair;
         private WizardPageViewAndModel _bootablePropertiesViewModelPair;
 
-        internal WriteDataProjectVM _writeDataProjectVM;
+        internal WriteDataProjectVM WriteDataProjectVM;
         private ProgressPageVM _progressPageVM;
 
         public override int PreProgressPageNextBtnTextTranslationId
@@ -40,8 +40,8 @@ namespace ObneVik.ViewModel.Wizards
 
         public override void ClearProject()
         {
-            if (_writeDataProjectVM != null)
-                _writeDataProjectVM.Clear();
+            if (WriteDataProjectVM != null)
+                WriteDataProjectVM.Clear();
             base.ClearProject();
         }
 
@@ -49,13 +49,13 @@ namespace ObneVik.ViewModel.Wizards
         {
             base.CreatePages();
 
-            _writeDataProjectVM = new WriteDataProjectVM(this, true, false);
-            pages.Add(_dataProjectViewModelPair = new WizardPageViewAndModel(new DataProjectPageView(), _writeDataProjectVM));
-            pages.Add(_protectedPropertiesViewModelPair = new WizardPageViewAndModel(new ProtectedPropertiesView(), _writeDataProjectVM));
-            pages.Add(_bootablePropertiesViewModelPair = new WizardPageViewAndModel(new BootablePropertiesPageView(), _writeDataProjectVM));
+            WriteDataProjectVM = new WriteDataProjectVM(this, true, false);
+            pages.Add(_dataProjectViewModelPair = new WizardPageViewAndModel(new DataProjectPageView(), WriteDataProjectVM));
+            pages.Add(_protectedPropertiesViewModelPair = new WizardPageViewAndModel(new ProtectedPropertiesView(), WriteDataProjectVM));
+            pages.Add(_bootablePropertiesViewModelPair = new WizardPageViewAndModel(new BootablePropertiesPageView(), WriteDataProjectVM));
 
             // For this wizard, setting a password is not optional.
-            _writeDataProjectVM.IsSetPasswordOptional = false;
+            WriteDataProjectVM.IsSetPasswordOptional = false;
 
             _progressPageVM = new ProgressPageVM(this);
             pages.Add(new WizardPageViewAndModel(WizardViewFactory.CreateProgressPage(), _progressPageVM));
@@ -65,13 +65,13 @@ namespace ObneVik.ViewModel.Wizards
         {
             // This is cleared on every page change, and only the project page sets it back to
             // true.
-            _writeDataProjectVM.IsDataProjectPageShown = false;
+            WriteDataProjectVM.IsDataProjectPageShown = false;
             if (pageViewAndModelPair == _protectedPropertiesViewModelPair)
             {
                 // When password settings are hidden, the page passes itself on in the direction
                 // the user was moving. This return skips base.OnShowPage for the page being
                 // skipped.
-                if (!_writeDataProjectVM.BurnProtectedShowPasswordSettings)
+                if (!WriteDataProjectVM.BurnProtectedShowPasswordSettings)
                 {
                     if (BaseApp.NextPressed)
                     {
@@ -84,12 +84,12 @@ namespace ObneVik.ViewModel.Wizards
                 }
                 else
                 {
-                    _writeDataProjectVM.SetNextButtonText();
-                    _writeDataProjectVM.OnPropertyChanged("NextButtonStyle");
+                    WriteDataProjectVM.SetNextButtonText();
+                    WriteDataProjectVM.OnPropertyChanged("NextButtonStyle");
 
                     // Showing this page means a password will be set, so the checkbox is ticked.
                     // This is what makes the burn below use BurnProtectedTree.
-                    _writeDataProjectVM.IsSetPasswordChecked = true;
+                    WriteDataProjectVM.IsSetPasswordChecked = true;
                 }
                 return;
             }
@@ -97,7 +97,7 @@ namespace ObneVik.ViewModel.Wizards
             {
                 // A boot page that does not apply is skipped the same way. The button text is
                 // still updated in both cases.
-                if (!_writeDataProjectVM.IsBootable)
+                if (!WriteDataProjectVM.IsBootable)
                 {
                     if (BaseApp.NextPressed)
                     {
@@ -109,8 +109,8 @@ namespace ObneVik.ViewModel.Wizards
                     }
                 }
                 
-                _writeDataProjectVM.SetNextButtonText();
-                _writeDataProjectVM.OnPropertyChanged("NextButtonStyle");
+                WriteDataProjectVM.SetNextButtonText();
+                WriteDataProjectVM.OnPropertyChanged("NextButtonStyle");
                 
                 return;
             }
@@ -118,11 +118,11 @@ namespace ObneVik.ViewModel.Wizards
             {
                 // Going back to the project page turns protection off until the password page is
                 // shown again.
-                _writeDataProjectVM.IsSetPasswordChecked = false;
-                _writeDataProjectVM.IsDataProjectPageShown = true;
+                WriteDataProjectVM.IsSetPasswordChecked = false;
+                WriteDataProjectVM.IsDataProjectPageShown = true;
 
-                _writeDataProjectVM.SetNextButtonText();
-                _writeDataProjectVM.OnPropertyChanged("NextButtonStyle");
+                WriteDataProjectVM.SetNextButtonText();
+                WriteDataProjectVM.OnPropertyChanged("NextButtonStyle");
             }
             // As in the audio wizard, only entering the progress page by pressing Next starts a
             // burn.
@@ -135,32 +135,32 @@ namespace ObneVik.ViewModel.Wizards
 
                 mediaManager.CreateBurnParameters(out burnParameters);
 
-                burnParameters.SetDevice(_writeDataProjectVM.CurrentPhysicalDevice.Value);
-                burnParameters.SetEraseBeforeBurning(Convert.ToInt32(_writeDataProjectVM.NeedErase));
-                burnParameters.SetWriteSpeed(_writeDataProjectVM.CurrentSpeed.Value);
-                burnParameters.SetDeleteSource(Convert.ToInt32(_writeDataProjectVM.DeleteFiles));
-                burnParameters.SetFinalize(Convert.ToInt32(_writeDataProjectVM.Finalize));
-                burnParameters.SetVerify(Convert.ToInt32(_writeDataProjectVM.Verify));
+                burnParameters.SetDevice(WriteDataProjectVM.CurrentPhysicalDevice.Value);
+                burnParameters.SetEraseBeforeBurning(Convert.ToInt32(WriteDataProjectVM.NeedErase));
+                burnParameters.SetWriteSpeed(WriteDataProjectVM.CurrentSpeed.Value);
+                burnParameters.SetDeleteSource(Convert.ToInt32(WriteDataProjectVM.DeleteFiles));
+                burnParameters.SetFinalize(Convert.ToInt32(WriteDataProjectVM.Finalize));
+                burnParameters.SetVerify(Convert.ToInt32(WriteDataProjectVM.Verify));
                 burnParameters.SetAsynchronous(1);
                 burnParameters.SetLogHandler(_progressPageVM);
-                if (_writeDataProjectVM.IsBootable)
+                if (WriteDataProjectVM.IsBootable)
                 {
 
                     // LoadSegment is parsed as hex, so "7C0" becomes 0x07C0, which is 1984. Text
                     // that is not hex, or a value above FFFF, throws here before any burn starts.
-                    UInt16 loadSegment = UInt16.Parse(_writeDataProjectVM.LoadSegment, NumberStyles.HexNumber);
+                    UInt16 loadSegment = UInt16.Parse(WriteDataProjectVM.LoadSegment, NumberStyles.HexNumber);
                     // The cast keeps only the low 16 bits, so a count of 65537 becomes 1.
-                    UInt16 sectorsCount = (UInt16)_writeDataProjectVM.SectorsCount;
-					_writeDataProjectVM.ProjectTree.SetBootParameters(_writeDataProjectVM.CurrentEmulationType.Value, loadSegment, sectorsCount);
+                    UInt16 sectorsCount = (UInt16)WriteDataProjectVM.SectorsCount;
+					WriteDataProjectVM.ProjectTree.SetBootParameters(WriteDataProjectVM.CurrentEmulationType.Value, loadSegment, sectorsCount);
                 }
                 // A protected burn needs the password option both enabled and ticked. Otherwise a
                 // plain burn runs with the same parameters.
-                if (_writeDataProjectVM.IsSetPasswordEnabled && _writeDataProjectVM.IsSetPasswordChecked)
+                if (WriteDataProjectVM.IsSetPasswordEnabled && WriteDataProjectVM.IsSetPasswordChecked)
                 {
-                    mediaManager.BurnProtectedTree(burnParameters, _writeDataProjectVM.ProjectTree, _writeDataProjectVM.CurrentFileSystem.Value, _writeDataProjectVM.Password);
+                    mediaManager.BurnProtectedTree(burnParameters, WriteDataProjectVM.ProjectTree, WriteDataProjectVM.CurrentFileSystem.Value, WriteDataProjectVM.Password);
                 }
                 else
-                    mediaManager.BurnTree(burnParameters, _writeDataProjectVM.ProjectTree, _writeDataProjectVM.CurrentFileSystem.Value);
+                    mediaManager.BurnTree(burnParameters, WriteDataProjectVM.ProjectTree, WriteDataProjectVM.CurrentFileSystem.Value);
 
     
                 

@@ -177,7 +177,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
             if (this.Wizard is CreateDataImageWizard)
                 _dataProjectPage = ((CreateDataImageWizard)Wizard).WriteDataProjectVM;
             if (this.Wizard is BurnDataDiscWizard)
-                _dataProjectPage = ((BurnDataDiscWizard) Wizard)._writeDataProjectVM;
+                _dataProjectPage = ((BurnDataDiscWizard) Wizard).WriteDataProjectVM;
 
             // If the project is not bootable, the page skips itself in whichever direction the
             // user was moving.
