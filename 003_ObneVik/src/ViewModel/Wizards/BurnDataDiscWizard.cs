@@ -145,13 +145,12 @@ namespace ObneVik.ViewModel.Wizards
                 burnParameters.SetLogHandler(_progressPageVM);
                 if (WriteDataProjectVM.IsBootable)
                 {
-
                     // LoadSegment is parsed as hex, so "7C0" becomes 0x07C0, which is 1984. Text
                     // that is not hex, or a value above FFFF, throws here before any burn starts.
                     UInt16 loadSegment = UInt16.Parse(WriteDataProjectVM.LoadSegment, NumberStyles.HexNumber);
                     // The cast keeps only the low 16 bits, so a count of 65537 becomes 1.
                     UInt16 sectorsCount = (UInt16)WriteDataProjectVM.SectorsCount;
-					WriteDataProjectVM.ProjectTree.SetBootParameters(WriteDataProjectVM.CurrentEmulationType.Value, loadSegment, sectorsCount);
+                    WriteDataProjectVM.ProjectTree.SetBootParameters(WriteDataProjectVM.CurrentEmulationType.Value, loadSegment, sectorsCount);
                 }
                 // A protected burn needs the password option both enabled and ticked. Otherwise a
                 // plain burn runs with the same parameters.
@@ -161,9 +160,6 @@ namespace ObneVik.ViewModel.Wizards
                 }
                 else
                     mediaManager.BurnTree(burnParameters, WriteDataProjectVM.ProjectTree, WriteDataProjectVM.CurrentFileSystem.Value);
-
-    
-                
             }
 
             base.OnShowPage(pageViewAndModelPair);
