@@ -754,18 +754,18 @@ namespace ObneVik.ViewModel.Wizards
                 : 0;
 
             // Advanced configuration
-            task.ifCharging = _backupSettings.IsStartOnlyWhenCharging == true ? 1 : 0;
+            task.ifCharging = _backupSettings.IsStartOnlyWhenCharging ? 1 : 0;
             // Delete-after-transfer is forced off unless the option is visible, so a hidden, stale
             // choice is never sent.
             task.bDeleteOnSync = 0;
             if (_backupSettings.IsRemoveFromSourceVisible)
-            {               
-                 task.bDeleteOnSync = _backupSettings.RemoveFromSourceAfterTransfer == true ? 1 : 0;
+            {
+                task.bDeleteOnSync = _backupSettings.RemoveFromSourceAfterTransfer ? 1 : 0;
             }
-            task.bOverrideOnSync = _backupSettings.IsOverwriteChangedFiles == true ? 1 : 0;
-            task.isDoNotResendWhenDeleted = _backupSettings.DoNotResendIfRemovedFromDestination == true ? 1 : 0;
-            task.isDoNotShowNotificationOnPc = _backupSettings.DoNotShowNotificationsOnPC == true ? 1 : 0;
-            task.isStartAfterSave = _backupSettings.IsStartTaskAfterSave == true ? 1 : 0;
+            task.bOverrideOnSync = _backupSettings.IsOverwriteChangedFiles ? 1 : 0;
+            task.isDoNotResendWhenDeleted = _backupSettings.DoNotResendIfRemovedFromDestination ? 1 : 0;
+            task.isDoNotShowNotificationOnPc = _backupSettings.DoNotShowNotificationsOnPC ? 1 : 0;
+            task.isStartAfterSave = _backupSettings.IsStartTaskAfterSave ? 1 : 0;
 
             task.lastStatus = EBackupTaskChangingEvent.ebcNeverFinished;
             task.currStatus = EBackupTaskStatus.ebtsWaiting;
