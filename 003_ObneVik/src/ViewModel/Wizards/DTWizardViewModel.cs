@@ -198,7 +198,7 @@ namespace ObneVik.ViewModel.Wizards
 
         #endregion
 
-        #region Metods
+        #region Methods
         /// <summary>
         /// Создает список мастеров.
         /// </summary>

@@ -533,7 +533,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
         }
         #endregion
 
-        #region metods
+        #region Methods
 
         /// <summary>
         /// Replaces the key file selection with the given items; non-string items become null
