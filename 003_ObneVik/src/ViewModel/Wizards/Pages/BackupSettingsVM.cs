@@ -541,24 +541,24 @@ namespace ObneVik.ViewModel.Wizards.Pages
             // starting with Monday are used.
             get
             {
-                ObservableCollection<Localizable> identifiers = new ObservableCollection<Localizable>();
-                string[] strings = DTLocalization.GetString(3542).Split(',');
-                if (strings.Length != 7)
+                ObservableCollection<Localizable> dayNames = new ObservableCollection<Localizable>();
+                string[] translatedNames = DTLocalization.GetString(3542).Split(',');
+                if (translatedNames.Length != 7)
                 {
-                    identifiers.Add(new Localizable("Mo"));
-                    identifiers.Add(new Localizable("Tu"));
-                    identifiers.Add(new Localizable("We"));
-                    identifiers.Add(new Localizable("Th"));
-                    identifiers.Add(new Localizable("Fr"));
-                    identifiers.Add(new Localizable("Sa"));
-                    identifiers.Add(new Localizable("Su"));
+                    dayNames.Add(new Localizable("Mo"));
+                    dayNames.Add(new Localizable("Tu"));
+                    dayNames.Add(new Localizable("We"));
+                    dayNames.Add(new Localizable("Th"));
+                    dayNames.Add(new Localizable("Fr"));
+                    dayNames.Add(new Localizable("Sa"));
+                    dayNames.Add(new Localizable("Su"));
                 }
                 else
                 {
-                    foreach (string s in strings)
-                        identifiers.Add(new Localizable(s));
+                    foreach (string name in translatedNames)
+                        dayNames.Add(new Localizable(name));
                 }
-                return identifiers;
+                return dayNames;
             }
         }
 
