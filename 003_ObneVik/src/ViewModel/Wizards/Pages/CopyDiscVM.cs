@@ -575,11 +575,11 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 // Entries whose model is empty are skipped.
                 if (info.GetModel() != "")
                 {
-                    var vm = new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(device), device);
-                    SourcePhysicalDevicesCollection.Add(vm);
+                    var deviceItem = new ViewModelItemIPhysicalDevice(EngineHelper.GetPhysicalDeviceName(device), device);
+                    SourcePhysicalDevicesCollection.Add(deviceItem);
 
-                    if (vm.Value.GetId() == curDeviceId)
-                        viewModelCurrentSourceDevice = vm;
+                    if (deviceItem.Value.GetId() == curDeviceId)
+                        viewModelCurrentSourceDevice = deviceItem;
                 }
             }
 
