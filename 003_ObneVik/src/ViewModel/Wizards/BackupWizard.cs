@@ -662,13 +662,13 @@ namespace ObneVik.ViewModel.Wizards
             {
                 // Layout: "count" plus one entry per item keyed "0" to "count-1", each holding a
                 // serialized name/path map. Two files give count "2" and keys "0" and "1".
-                SerializableMap individualSerializableMap = new SerializableMap();
+                SerializableMap sourceSerializableMap = new SerializableMap();
 
                 if (_backupSource.EditableBackupItem == null)
                 {
                     if (_backupSource.IsAllFiles)
                     {
-                        individualSerializableMap.AddPair("count", "1");
+                        sourceSerializableMap.AddPair("count", "1");
 
                         SerializableMap categorySerializableMap = new SerializableMap();
                         categorySerializableMap.AddPair("name", _backupSource.SelectedCategory.Value.Name.ToString());
@@ -676,41 +676,41 @@ namespace ObneVik.ViewModel.Wizards
 
                         categorySerializableMap.SaveMap(out var serializedMap);
 
-                        individualSerializableMap.AddPair("0", serializedMap);
+                        sourceSerializableMap.AddPair("0", serializedMap);
                     }
                     else
                     {
                         var files = _backupSource.SelectedCategory.Value.SelectedFiles;
 
-                        individualSerializableMap.AddPair("count", files.Count.ToString());
+                        sourceSerializableMap.AddPair("count", files.Count.ToString());
 
                         for (int i = 0; i < files.Count; i++)
                         {
-                            SerializableMap categorySerializableMap = new SerializableMap();
-                            categorySerializableMap.AddPair("name", files[i].FileName);
-                            categorySerializableMap.AddPair("path", files[i].Path);
+                            SerializableMap fileSerializableMap = new SerializableMap();
+                            fileSerializableMap.AddPair("name", files[i].FileName);
+                            fileSerializableMap.AddPair("path", files[i].Path);
 
-                            categorySerializableMap.SaveMap(out var serializedMap);
+                            fileSerializableMap.SaveMap(out var serializedMap);
 
-                            individualSerializableMap.AddPair(i.ToString(), serializedMap);
+                            sourceSerializableMap.AddPair(i.ToString(), serializedMap);
                         }
                     }
                 }
                 else
                 {
-                    individualSerializableMap.AddPair("count", "1");
+                    sourceSerializableMap.AddPair("count", "1");
 
-                    SerializableMap categorySerializableMap = new SerializableMap();
-                    categorySerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSource.SourcePath));
-                    categorySerializableMap.AddPair("path", _backupSource.SourcePath);
+                    SerializableMap folderSerializableMap = new SerializableMap();
+                    folderSerializableMap.AddPair("name", System.IO.Path.GetFileName(_backupSource.SourcePath));
+                    folderSerializableMap.AddPair("path", _backupSource.SourcePath);
 
-                    categorySerializableMap.SaveMap(out var serializedMap);
+                    folderSerializableMap.SaveMap(out var serializedMap);
 
-                    individualSerializableMap.AddPair("0", serializedMap);
+                    sourceSerializableMap.AddPair("0", serializedMap);
                 }
                 
 
-                individualSerializableMap.SaveMap(out var serializedSource);
+                sourceSerializableMap.SaveMap(out var serializedSource);
                 task.bsSource = serializedSource;
             }
 
@@ -754,18 +754,18 @@ namespace ObneVik.ViewModel.Wizards
                 : 0;
 
             // Advanced configuration
-            task.ifCharging = _backupSettings.IsStartOnlyWhenCharging == true ? 1 : 0;
+            task.ifCharging = _backupSettings.IsStartOnlyWhenCharging ? 1 : 0;
             // Delete-after-transfer is forced off unless the option is visible, so a hidden, stale
             // choice is never sent.
             task.bDeleteOnSync = 0;
             if (_backupSettings.IsRemoveFromSourceVisible)
-            {               
-                 task.bDeleteOnSync = _backupSettings.RemoveFromSourceAfterTransfer == true ? 1 : 0;
+            {
+                task.bDeleteOnSync = _backupSettings.RemoveFromSourceAfterTransfer ? 1 : 0;
             }
-            task.bOverrideOnSync = _backupSettings.IsOverwriteChangedFiles == true ? 1 : 0;
-            task.isDoNotResendWhenDeleted = _backupSettings.DoNotResendIfRemovedFromDestination == true ? 1 : 0;
-            task.isDoNotShowNotificationOnPc = _backupSettings.DoNotShowNotificationsOnPC == true ? 1 : 0;
-            task.isStartAfterSave = _backupSettings.IsStartTaskAfterSave == true ? 1 : 0;
+            task.bOverrideOnSync = _backupSettings.IsOverwriteChangedFiles ? 1 : 0;
+            task.isDoNotResendWhenDeleted = _backupSettings.DoNotResendIfRemovedFromDestination ? 1 : 0;
+            task.isDoNotShowNotificationOnPc = _backupSettings.DoNotShowNotificationsOnPC ? 1 : 0;
+            task.isStartAfterSave = _backupSettings.IsStartTaskAfterSave ? 1 : 0;
 
             task.lastStatus = EBackupTaskChangingEvent.ebcNeverFinished;
             task.currStatus = EBackupTaskStatus.ebtsWaiting;
