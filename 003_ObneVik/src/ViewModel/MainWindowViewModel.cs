@@ -139,13 +139,13 @@ namespace ObneVik.ViewModel
             SenderGoogleAnalytics.SendMessageEvent("Wizards", wizardHelpSegment, "Help", 0);
 
             // A URL as FileName starts the default browser through the shell.
-            Process p = new Process
+            Process helpProcess = new Process
                         {
                             StartInfo = {FileName = "http://support.example/"}
                         };
 
-            p.Start();
-            p.Dispose();
+            helpProcess.Start();
+            helpProcess.Dispose();
         }
         #endregion
 

@@ -62,7 +62,7 @@ namespace ObneVik.ViewModel
 
             if (dictionary != null)
             {
-                string newThemeName = ((System.Windows.Controls.StackPanel)Application.Current.TryFindResource("ThemeName")).Name;
+                string currentThemeName = ((System.Windows.Controls.StackPanel)Application.Current.TryFindResource("ThemeName")).Name;
                 string newDictionaryName = ((System.Windows.Controls.StackPanel)dictionary["ThemeName"]).Name;
                 // More than one merged dictionary means a theme is already loaded in slot 1.
                 if (Application.Current.Resources.MergedDictionaries.Count > 1)
@@ -70,9 +70,9 @@ namespace ObneVik.ViewModel
                     // Switching to or from the Windows style needs the main window rebuilt, not
                     // just its dictionary swapped; preferences are applied first so they survive
                     // the rebuild.
-                    if (newThemeName == "WindowsStyle" || newDictionaryName == "WindowsStyle")
+                    if (currentThemeName == "WindowsStyle" || newDictionaryName == "WindowsStyle")
                     {
-                        if (newThemeName != newDictionaryName)
+                        if (currentThemeName != newDictionaryName)
                         {
                             if (prefWindowModel != null) prefWindowModel.Apply(true);
                             Application.Current.Resources.MergedDictionaries[1] = dictionary;
@@ -80,7 +80,7 @@ namespace ObneVik.ViewModel
                             BaseApp.CreateRecreateMainWindow(true);
                         }
                     }
-                    else if (newThemeName != newDictionaryName)
+                    else if (currentThemeName != newDictionaryName)
                     {
                         Application.Current.Resources.MergedDictionaries[1] = dictionary;
                     }

@@ -122,15 +122,15 @@ namespace ObneVik.View.ImageCatalog
                                 else
                                 {
                                     // ContainerFromItem finds only top-level containers that have
-                                    // already been generated, so tvi can be null and the expand is
-                                    // then skipped.
-                                    TreeViewItem tvi =
+                                    // already been generated, so treeViewItem can be null and the
+                                    // expand is then skipped.
+                                    TreeViewItem treeViewItem =
                                         this.ISCSITreeViewCatalog.ItemContainerGenerator.ContainerFromItem(
                                             this.ISCSITreeViewCatalog.SelectedItem) as TreeViewItem;
 
-                                    if (tvi != null)
+                                    if (treeViewItem != null)
                                     {
-                                        tvi.ExpandSubtree();
+                                        treeViewItem.ExpandSubtree();
                                     }
                                 }
                             }
