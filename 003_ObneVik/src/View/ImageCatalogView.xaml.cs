@@ -12,7 +12,6 @@ using ObneVik.ViewModel.ImageCatalog.Base;
 using ObneVik.ViewModel.ImageCatalog.Items;
 using System.Windows.Media;
 using DotNetCommon;
-using ICItem = ObneVik.ViewModel.ImageCatalog.Items.ICItem;
 
 namespace ObneVik.View
 {

@@ -189,10 +189,9 @@ namespace ObneVik.View.ImageCatalog
         /// </summary>
         private void ISCSITreeViewCatalog_PreviewMouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
-            object parent = VisualTreeHelperExt.FindParent<TreeViewItem>((DependencyObject)e.OriginalSource);
-            if (parent != null)
+            TreeViewItem treeViewItem = VisualTreeHelperExt.FindParent<TreeViewItem>((DependencyObject)e.OriginalSource);
+            if (treeViewItem != null)
             {
-                TreeViewItem treeViewItem = (TreeViewItem)parent;
                 treeViewItem.IsSelected = true;
             }
             else

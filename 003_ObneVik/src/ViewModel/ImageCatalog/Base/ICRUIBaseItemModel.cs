@@ -57,8 +57,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Base
 
             if (shinfo.hIcon != IntPtr.Zero)
             {
-                var hIcon = shinfo.hIcon;
-                using (var shellIcon = System.Drawing.Icon.FromHandle(hIcon))
+                using (var shellIcon = System.Drawing.Icon.FromHandle(shinfo.hIcon))
                 {
                     icon = Imaging.CreateBitmapSourceFromHIcon(shellIcon.Handle, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromWidthAndHeight(16, 16));
                 }

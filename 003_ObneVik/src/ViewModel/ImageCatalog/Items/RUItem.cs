@@ -183,8 +183,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
 
         public override void Refresh()
         {
-            var daemonEngine = BaseApp.daemonEngine;
-            var imageCatalog = daemonEngine.GetImageCatalog();
+            var imageCatalog = BaseApp.daemonEngine.GetImageCatalog();
             
             // Validation is refreshed before the rebuild, so the new items see current states.
             imageCatalog.RefreshValidation();
@@ -202,8 +201,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         {
             IImageLinks links;
             
-            var daemonEngine = BaseApp.daemonEngine;
-            var imageCatalog = daemonEngine.GetImageCatalog();
+            var imageCatalog = BaseApp.daemonEngine.GetImageCatalog();
 
             imageCatalog.GetRecentlyUserFolder(out links);
             
@@ -222,9 +220,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
         /// </summary>
         public void ClearRecentlyUsed()
         {
-            var daemonEngine = BaseApp.daemonEngine;
-
-            var imageCatalog = daemonEngine.GetImageCatalog();
+            var imageCatalog = BaseApp.daemonEngine.GetImageCatalog();
 
             IImageLinks links;
             imageCatalog.GetRecentlyUserFolder(out links);

@@ -190,7 +190,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             var mainWindowVM = (MainWindowViewModel)BaseApp.m_MainWnd.DataContext;
             // Assumes the first tree model is the image catalog list and that its parent model is
             // an ICItem.
-            var icVM = (ICListViewModel)(mainWindowVM.ImageCatalogHost.TreeModel[0]);
+            var icVM = (ICListViewModel)mainWindowVM.ImageCatalogHost.TreeModel[0];
             (icVM.ParentItemsModel as ICItem).AddImages(images);
         }
     }
