@@ -138,7 +138,7 @@ namespace ObneVik.View.Controls
 
         #endregion
 
-        #region
+        #region Result buttons
 
         /// <summary>
         ///     Handles the Click event of the ShowMoreInfo control.

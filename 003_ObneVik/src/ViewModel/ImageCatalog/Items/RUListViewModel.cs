@@ -30,7 +30,7 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
             InitFilteredImageCollection();
         }
 
-        #region ICPartsBaseItemContainer
+        #region ListViewModel members
 
         protected override string RegistrySaveKey
         {
