@@ -2,7 +2,7 @@ using ObneVik.MainWindow;
 using DotNetCommon.ViewModel.Wizards;
 using System.Windows;
 using System.Windows.Controls;
-using DTLiteUltraMainWindowVM = ObneVik.ViewModel.MainWindowViewModel;
+using ObneVik.ViewModel;
 
 namespace ObneVik.View.WizardControls
 {
@@ -56,8 +56,8 @@ namespace ObneVik.View.WizardControls
         {
             // The DataContext is set on Loaded rather than in the constructor, so bindings inside
             // the panel see no model until the control is loaded. The cast throws if the main
-            // window's DataContext is not a DTLiteUltraMainWindowVM.
-            DataContext = ((DTLiteUltraMainWindowVM)DTLiteUltraBaseApp.m_MainWnd.DataContext).HomeHost.Model;
+            // window's DataContext is not a MainWindowViewModel.
+            DataContext = ((MainWindowViewModel)DTLiteUltraBaseApp.m_MainWnd.DataContext).HomeHost.Model;
         }
     }
 }

@@ -13,7 +13,6 @@ using DotNetCommon.Utils;
 using DotNetCommon.Utils.FileTransfer;
 using static ObneVik.ViewModel.NetworkDeviceFiles.Base.NetDeviceCategory;
 using System.Windows.Input;
-using ImageHelper = DotNetCommon.Utils.ImageHelper;
 
 namespace ObneVik.ViewModel.NetworkDevices.Base
 {
