@@ -443,7 +443,7 @@ namespace ObneVik.View
 
 		public static bool ShouldAddToFavorites( object sender, DragEventArgs e )
 		{
-			bool ret = default( bool );
+			bool addToFavorites = false;
 
 			if ( sender as TreeView != null && ( sender as TreeView ).DataContext is BaseCatalogVM ||
 				 sender as TreeViewItem != null && ( sender as TreeViewItem ).Header is ICListViewModel ||
@@ -474,10 +474,10 @@ namespace ObneVik.View
 				// Only a favorites list makes dropped files go to favorites.
 				if ( filterType == ICBaseListViewModel.ICListViewModelFilterType.MT_Favorites )
 				{
-					ret = true;
+					addToFavorites = true;
 				}
 			}
-			return ret;
+			return addToFavorites;
 		}
 
 		private void TreeViewItem_DragLeave( object sender, DragEventArgs e )

@@ -93,9 +93,9 @@ namespace ObneVik.ViewModel.ImageCatalog.Items
                     // example 0.5 is skipped, while 43000 becomes a date.
                     if (Math.Abs(iImageInfo.LastMountTime) > 1)
                     {
-                        DateTime t = DateTime.FromOADate(iImageInfo.LastMountTime);
+                        DateTime lastMount = DateTime.FromOADate(iImageInfo.LastMountTime);
                         lastMountTime = iImageInfo.LastMountTime;
-                        lastMountDate = t.ToString();
+                        lastMountDate = lastMount.ToString();
                     }
 
                     if (iImageInfo.ImageValidation == IMAGE_VALIDATION.ivNO)
