@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.IO;
 using System.Threading;
+using JalraLia.NET.Common.Utils;
 
 namespace JalraLia.NET.Common.Localization
 {
@@ -138,7 +139,7 @@ namespace JalraLia.NET.Common.Localization
                     userLanguageId = lcid;
 
                     // Saves the choice, so GetUserLocaleID picks it up on the next start.
-                    JalraLia.NET.Common.Utils.RegistryHelper.SetValue("View", "Language", Int32.Parse(lcid.ToString()));
+                    RegistryHelper.SetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, Int32.Parse(lcid.ToString()));
                     return true;
                 }
             }
@@ -302,7 +303,7 @@ namespace JalraLia.NET.Common.Localization
 
         private uint GetUserLocaleID()
         {
-            int val = JalraLia.NET.Common.Utils.RegistryHelper.GetValue("View", "Language", 0);
+            int val = RegistryHelper.GetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, 0);
 
             uint res;
 
