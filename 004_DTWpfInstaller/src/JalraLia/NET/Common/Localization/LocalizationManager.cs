@@ -186,8 +186,8 @@ namespace JalraLia.NET.Common.Localization
             int argumentIndex = 0;
             while (localizedString.Contains("%s") || localizedString.Contains("%d"))
             {
-                int s = localizedString.IndexOf("%s"), d = localizedString.IndexOf("%d");
-                localizedString = ReplaceFirst(localizedString, (d < 0 || (s >= 0 && s < d)) ? "%s" : "%d", "{" + argumentIndex + "}");
+                int stringPos = localizedString.IndexOf("%s"), numberPos = localizedString.IndexOf("%d");
+                localizedString = ReplaceFirst(localizedString, (numberPos < 0 || (stringPos >= 0 && stringPos < numberPos)) ? "%s" : "%d", "{" + argumentIndex + "}");
                 argumentIndex++;
             }
 

@@ -163,9 +163,9 @@ namespace JalraLia.NET.Common.Utils
                         return defValue;
                     using (regkey)
                     {
-                        object get_val = regkey.GetValue(Name);
-                        if (get_val != null)
-                            return Convert.ToBoolean(get_val);
+                        object value = regkey.GetValue(Name);
+                        if (value != null)
+                            return Convert.ToBoolean(value);
                         return defValue;
                     }
                 }
