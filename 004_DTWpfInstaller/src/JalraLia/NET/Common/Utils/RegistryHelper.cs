@@ -309,7 +309,7 @@ namespace JalraLia.NET.Common.Utils
                 // DeleteSubKeyTree throws for a missing key. The catch turns that into a no-op.
                 Registry.CurrentUser.DeleteSubKeyTree(strProgramKey + "\\" + key);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -325,7 +325,7 @@ namespace JalraLia.NET.Common.Utils
                 using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strProgramKey + NameSpace, true))
                     regkey.DeleteValue(Name);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
@@ -368,7 +368,7 @@ namespace JalraLia.NET.Common.Utils
                     false))
                     return Convert.ToBoolean(regkey.GetValue("EnableControlledFolderAccess", 0));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
@@ -395,9 +395,7 @@ namespace JalraLia.NET.Common.Utils
         /// </summary>
         public static List<string> GetRegistrySubKeys(string nameSpace)
         {
-            var key = strProgramKey + nameSpace;
-
-            using (var regkey = Registry.CurrentUser.OpenSubKey(key))
+            using (var regkey = Registry.CurrentUser.OpenSubKey(strProgramKey + nameSpace))
             {
                 if (regkey == null)
                     return new List<string>();
