@@ -70,14 +70,14 @@ namespace FileAssociation
             }
 
             // The flag is written before the restore, so it is recorded even if the restore below
-            // fails. It is the same value name under FILE_ASSOCIATION_SAVING_CONFIG that
+            // fails. It is the FILE_ASSOCIATION_SAVING_CONFIG value under the extension's key that
             // IsSavedDTAssoc reads.
             RegistryHelper.SetValue(SupportedFileExt[fileType], FILE_ASSOCIATION_SAVING_CONFIG, 1, true);
 
             var extKey = '.' + SupportedFileExt[fileType];
             var fileSaveConfKey = FILE_ASSOCIATION_SAVING_CONFIG + "\\" + extKey;
-            // The ProgID saved by SaveOldFileAssociation lives in value "Type" under a path such
-            // as "FileTypesSave\.iso". A missing entry yields "", and SetFileAssociation then
+            // The ProgID saved by SaveOldFileAssociation lives under the key "Type", in a value
+            // named like "FileTypesSave\.iso". A missing entry yields "", and SetFileAssociation then
             // deletes the extension key.
             var progId = RegistryHelper.GetString("Type", fileSaveConfKey, "", true);
             return SetFileAssociation(fileType, progId);

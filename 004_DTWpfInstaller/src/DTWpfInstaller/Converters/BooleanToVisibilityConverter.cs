@@ -12,7 +12,7 @@ namespace DTWpfInstaller.Converters {
 /// </summary>
 /// <remarks>
 ///     Optional conversion parameter could have one or two space-separated values:
-///     - "hidden" could be passed to convert <c>true</c> to <see cref="Visibility.Hidden" /> instead of <see cref="Visibility.Visible" />.
+///     - "hidden" could be passed to convert <c>false</c> to <see cref="Visibility.Hidden" /> instead of <see cref="Visibility.Collapsed" />.
 ///     - "invert", additional parameter value, swaps Visible and Hidden/Collapsed states.
 /// </remarks>
 [MarkupExtensionReturnType(typeof(IValueConverter))]

@@ -1,8 +1,7 @@
 namespace JalraLia.NET.Common.Localization
 {
     /// <summary>
-    /// String ids of the wizard pages; the numbers are those MakeDiscImageVM uses as literals for
-    /// the same texts.
+    /// String ids of wizard page texts, as MakeDiscImageVM uses them.
     /// </summary>
     public enum LocaleConsts
     {
