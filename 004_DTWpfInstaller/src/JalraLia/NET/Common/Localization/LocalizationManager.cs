@@ -139,7 +139,7 @@ namespace JalraLia.NET.Common.Localization
                     userLanguageId = lcid;
 
                     // Saves the choice, so GetUserLocaleID picks it up on the next start.
-                    RegistryHelper.SetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, Int32.Parse(lcid.ToString()));
+                    RegistryHelper.SetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, checked((int)lcid));
                     return true;
                 }
             }
@@ -314,7 +314,7 @@ namespace JalraLia.NET.Common.Localization
             }
             else
             {
-                res = uint.Parse(val.ToString());
+                res = checked((uint)val);
             }
 
             return res;
