@@ -11,11 +11,11 @@ using System.Windows.Input;
 namespace JalraLia.NET.Common.Utils
 {
     /// <summary>
-    /// NavigationService for applying simple-custumization-html-markup to text.
+    /// NavigationService for applying simple-customization-html-markup to text.
     /// Now supports:
     /// 1) <b></b>
     /// 2) <a href=""></a>
-    /// 3) <font color = "#FF00FF"></font> - default transparent, #00000000
+    /// 3) <font color="#FF00FF"></font> - default transparent, #00000000
     /// </summary>
     public static class NavigationServiceHTML
     {
