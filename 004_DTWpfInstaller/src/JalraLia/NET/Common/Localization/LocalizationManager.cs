@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.IO;
 using System.Threading;
+using JalraLia.NET.Common.Utils;
 
 namespace JalraLia.NET.Common.Localization
 {
@@ -138,7 +139,7 @@ namespace JalraLia.NET.Common.Localization
                     userLanguageId = lcid;
 
                     // Saves the choice, so GetUserLocaleID picks it up on the next start.
-                    JalraLia.NET.Common.Utils.RegistryHelper.SetValue("View", "Language", Int32.Parse(lcid.ToString()));
+                    RegistryHelper.SetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, checked((int)lcid));
                     return true;
                 }
             }
@@ -185,8 +186,8 @@ namespace JalraLia.NET.Common.Localization
             int argumentIndex = 0;
             while (localizedString.Contains("%s") || localizedString.Contains("%d"))
             {
-                int s = localizedString.IndexOf("%s"), d = localizedString.IndexOf("%d");
-                localizedString = ReplaceFirst(localizedString, (d < 0 || (s >= 0 && s < d)) ? "%s" : "%d", "{" + argumentIndex + "}");
+                int stringPos = localizedString.IndexOf("%s"), numberPos = localizedString.IndexOf("%d");
+                localizedString = ReplaceFirst(localizedString, (numberPos < 0 || (stringPos >= 0 && stringPos < numberPos)) ? "%s" : "%d", "{" + argumentIndex + "}");
                 argumentIndex++;
             }
 
@@ -302,7 +303,7 @@ namespace JalraLia.NET.Common.Localization
 
         private uint GetUserLocaleID()
         {
-            int val = JalraLia.NET.Common.Utils.RegistryHelper.GetValue("View", "Language", 0);
+            int val = RegistryHelper.GetValue(RegistryHelper.VIEW_NAMESPACE, RegistryHelper.LANGUAGE, 0);
 
             uint res;
 
@@ -313,7 +314,7 @@ namespace JalraLia.NET.Common.Localization
             }
             else
             {
-                res = uint.Parse(val.ToString());
+                res = checked((uint)val);
             }
 
             return res;
