@@ -51,7 +51,7 @@ namespace ObneVik.View.ImageCatalog
             if (this.DataContext != null)
             {
                 //it will catch SelectionChange event come from mouse click
-                //new SelectionChnaged event will remove an old one, but with empty list of selected items
+                //new SelectionChanged event will remove an old one, but with empty list of selected items
                 //so then selection of new items... just for example there is 1 item in SelectedItems. User starts new mouse selection, so we got new SelectionChnaged, first old record deletes, and second with new the items
                 if (this.bMustDeleteAll)
                 {

@@ -189,7 +189,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                 int letterVariant = 65 + i;
                 // Example: with drives C and D present, the loop skips A to C, skips D as used,
                 // and offers E through Z.
-                if (letterVariant <= currentDriveLetter || letterVariant <= 66)   // due to "B:\" drive is typically used for floppy drivesa probably will never happen, also skip "A:\"
+                if (letterVariant <= currentDriveLetter || letterVariant <= 66)   // due to "B:\" drive is typically used for floppy drives, probably will never happen, also skip "A:\"
                     continue;                                                   // skip actually used drive letters
 
                 var driveLetter = (char)letterVariant;

@@ -104,7 +104,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
                     source = CurrentSourcePhysicalDevice.Value.GetDeviceId();
 
 
-                if (target == source)//if choosed device on both sides is the same
+                if (target == source)//if the chosen device on both sides is the same
                 {
                     CopyOnFly = 0;
                     return false;

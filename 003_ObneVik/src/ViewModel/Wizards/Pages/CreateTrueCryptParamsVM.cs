@@ -430,7 +430,7 @@ namespace ObneVik.ViewModel.Wizards.Pages
             this.KeyFilesEnable = false;
             
 
-            ErrorText.TranslationId = 0; //Clearning error message that was set before
+            ErrorText.TranslationId = 0; //Clearing error message that was set before
 
             //Заполняем список алгоитмов Шивровани и хэширования:
             ICryptInfo cryptInfo;

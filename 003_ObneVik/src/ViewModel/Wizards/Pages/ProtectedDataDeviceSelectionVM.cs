@@ -333,7 +333,7 @@ namespace ObneVik.ViewModel.Wizards.Pages {
         }
 
         /// <summary>
-        /// Disable/hide GUI widgets like "Finalize/Verify" while burning disc which is not empty (ese we get nasty crash)
+        /// Disable/hide GUI widgets like "Finalize/Verify" while burning disc which is not empty (else we get nasty crash)
         /// </summary>
         public Visibility ControlsForNotEmpty
         {
